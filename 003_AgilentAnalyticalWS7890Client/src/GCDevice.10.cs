@@ -30,7 +30,7 @@ namespace Agilent.Analytical.WS7890.Client {
         private void OnConfirmLicenseOperationCompleted(object arg) {
             // If no handler is attached to ch, the call still completes, but its result and any
             // error or cancellation are dropped without notice.
-            if ((this.ch != null)) {
+            if ((this.ConfirmLicenseCompleted != null)) {
                 // The arg passed to a SendOrPostCallback from InvokeAsync is always an
                 // InvokeCompletedEventArgs, so this cast only fails if the callback is wired to
                 // something other than InvokeAsync.
@@ -38,7 +38,7 @@ namespace Agilent.Analytical.WS7890.Client {
                 // Results, Error, Cancelled and UserState are passed on unchanged. When Error is
                 // set, reading the result from the event args throws rather than returning a stale
                 // value.
-                this.ch(this, new ConfirmLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ConfirmLicenseCompleted(this, new ConfirmLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -97,9 +97,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// first to see the outcome.
         /// </summary>
         private void OnPoPConnectDeviceOperationCompleted(object arg) {
-            if ((this.ci != null)) {
+            if ((this.PoPConnectDeviceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ci(this, new PoPConnectDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPConnectDeviceCompleted(this, new PoPConnectDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -151,9 +151,9 @@ namespace Agilent.Analytical.WS7890.Client {
         private void OnPoPConfigureInstrumentOperationCompleted(object arg) {
             // Without a handler on cj, the discovered devices returned by the service are
             // discarded.
-            if ((this.cj != null)) {
+            if ((this.PoPConfigureInstrumentCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cj(this, new PoPConfigureInstrumentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPConfigureInstrumentCompleted(this, new PoPConfigureInstrumentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -202,9 +202,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnPoPGetDeviceEEPROMOperationCompleted(object arg) {
             // When ck is null, the read memory contents delivered by the service are lost.
-            if ((this.ck != null)) {
+            if ((this.PoPGetDeviceEEPROMCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ck(this, new PoPGetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPGetDeviceEEPROMCompleted(this, new PoPGetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -251,9 +251,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetPoPConfigurationOperationCompleted(object arg) {
             // The configuration read is dropped if cl has no handler attached.
-            if ((this.cl != null)) {
+            if ((this.GetPoPConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cl(this, new GetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPoPConfigurationCompleted(this, new GetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -299,9 +299,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetPoPControlOperationCompleted(object arg) {
             // With no handler on cm, the control data returned asynchronously is discarded.
-            if ((this.cm != null)) {
+            if ((this.GetPoPControlCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cm(this, new GetPoPControlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPoPControlCompleted(this, new GetPoPControlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -347,9 +347,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetPoPStatusOperationCompleted(object arg) {
             // Status results are dropped when cn has no handler.
-            if ((this.cn != null)) {
+            if ((this.GetPoPStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cn(this, new GetPoPStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPoPStatusCompleted(this, new GetPoPStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -397,9 +397,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnPoPMountDeviceOperationCompleted(object arg) {
             // If co has no handler, errors from an asynchronous mount go unnoticed.
-            if ((this.co != null)) {
+            if ((this.PoPMountDeviceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.co(this, new PoPMountDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPMountDeviceCompleted(this, new PoPMountDeviceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -445,9 +445,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnPoPReleaseDeviceChannelOperationCompleted(object arg) {
             // Without a handler on cp, a failed asynchronous release is never reported.
-            if ((this.cp != null)) {
+            if ((this.PoPReleaseDeviceChannelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cp(this, new PoPReleaseDeviceChannelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPReleaseDeviceChannelCompleted(this, new PoPReleaseDeviceChannelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -494,9 +494,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnPoPSetDeviceEEPROMOperationCompleted(object arg) {
             // If cq has no handler, a failed asynchronous write is silently lost.
-            if ((this.cq != null)) {
+            if ((this.PoPSetDeviceEEPROMCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cq(this, new PoPSetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPSetDeviceEEPROMCompleted(this, new PoPSetDeviceEEPROMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -540,9 +540,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnPoPSetLEDOperationCompleted(object arg) {
             // Errors from PoPSetLEDAsync are dropped when cr has no handler.
-            if ((this.cr != null)) {
+            if ((this.PoPSetLEDCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cr(this, new PoPSetLEDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PoPSetLEDCompleted(this, new PoPSetLEDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -589,9 +589,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnSetPoPConfigurationOperationCompleted(object arg) {
             // A rejected configuration goes unreported asynchronously unless cs has a handler.
-            if ((this.cs != null)) {
+            if ((this.SetPoPConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cs(this, new SetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetPoPConfigurationCompleted(this, new SetPoPConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -1,19 +1,4 @@
 namespace Agilent.Analytical.WS7890.Client {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="GCDevice", Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ThresholdCrossedEventInfoArgs))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MethodIndexParameter))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MethodandIndex))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeviceInfo))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LeaseTerms))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(KeyPressedEvent))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ReadinessControl))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EMF_ListType))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EMF_DescriptionListArgs))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InletStatus))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeviceControl))]
     public partial class GCDevice : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public event GetGasIDVoltageCompletedEventHandler GetGasIDVoltageCompleted;

@@ -30,11 +30,11 @@ namespace Agilent.Analytical.WS7890.Client {
         private void OnGetClockOperationCompleted(object arg) {
             // With no handler attached, the result, including any Error, is dropped without being
             // observed.
-            if ((this.k != null)) {
+            if ((this.GetClockCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
                 // Results is only safe to read through the typed args after checking Error and
                 // Cancelled. On failure it has no usable first element.
-                this.k(this, new GetClockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetClockCompleted(this, new GetClockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -95,9 +95,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// This is a no-op when no handler is attached.
         /// </summary>
         private void OnGetConnectionContextOperationCompleted(object arg) {
-            if ((this.l != null)) {
+            if ((this.GetConnectionContextCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.l(this, new GetConnectionContextCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetConnectionContextCompleted(this, new GetConnectionContextCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -149,9 +149,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetCPFLabelOperationCompleted(object arg) {
             // If no handler is attached, the result is discarded.
-            if ((this.m != null)) {
+            if ((this.GetCPFLabelCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.m(this, new GetCPFLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCPFLabelCompleted(this, new GetCPFLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -198,9 +198,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEffectiveConfigurationOperationCompleted(object arg) {
             // A call completes silently when nothing is attached.
-            if ((this.n != null)) {
+            if ((this.GetEffectiveConfigurationCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.n(this, new GetEffectiveConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEffectiveConfigurationCompleted(this, new GetEffectiveConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -247,9 +247,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEMFOperationCompleted(object arg) {
             // The result is dropped if no handler is attached.
-            if ((this.o != null)) {
+            if ((this.GetEMFCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.o(this, new GetEMFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEMFCompleted(this, new GetEMFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -299,9 +299,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEMF_ErrorThresholdOperationCompleted(object arg) {
             // The result is discarded when no handler is attached.
-            if ((this.p != null)) {
+            if ((this.GetEMF_ErrorThresholdCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.p(this, new GetEMF_ErrorThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEMF_ErrorThresholdCompleted(this, new GetEMF_ErrorThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -351,9 +351,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEMF_MetaDataOperationCompleted(object arg) {
             // This is a no-op when no handler is attached.
-            if ((this.q != null)) {
+            if ((this.GetEMF_MetaDataCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.q(this, new GetEMF_MetaDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEMF_MetaDataCompleted(this, new GetEMF_MetaDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -399,9 +399,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEMF_PrimaryCountersOperationCompleted(object arg) {
             // The result is dropped without a handler.
-            if ((this.r != null)) {
+            if ((this.GetEMF_PrimaryCountersCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.r(this, new GetEMF_PrimaryCountersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEMF_PrimaryCountersCompleted(this, new GetEMF_PrimaryCountersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -447,9 +447,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEMF_StatusOperationCompleted(object arg) {
             // This is a no-op when no handler is attached.
-            if ((this.s != null)) {
+            if ((this.GetEMF_StatusCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.s(this, new GetEMF_StatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEMF_StatusCompleted(this, new GetEMF_StatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -497,9 +497,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetEMF_WarningThresholdOperationCompleted(object arg) {
             // The result is discarded without a handler.
-            if ((this.t != null)) {
+            if ((this.GetEMF_WarningThresholdCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.t(this, new GetEMF_WarningThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEMF_WarningThresholdCompleted(this, new GetEMF_WarningThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -545,9 +545,9 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private void OnGetHeadspaceOperationCompleted(object arg) {
             // This is a no-op when no handler is attached.
-            if ((this.u != null)) {
+            if ((this.GetHeadspaceCompleted != null)) {
                 InvokeCompletedEventArgs invokeArgs = ((InvokeCompletedEventArgs)(arg));
-                this.u(this, new GetHeadspaceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetHeadspaceCompleted(this, new GetHeadspaceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

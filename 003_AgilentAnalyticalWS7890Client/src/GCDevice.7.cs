@@ -38,14 +38,14 @@ namespace Agilent.Analytical.WS7890.Client {
         private void OnResetEMFOperationCompleted(object arg) {
             // When this field is null, the result, the error and the cancel flag are all discarded
             // without notice.
-            if ((this.av != null)) {
+            if ((this.ResetEMFCompleted != null)) {
                 // The base class posts an InvokeCompletedEventArgs as the state object, so this
                 // cast matches what InvokeAsync passes in.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed through unchanged. Reading
                 // the result of a faulted or cancelled call from the args is expected to throw
                 // rather than return a value.
-                this.av(this, new ResetEMFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ResetEMFCompleted(this, new ResetEMFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -103,9 +103,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// the event args, and is dropped when the checked field is null.
         /// </summary>
         private void OnSendKeystrokesOperationCompleted(object arg) {
-            if ((this.aw != null)) {
+            if ((this.SendKeystrokesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new SendKeystrokesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SendKeystrokesCompleted(this, new SendKeystrokesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -155,9 +155,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetClockOperationCompleted(object arg) {
-            if ((this.ax != null)) {
+            if ((this.SetClockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new SetClockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetClockCompleted(this, new SetClockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -204,9 +204,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetColumnCalibrationOperationCompleted(object arg) {
-            if ((this.ay != null)) {
+            if ((this.SetColumnCalibrationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new SetColumnCalibrationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetColumnCalibrationCompleted(this, new SetColumnCalibrationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -251,9 +251,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetColumnInfoOperationCompleted(object arg) {
-            if ((this.az != null)) {
+            if ((this.SetColumnInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new SetColumnInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetColumnInfoCompleted(this, new SetColumnInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -298,9 +298,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetCPFLabelOperationCompleted(object arg) {
-            if ((this.ba != null)) {
+            if ((this.SetCPFLabelCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ba(this, new SetCPFLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetCPFLabelCompleted(this, new SetCPFLabelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -348,9 +348,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetDefaultThresholdOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.SetDefaultThresholdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new SetDefaultThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetDefaultThresholdCompleted(this, new SetDefaultThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -393,9 +393,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetEMFOperationCompleted(object arg) {
-            if ((this.bc != null)) {
+            if ((this.SetEMFCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new SetEMFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetEMFCompleted(this, new SetEMFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -444,9 +444,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetEMF_ErrorThresholdOperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.SetEMF_ErrorThresholdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new SetEMF_ErrorThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetEMF_ErrorThresholdCompleted(this, new SetEMF_ErrorThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -489,9 +489,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetEMF_StatusOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.SetEMF_StatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new SetEMF_StatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetEMF_StatusCompleted(this, new SetEMF_StatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -536,9 +536,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetEMF_WarningThresholdOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.SetEMF_WarningThresholdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new SetEMF_WarningThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetEMF_WarningThresholdCompleted(this, new SetEMF_WarningThresholdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -583,9 +583,9 @@ namespace Agilent.Analytical.WS7890.Client {
         }
         
         private void OnSetHeadspaceOperationCompleted(object arg) {
-            if ((this.bg != null)) {
+            if ((this.SetHeadspaceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new SetHeadspaceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetHeadspaceCompleted(this, new SetHeadspaceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

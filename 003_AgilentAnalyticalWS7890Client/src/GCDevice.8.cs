@@ -29,12 +29,12 @@ namespace Agilent.Analytical.WS7890.Client {
         /// without a trace.
         /// </summary>
         private void OnSetHostReadinessOperationCompleted(object arg) {
-            if ((this.bh != null)) {
+            if ((this.SetHostReadinessCompleted != null)) {
                 // The base class always passes InvokeCompletedEventArgs to this callback, so the
                 // cast holds. Results, Error, Cancelled and UserState are copied unchanged into
                 // the typed event arguments.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new SetHostReadinessCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetHostReadinessCompleted(this, new SetHostReadinessCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -93,9 +93,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// If no handler is attached, the outcome, including a failure, is discarded.
         /// </summary>
         private void OnSetHydrogenSensorInfoOperationCompleted(object arg) {
-            if ((this.bi != null)) {
+            if ((this.SetHydrogenSensorInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new SetHydrogenSensorInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetHydrogenSensorInfoCompleted(this, new SetHydrogenSensorInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -147,9 +147,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// handler is attached, it is lost.
         /// </summary>
         private void OnSetInjectionSourceOperationCompleted(object arg) {
-            if ((this.bj != null)) {
+            if ((this.SetInjectionSourceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new SetInjectionSourceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetInjectionSourceCompleted(this, new SetInjectionSourceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -199,9 +199,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// If no handler is attached, the result is discarded.
         /// </summary>
         private void OnSetInstrumentScheduleOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.SetInstrumentScheduleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new SetInstrumentScheduleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetInstrumentScheduleCompleted(this, new SetInstrumentScheduleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -250,9 +250,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The completion result is discarded when no handler is attached.
         /// </summary>
         private void OnSetKeyboardLockOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.SetKeyboardLockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new SetKeyboardLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetKeyboardLockCompleted(this, new SetKeyboardLockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -298,9 +298,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// With no handler attached, the outcome of SetLinerInfoAsync is lost.
         /// </summary>
         private void OnSetLinerInfoOperationCompleted(object arg) {
-            if ((this.bm != null)) {
+            if ((this.SetLinerInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new SetLinerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetLinerInfoCompleted(this, new SetLinerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -348,9 +348,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The clock result is discarded if no handler is attached.
         /// </summary>
         private void OnSetLocalClockOperationCompleted(object arg) {
-            if ((this.bn != null)) {
+            if ((this.SetLocalClockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new SetLocalClockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetLocalClockCompleted(this, new SetLocalClockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -396,9 +396,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The completion result is discarded if no handler is attached.
         /// </summary>
         private void OnSetMethodOperationCompleted(object arg) {
-            if ((this.bo != null)) {
+            if ((this.SetMethodCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bo(this, new SetMethodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetMethodCompleted(this, new SetMethodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -446,9 +446,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The completion result is discarded if no handler is attached.
         /// </summary>
         private void OnSetMethodPlusOperationCompleted(object arg) {
-            if ((this.bp != null)) {
+            if ((this.SetMethodPlusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bp(this, new SetMethodPlusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetMethodPlusCompleted(this, new SetMethodPlusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -494,9 +494,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The completion result is discarded if no handler is attached.
         /// </summary>
         private void OnSetMSDOperationCompleted(object arg) {
-            if ((this.bq != null)) {
+            if ((this.SetMSDCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bq(this, new SetMSDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetMSDCompleted(this, new SetMSDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -542,9 +542,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The completion result is discarded if no handler is attached.
         /// </summary>
         private void OnSetNetworkHostNameOperationCompleted(object arg) {
-            if ((this.br != null)) {
+            if ((this.SetNetworkHostNameCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.br(this, new SetNetworkHostNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetNetworkHostNameCompleted(this, new SetNetworkHostNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -589,9 +589,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// The completion result is discarded if no handler is attached.
         /// </summary>
         private void OnSetSleepHoldOperationCompleted(object arg) {
-            if ((this.bs != null)) {
+            if ((this.SetSleepHoldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bs(this, new SetSleepHoldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetSleepHoldCompleted(this, new SetSleepHoldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

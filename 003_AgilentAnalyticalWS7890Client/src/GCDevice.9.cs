@@ -7,13 +7,13 @@ namespace Agilent.Analytical.WS7890.Client {
         private void OnSetSyringeInfoOperationCompleted(object arg) {
             // Reading the field once and testing it for null stops a call with no subscriber from
             // throwing. The same shape repeats for every operation below.
-            if ((this.bt != null)) {
+            if ((this.SetSyringeInfoCompleted != null)) {
                 // InvokeAsync always passes an InvokeCompletedEventArgs here, so this cast does
                 // not fail for callbacks registered in this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // When Error is set, the call failed or was cancelled, and Results should not be
                 // read as a reply.
-                this.bt(this, new SetSyringeInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetSyringeInfoCompleted(this, new SetSyringeInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -73,9 +73,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Error property, never as a thrown exception.
         /// </summary>
         private void OnSetUserConfigurationOperationCompleted(object arg) {
-            if ((this.bu != null)) {
+            if ((this.SetUserConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bu(this, new SetUserConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetUserConfigurationCompleted(this, new SetUserConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -121,9 +121,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises bv. Without a subscriber, the outcome of the valve change is never reported.
         /// </summary>
         private void OnSetValveStatusOperationCompleted(object arg) {
-            if ((this.bv != null)) {
+            if ((this.SetValveStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bv(this, new SetValveStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetValveStatusCompleted(this, new SetValveStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -168,9 +168,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises bw for the finished Sleep call.
         /// </summary>
         private void OnSleepOperationCompleted(object arg) {
-            if ((this.bw != null)) {
+            if ((this.SleepCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bw(this, new SleepCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SleepCompleted(this, new SleepCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -214,9 +214,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises bx, the Start completion event.
         /// </summary>
         private void OnStartOperationCompleted(object arg) {
-            if ((this.bx != null)) {
+            if ((this.StartCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bx(this, new StartCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StartCompleted(this, new StartCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -258,9 +258,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Stop reports through bz, not through a field named after the operation.
         /// </summary>
         private void OnStopOperationCompleted(object arg) {
-            if ((this.bz != null)) {
+            if ((this.StopCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bz(this, new StopCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StopCompleted(this, new StopCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -294,9 +294,9 @@ namespace Agilent.Analytical.WS7890.Client {
                         SubscribeToDataRequest}, this.SubscribeToDataOperationCompleted, userState);
         }
         private void OnSubscribeToDataOperationCompleted(object arg) {
-            if ((this.ca != null)) {
+            if ((this.SubscribeToDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ca(this, new SubscribeToDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SubscribeToDataCompleted(this, new SubscribeToDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -341,9 +341,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises cb for the finished event subscription.
         /// </summary>
         private void OnSubscribeToEventsOperationCompleted(object arg) {
-            if ((this.cb != null)) {
+            if ((this.SubscribeToEventsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cb(this, new SubscribeToEventsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SubscribeToEventsCompleted(this, new SubscribeToEventsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -383,9 +383,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises cc for the finished Wakeup call.
         /// </summary>
         private void OnWakeupOperationCompleted(object arg) {
-            if ((this.cc != null)) {
+            if ((this.WakeupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cc(this, new WakeupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.WakeupCompleted(this, new WakeupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         /// <summary>
@@ -424,9 +424,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises cd for the finished WriteDisplay call.
         /// </summary>
         private void OnWriteDisplayOperationCompleted(object arg) {
-            if ((this.cd != null)) {
+            if ((this.WriteDisplayCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cd(this, new WriteDisplayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.WriteDisplayCompleted(this, new WriteDisplayCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -471,9 +471,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises ce for the finished bead adjustment.
         /// </summary>
         private void OnAdjustNPDBeadOperationCompleted(object arg) {
-            if ((this.ce != null)) {
+            if ((this.AdjustNPDBeadCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ce(this, new AdjustNPDBeadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AdjustNPDBeadCompleted(this, new AdjustNPDBeadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -519,9 +519,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises cf for the finished barcode read.
         /// </summary>
         private void OnBarcodeVialOperationCompleted(object arg) {
-            if ((this.cf != null)) {
+            if ((this.BarcodeVialCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cf(this, new BarcodeVialCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.BarcodeVialCompleted(this, new BarcodeVialCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -572,9 +572,9 @@ namespace Agilent.Analytical.WS7890.Client {
         /// Raises cg with the typed challenge arguments.
         /// </summary>
         private void OnChallengeLicenseOperationCompleted(object arg) {
-            if ((this.cg != null)) {
+            if ((this.ChallengeLicenseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cg(this, new ChallengeLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ChallengeLicenseCompleted(this, new ChallengeLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

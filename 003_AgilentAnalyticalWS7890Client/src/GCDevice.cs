@@ -6,7 +6,7 @@ namespace Agilent.Analytical.WS7890.Client
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="GCDevice", Namespace="http://www.agilent.example/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="GCDevice", Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ThresholdCrossedEventInfoArgs))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(MethodIndexParameter))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(MethodandIndex))]

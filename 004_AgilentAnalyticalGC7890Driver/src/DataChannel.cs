@@ -1125,7 +1125,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 case "DataNotification":
                     System.Xml.Serialization.XmlSerializer msgDataNotificationSerializer = new
                         System.Xml.Serialization.XmlSerializer(typeof(DataNotification),
-                        "http://www.instrument-vendor.example/schemas/Analytical/Instrument/GC7890/2006/");
+                        "http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/");
                     // The namespace passed to the serializer must match the message's XML
                     // namespace, or deserialization fails.
                     DataNotification msgDataNotification = (DataNotification)msgDataNotificationSerializer.Deserialize(strmSoap);
@@ -1138,7 +1138,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 case "Status":
                     System.Xml.Serialization.XmlSerializer msgStatusSerializer = new
                         System.Xml.Serialization.XmlSerializer(typeof(Agilent.Analytical.WS7890.Server.Status),
-                        "http://www.instrument-vendor.example/schemas/Analytical/Instrument/GC7890/2006/");
+                        "http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/");
                     // The status is deserialized and then not used any further here.
                     Agilent.Analytical.WS7890.Server.Status msgStatus = (Agilent.Analytical.WS7890.Server.Status)msgStatusSerializer.Deserialize(strmSoap);
                     break;

@@ -9,7 +9,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
     /// OnEvent wrapper channel
     [GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [ServiceContract(Namespace="http://www.vendor.example/schemas/Analytical/Instrument/GC7890/2006/", ConfigurationName="GCEvent")]
+    [ServiceContract(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/", ConfigurationName="GCEvent")]
     public interface IGCEvent
     {
         [ServiceKnownType(typeof(Agilent.Analytical.WS7890.Client.DeviceControl))]

@@ -9,7 +9,7 @@ namespace Agilent.Analytical.GC7890.Driver
     {
         private const long TICKSperSECOND = 10000000;
 
-        [System.ServiceModel.MessageBodyMember(Namespace = "http://www.instrument.example/schemas/Analytical/Instrument/GC7890/2006/", Order = 0)]
+        [System.ServiceModel.MessageBodyMember(Namespace = "http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/", Order = 0)]
         public WS7890.Client.EventSimpleNotification EventSimpleNotification;
 
         private readonly DateTime baseTimeUtc = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
