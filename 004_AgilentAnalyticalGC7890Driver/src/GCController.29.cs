@@ -16,7 +16,7 @@ using Agilent.Analytical.UIShared.UserCategories;
 using Agilent.Analytical.UIShared.Units;
 using Agilent.Analytical.WS7890.Client;
 
-using IRCControlMethodUploadStatus = Agilent.RapidControl.ControlInterfaces.IRCControlMethodUpload.IRCControlMethodUploadStatus;
+using IRCControlMethodUploadStatus = Agilent.RapidControl.ControlInterfaces.IRCControlMethodUploadStatus;
 
 namespace Agilent.Analytical.GC7890.Driver {
     public partial class GCController :
