@@ -520,6 +520,8 @@ namespace Agilent.Analytical.WS7890.Client {
         
         private bool multipositionValvePositionFieldSpecified;
         
+        private StartCommandIssuerEnum startCommandIssuerField;
+        
         [System.Xml.Serialization.XmlElementAttribute("SampleSource", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public StartRequestSampleSource[] SampleSource {
             get {
@@ -547,6 +549,16 @@ namespace Agilent.Analytical.WS7890.Client {
             }
             set {
                 this.multipositionValvePositionFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public StartCommandIssuerEnum StartCommandIssuer {
+            get {
+                return this.startCommandIssuerField;
+            }
+            set {
+                this.startCommandIssuerField = value;
             }
         }
     }

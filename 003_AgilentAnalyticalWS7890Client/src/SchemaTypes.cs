@@ -545,11 +545,25 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class ALSInjectorControl {
+        [System.Xml.Serialization.XmlElementAttribute("Sample", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSInjectorControlSample[] Sample { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSInjectorControlInjection Injection { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ALSInjModeEnum injmode { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool injmodeSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class ALSTrayControl {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSTrayControlBCRHeating BCRHeating { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool UseBarcodeReader { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UseBarcodeReaderSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -608,6 +622,18 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class ALSBarcodeReaderInfo {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Enable3Of9 { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Enable2Of5 { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState EnableUPC { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState EnableChecksum { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ALSBarcodeSymEnum BCRSymbol { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BCRSymbolSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -648,6 +674,10 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class ColumnMethodSetpoints {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticControlMode Mode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public RampControl Flow { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -727,7 +757,7 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool FrequencySpecified { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public DataTypeEnum DataType { get; set; }
+        public SignalDataType DataType { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool DataTypeSpecified { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -736,8 +766,14 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
-    public enum DataTypeEnum {
+    public enum SignalDataType {
         Unknown,
+        Int8,
+        Int16,
+        Int32,
+        Int64,
+        Single,
+        Double,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -762,6 +798,32 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class DetectorMethodSetpoints {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Heater { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Temperature { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Flame { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Electronics { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Fuel { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FuelFlow { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Utility { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double UtilityFlow { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Makeup { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MakeupFlow { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TotalFlow { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool ConstantTotalFlow { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -782,6 +844,8 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class EMF {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int EMF_PrimaryCounter { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public _EMF_ID_Type Id { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -795,6 +859,10 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class EMFValue {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double DoubleValue { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DoubleValueSpecified { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public int IntValue { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -901,6 +969,20 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     public class GC_ColumnInfo {
         [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int HeaterID { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticConnectionEnum OutletConnection { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ColumnSegment InSegment { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ColumnSegment OutSegment { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ColumnSegment Segment2 { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CalibrationModeID CalibrationMode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ColumnInfoTag Tag { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Name { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Type { get; set; }
@@ -956,6 +1038,30 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class GC_ConfigurationFixed {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public FirmwareRevisionInfo FWRevision { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool HydrogenSensorPresent { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HydrogenSensorPresentSpecified { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedALS ALS { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Inlet", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedInlet[] Inlet { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("APC", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo[] APC { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("PCM", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedPCM[] PCM { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("AuxHeater", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public HeaterFixedInfo[] AuxHeater { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedValveBox ValveBox { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Valve", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedValve[] Valve { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedMSS MSS { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo QQQ { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("Detector", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public GC_ConfigurationFixedDetector[] Detector { get; set; }
     }
@@ -963,6 +1069,12 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class GC_ConfigurationFixedDetector {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo EPC { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Heater", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo[] Heater { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Signal", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo[] Signal { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1031,6 +1143,20 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class LogEntry {
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TimeSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Code { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Value { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Status { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StatusSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double RunTime { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool RunTimeSpecified { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public long Time { get; set; }
     }
@@ -1071,6 +1197,8 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     public class HeadspaceInformation {
         [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool DCOMMEnabled { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public HeadspaceType Type { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public HeadspaceCommunicationState Status { get; set; }
@@ -1104,7 +1232,7 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public uint Installed_UTC_Time { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("Records", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public CalibrationInfo[] Records { get; set; }
+        public HydrogenSensorCalibrationRecord[] Records { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1281,6 +1409,10 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     public class MSDConfiguration {
         [System.Xml.Serialization.XmlAttributeAttribute()]
+        public MSD_STATE Status { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public uint ConnectTime { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public MSDType Type { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool TypeSpecified { get; set; }
@@ -1293,15 +1425,15 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool DCOMMEnabledSpecified { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public MSDHighVacuumPump HighVacuumPump { get; set; }
+        public int HighVacuumPump { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool HighVacuumPumpSpecified { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public MSDRoughPump RoughPump { get; set; }
+        public int RoughPump { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool RoughPumpSpecified { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public MSDSourceType SourceType { get; set; }
+        public int SourceType { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool SourceTypeSpecified { get; set; }
     }
@@ -1309,24 +1441,6 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public enum MSDType {
-        Unknown,
-    }
-
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    [System.SerializableAttribute()]
-    public enum MSDHighVacuumPump {
-        Unknown,
-    }
-
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    [System.SerializableAttribute()]
-    public enum MSDRoughPump {
-        Unknown,
-    }
-
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    [System.SerializableAttribute()]
-    public enum MSDSourceType {
         Unknown,
     }
 
@@ -1380,7 +1494,14 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     public class NPDBeadAdjustment {
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int Position { get; set; }
+        public DetectorPositionID Position { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum DetectorPositionID {
+        Front,
+        Back,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1414,6 +1535,10 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class PCMChannelControl {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PCMChannelControlSetpoints Setpoints { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public RampControl Pressure { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1497,9 +1622,11 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
-    public class RunningTime {
+    public partial class RunningTime {
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public long TotalMicroseconds { get; set; }
+        public int Seconds { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int MicroSeconds { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1640,41 +1767,161 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusInlet {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public StatusInletEPC EPC { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public StatusThermal Thermal { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusThermal {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ThermalZoneState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Actual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ThermalZoneState State2 { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool State2Specified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Actual2 { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Actual2Specified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusAPC {
+        [System.Xml.Serialization.XmlElementAttribute("Channel", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public StatusAPCChannel[] Channel { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusPCM {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PressureActual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FlowActual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState APC_Channel_State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double APC_Channel_Actual { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusLTM {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ThermalZoneState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Temperature { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Temp1 { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Temp2 { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusALS {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ALSStatusRunState RunState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ALSStatusRunState FailureState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int FailureCode { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool FrontInjectorPresent { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool BackInjectorPresent { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool TrayPresent { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool BCRPresent { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSPrepStatus FrontPrepStatus { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSPrepStatus BackPrepStatus { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSPrepStatus TrayPrepStatus { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public BarcodeStatusEnum BarcodeStatus { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Barcode { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string FrontBarcode { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string BackBarcode { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double BarcodeHeaterActual { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BarcodeHeaterActualSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TrayChillerActual { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TrayChillerActualSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PeltierCoolerActual { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PeltierCoolerActualSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool TrayParked { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TrayParkedSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public WBPauseStateEnum WBPauseState { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool WBPauseStateSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusMSS {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool MiniSampleStationPresent { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public MSSRunStateEnum WorkingState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int FailureCode { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ElapsedTime { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TubeTemp { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ThermalZoneState TubeThermalState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ValveBoxTemp { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ThermalZoneState ValveBoxThermalState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double XferLineTemp { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ThermalZoneState XferLineThermalState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState CarrierGasPneuState { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double CarrierFlow { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double SamplingFlow { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PurgingFlow { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusQQQ {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState StateHe { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FlowHe { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState StateN2Ar { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FlowN2Ar { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1705,6 +1952,18 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class StatusDetectorEPC {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState Fuel { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Fuel_Actual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState Utility { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Utility_Actual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState Makeup { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Makeup_Actual { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1723,6 +1982,8 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class AlsErrorInfo {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool DriverIsPaused { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1866,22 +2127,24 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public VariableConfigurationALS ALS { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("Inlet", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public VariableConfigurationInlet[] Inlet { get; set; }
+        public GC_InletInfo[] Inlet { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("Column", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public VariableConfigurationColumn[] Column { get; set; }
+        public GC_ColumnInfo[] Column { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("Detector", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public VariableConfigurationDetector[] Detector { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public VariableConfigurationOven Oven { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("AuxHeater", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public VariableConfigurationAuxHeater[] AuxHeater { get; set; }
+        public HeaterVariableInfo[] AuxHeater { get; set; }
         [System.Xml.Serialization.XmlElementAttribute("Valve", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ValveType[] Valve { get; set; }
+        public VariableConfigurationValve[] Valve { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class VariableConfigurationALS {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public VariableConfigurationALSTray Tray { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public ALSInjectorVariableInfo FrontInjector { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
@@ -1890,27 +2153,72 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
-    public class VariableConfigurationInlet {
-    }
-
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    [System.SerializableAttribute()]
-    public class VariableConfigurationColumn {
+    public class GC_InletInfo {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int CryoType { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool FlowSensorAutoCal { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double HighTemperatureMMIOffset { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool SeptumPurgeRegulaterAutoCal { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class VariableConfigurationDetector {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool AutoAdjust { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool AutoAdjustSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double BeadVoltage { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool BlosBead { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BlosBeadSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool DryBead { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DryBeadSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool ElectrometerOnly { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double LitOffset { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MaxBeadVoltage { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MaxBeadVoltageSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class VariableConfigurationOven {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Type { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Voltage { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MaximumTemperature { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
-    public class VariableConfigurationAuxHeater {
+    public class HeaterVariableInfo {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PositionID Type { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int CryoType { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CryoTypeSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MaxTemp { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MaxTempSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double MaxRate { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool MaxRateSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1947,6 +2255,8 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class _EMF_ID_Type {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public _EMF_Type Type { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Device_ID { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
@@ -1991,6 +2301,306 @@ namespace Agilent.Analytical.WS7890.Client {
         public double Next { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public double HoldTime { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class VariableConfigurationValve {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public ValveType Type { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class VariableConfigurationALSTray {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSBarcodeReaderInfo BarcodeReader { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSTrayChiller TrayChiller { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public TrayPeltierCooler PeltierCooler { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class TrayPeltierCooler {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Enable { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Setpoint { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class ALSTrayChiller {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public OnOffState Enable { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TargetTemp { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double ErrorBand { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class HydrogenSensorCalibrationRecord {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public uint UTC_Time { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Resistance { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Present { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class ColumnSegment {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ColumnInfoTag {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public TagValidity Validity { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ColumnInfoTagProperties Properties { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ColumnInfoTagProperties {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Diameter { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Length { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FilmThickness { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string IDNo { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PhaseAbbrev { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Type { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Manufacturer { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string PartNo { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum TagValidity {
+        Valid,
+        TagInvalid,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum CalibrationModeID {
+        Disabled,
+        AutoRecalibrateOnce,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class PoP_DeviceInfo {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool ConfiguredForGC { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public DeviceTypeID TypeID { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedInlet : PoP_DeviceInfo {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class HeaterFixedInfo : PoP_DeviceInfo {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedPCM {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo EPC { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedValveBox : PoP_DeviceInfo {
+        [System.Xml.Serialization.XmlElementAttribute("Heater", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public PoP_DeviceInfo[] Heater { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedValve : PoP_DeviceInfo {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedMSS {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Model { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string FirmwareRev { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ManufacturingID { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedALS {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedALSController Controller { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSInjectorInfo FrontInjector { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public ALSInjectorInfo BackInjector { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GC_ConfigurationFixedALSTray Tray { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedALSController {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Present { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Model { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class ALSInjectorInfo {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Present { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Model { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string FirmwareRev { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string ManufacturingID { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double SyringeVolume { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int TurretMaxSamples { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool CompatibleWithTray { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class GC_ConfigurationFixedALSTray {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Present { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Model { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Positions { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool BCRPresent { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class StatusInletEPC {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState SP_State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double PressureActual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double FlowActual { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double SP_Actual { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class StatusAPCChannel {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticState State { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Actual { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class PCMChannelControlSetpoints {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public PneumaticControlMode Mode { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Pressure { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double TotalFlow { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public RampControl Pneumatics { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public RampControl Temperature { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class ALSInjectorControlSample {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Volume { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class ALSInjectorControlInjection {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int LargeVolumeReps { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public class ALSTrayControlBCRHeating {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool Enable { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double Setpt { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum ALSInjModeEnum {
+        MANUAL,
+        VARSPEED_WITH_INTMIX,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum ALSBarcodeSymEnum {
+        OneDimensional,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum BarcodeStatusEnum {
+        Off,
+        Idle,
+        Busy,
+        InProgress,
+        GoodRead,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum WBPauseStateEnum {
+        None,
+        PausedPending,
+        Paused,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
+    [System.SerializableAttribute()]
+    public enum StartCommandIssuerEnum {
+        Autosampler,
     }
 
 }
