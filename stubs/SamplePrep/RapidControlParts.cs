@@ -1,7 +1,6 @@
 // Stand-in for the sample-prep automation library (Agilent.Analytical.AutomationEngine.SamplePrep),
 // written from its callers in this tree: the parts whose signatures use the host contract (folder 002):
 // the sequence checker and the generic items of the licensed engine. All of them refuse (no licence).
-// Built only with -p:WithRapidControl=true, which also references 002.
 using Agilent.RapidControl;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.GenericInterfaces;

@@ -19,7 +19,7 @@ namespace Agilent.RapidControl.AnalyticalResults
 	[Guid("C5917787-A265-4BE2-9AD2-AFB33B2A4FDA")]
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	public interface IRCAnalyticalRunDiagnosticResultRunInfo : IRCAnalyticalResultRunInfo
+	public interface IRCAnalyticalRunDiagnosticResultRunInfo : IRCAnalyticalResultRunInfo, IRCAnalyticalResultInfo
 	{
 	}
 }

@@ -22,7 +22,7 @@ namespace Agilent.RapidControl.DataInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCInjectionType
 	{
-		string InjectionVial { get; }
+		string InjectionVial { get; set; }
 		double InjectionVolume { get; }
 		bool VolumeSpecified { get; }
 		string SampleID { get; }
@@ -36,6 +36,27 @@ namespace Agilent.RapidControl.DataInterfaces
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCInjectionVolumeEntry
+	{
+	}
+
+	/// <summary>
+	/// Type of an injection that carries the name of the sample
+	/// </summary>
+	[Guid("1BABD3CE-5569-4318-9646-C51988BB887E")]
+	[ComVisible(true)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface IRCInjectionTypeSampleName : IRCInjectionType
+	{
+		string SampleName { get; }
+	}
+
+	/// <summary>
+	/// Vial position of an injector
+	/// </summary>
+	[Guid("E12A9D26-6A10-4B8C-A3A3-E33FE541DFB2")]
+	[ComVisible(true)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	public interface IRCVialPositionEntry
 	{
 	}
 }

@@ -14,6 +14,7 @@ namespace Agilent.RapidControl.DataInterfaces
 		string Name { get; set; }
 		string LocationID { get; set; }
 		string AllInjectorsName { get; set; }
+		bool MultiInjectSupport { get; set; }
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ namespace Agilent.RapidControl.KeyValueInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCKeyValue
 	{
-		string ID { get; }
+		string ID { get; set; }
 	}
 
 	/// <summary>
@@ -22,7 +22,7 @@ namespace Agilent.RapidControl.KeyValueInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCKeyValueDouble : IRCKeyValue
 	{
-		double Value { get; }
+		double Value { get; set; }
 	}
 
 	/// <summary>
@@ -33,7 +33,7 @@ namespace Agilent.RapidControl.KeyValueInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCKeyValueInt : IRCKeyValue
 	{
-		int Value { get; }
+		int Value { get; set; }
 	}
 
 	/// <summary>
@@ -44,7 +44,7 @@ namespace Agilent.RapidControl.KeyValueInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCKeyValueString : IRCKeyValue
 	{
-		string Value { get; }
+		string Value { get; set; }
 	}
 
 	/// <summary>
@@ -55,6 +55,13 @@ namespace Agilent.RapidControl.KeyValueInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCKeyValueCollection : IRCKeyValue
 	{
-		IRCKeyValue[] Entries { get; }
+		IRCKeyValue[] Entries { get; set; }
+		void Add(IRCKeyValue entry);
+		IRCKeyValue AddNewEntry(string ID);
+		void InsertAt(int entryIndex, IRCKeyValue entry);
+		IRCKeyValue InsertNewEntry(int entryIndex, string ID);
+		void RemoveAt(int entryIndex);
+		void RemoveID(string ID);
+		void Clear();
 	}
 }

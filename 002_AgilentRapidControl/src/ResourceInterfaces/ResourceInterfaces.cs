@@ -2,6 +2,7 @@ namespace Agilent.RapidControl.ResourceInterfaces
 {
 	using System;
 	using System.Runtime.InteropServices;
+	using Agilent.RapidControl.KeyValueIdentificationInterfaces;
 	using Agilent.RapidControl.KeyValueInterfaces;
 
 	/// <summary>
@@ -36,6 +37,16 @@ namespace Agilent.RapidControl.ResourceInterfaces
 	public interface IRCResources
 	{
 		IRCResourceResult ExecuteResourceAction(string resourceID, IRCKeyValueCollection inParameters, out IRCKeyValueCollection outParameters);
+		IRCResourceResult CheckResource(string ID);
+		bool CheckResources(string[] IDs, out IRCResourceResult[] results);
+		IRCResourceResult GetResourceProperty(string ID, out IRCKeyValue value);
+		bool GetResourceProperties(string[] IDs, out IRCKeyValue[] values, out IRCResourceResult[] results);
+		IRCResourceResult SetResourceProperty(IRCKeyValue value);
+
+		/// <summary>
+		/// With rollbackOnUnavailableProperties, no value is set when one of them is unavailable
+		/// </summary>
+		bool SetResourceProperties(IRCKeyValue[] values, bool rollbackOnUnavailableProperties, out IRCResourceResult[] results);
 	}
 
 	/// <summary>
@@ -46,6 +57,9 @@ namespace Agilent.RapidControl.ResourceInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCResourceDescriptions
 	{
+		IRCKeyIdentification GetResourceDescription(string id);
+		IRCKeyIdentification[] GetResourceDescriptions(string strCategory);
+		IRCKeyIdentification[] GetResourceDescriptions(string[] ids);
 	}
 
 	/// <summary>

@@ -72,5 +72,50 @@ namespace Agilent.RapidControl.SequenceInterfaces
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
 	public interface IRCControlFullSequence
 	{
+		/// <summary>Raised with the number of the sequence line the device has locked</summary>
+		event SequenceLockEventHandler sequenceLock;
+
+		/// <summary>Starts the download: the settings, then the sequence follow</summary>
+		void StartFullSequenceMode();
+
+		void AddMethodSettings(int idMethod, string xmlSettings, string methodName);
+
+		void AddPretreatSettings(int idPretreat, string xmlSettings, string pretreatName);
+
+		void DownloadSequence(IRCSequence sequence);
+
+		void EndFullSequenceMode(ESequenceModeEndReason reason);
+
+		/// <summary>Asks whether the lines from nStartLineNumber on may be changed</summary>
+		eBeginSequenceUpdateResult BeginSequenceUpdate(int nStartLineNumber);
+
+		void EndSequenceUpdate();
+
+		int RequestLockedLineNumber();
+	}
+
+	/// <summary>
+	/// Reports the sequence line the device has locked
+	/// </summary>
+	[ComVisible(false)]
+	public delegate void SequenceLockEventHandler(int lockedLineNumber);
+
+	/// <summary>
+	/// Why the full sequence mode ends
+	/// </summary>
+	[Guid("8AD9F84A-A3DC-4BA8-9097-4D0930EB7644")]
+	[ComVisible(true)]
+	public enum ESequenceModeEndReason
+	{
+	}
+
+	/// <summary>
+	/// Answer to a request to change the sequence while it runs
+	/// </summary>
+	[Guid("AEA468B0-AA4D-42F1-B9B9-29F47FAA5AFD")]
+	[ComVisible(true)]
+	public enum eBeginSequenceUpdateResult
+	{
+		eOKToUpdate = 0,
 	}
 }
