@@ -250,7 +250,7 @@ namespace Agilent.Analytical.ColumnDB
                 CalculationTable[Current.Index, (int)CalcRow.Length].Value
                     = Agilent.Analytical.UIShared.Units.RawToFormat(m_newLength, Agilent.Analytical.UIShared.UnitsTypes.Length, true);
                 CalculationTable[Current.Index, (int)CalcRow.Diameter].Value
-                    = Agilent.Analytical.UIShared.Units.RawToFormat(m_newDiameter, Agilent.Analytical.UIShared.UnitsTypes.Diameter, true);
+                    = Agilent.Analytical.UIShared.Units.RawToFormat(m_newDiameter, Agilent.Analytical.UIShared.UnitsTypes.ColumnDiameter, true);
                 CalculationTable[Current.Index, (int)CalcRow.Holdup].Value
                     = Agilent.Analytical.UIShared.Units.RawToFormat(holdup, Agilent.Analytical.UIShared.UnitsTypes.Time, true);
 
@@ -284,7 +284,7 @@ namespace Agilent.Analytical.ColumnDB
                 CalculationTable[Calculated.Index, (int)CalcRow.Length].Value
                     = Agilent.Analytical.UIShared.Units.RawToFormat(m_newLength, Agilent.Analytical.UIShared.UnitsTypes.Length, true);
                 CalculationTable[Calculated.Index, (int)CalcRow.Diameter].Value
-                    = Agilent.Analytical.UIShared.Units.RawToFormat(m_newDiameter, Agilent.Analytical.UIShared.UnitsTypes.Diameter, true);
+                    = Agilent.Analytical.UIShared.Units.RawToFormat(m_newDiameter, Agilent.Analytical.UIShared.UnitsTypes.ColumnDiameter, true);
 
                 // establish comparison info
                 if (Math.Abs(m_newLength - m_colInfo.NominalLength) > ColCalMain.s_maxLengthAdjust

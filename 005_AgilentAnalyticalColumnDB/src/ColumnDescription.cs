@@ -148,7 +148,7 @@ namespace Agilent.Analytical.ColumnDB {
       // Film thickness is formatted with the diameter units type, so it is shown in the same unit
       // as the diameter.
       sb.AppendLine(string.Format("{0} x {1} x {2}",
-        Agilent.Analytical.UIShared.Units.RawToFormat(NominalLength, UnitsTypes.ColumnLength, true),
+        Agilent.Analytical.UIShared.Units.RawToFormat(NominalLength, UnitsTypes.Length, true),
         Agilent.Analytical.UIShared.Units.RawToFormat(NominalDiameter, UnitsTypes.ColumnDiameter, true),
         Agilent.Analytical.UIShared.Units.RawToFormat(FilmThickness, UnitsTypes.ColumnDiameter, true)
         ));
@@ -162,7 +162,7 @@ namespace Agilent.Analytical.ColumnDB {
           // Local unchanged.
           sb.AppendLine(string.Format("{0} : {1}", DisplayCalibrationMode(CalibrationMode), CalibrationDateTime.ToLocalTime()));
           sb.AppendLine(string.Format("  {0} x {1}",
-            Agilent.Analytical.UIShared.Units.RawToFormat(CalculatedLength, UnitsTypes.ColumnLength, true),
+            Agilent.Analytical.UIShared.Units.RawToFormat(CalculatedLength, UnitsTypes.Length, true),
             Agilent.Analytical.UIShared.Units.RawToFormat(CalculatedDiameter, UnitsTypes.ColumnDiameter, true)
             ));
           break;

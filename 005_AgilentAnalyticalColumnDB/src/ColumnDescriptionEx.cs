@@ -73,7 +73,7 @@ namespace Agilent.Analytical.ColumnDB {
             continue;
           sb.AppendLine(string.Format("  {0} Heated By {4}: {1} x {2} x {3}",
             ((ColumnSegmentDescription.EId)i).ToString(),
-            Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].NominalLength, UnitsTypes.ColumnLength, true),
+            Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].NominalLength, UnitsTypes.Length, true),
             Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].NominalDiameter, UnitsTypes.ColumnDiameter, true),
             Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].FilmThickness, UnitsTypes.ColumnDiameter, true),
             zoneNames[AuxSegments[i].HeaterId]

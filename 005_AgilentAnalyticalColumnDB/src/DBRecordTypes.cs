@@ -398,8 +398,8 @@ namespace Agilent.Analytical.ColumnDB
                 if (Calibration_Mode <= 1)
                     return Lookup18N.NoCalibration;
                 return string.Format("{0} x {1}: {2}",
-                    Units.RawToFormat(DBAccess.FromDBLength(Calibrated_Length), UnitsTypes.COLUMN_LENGTH, true),
-                    Units.RawToFormat(DBAccess.FromDBDiam(Calibrated_Diameter), UnitsTypes.DIAMETER, true),
+                    Units.RawToFormat(DBAccess.FromDBLength(Calibrated_Length), UnitsTypes.Length, true),
+                    Units.RawToFormat(DBAccess.FromDBDiam(Calibrated_Diameter), UnitsTypes.ColumnDiameter, true),
                     CalibratedWhen.ToLocalTime());
             }
         }
