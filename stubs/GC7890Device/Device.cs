@@ -1,0 +1,625 @@
+// GC7890Device: a plain stand-in for the gas chromatograph that the driver (004) talks to (see Program.cs).
+// This file: the instrument state kept from the calls and the answers to the operations 004 calls
+// (its m_gc / GCAccessor call sites): identity, effective/user configuration, method, control lease
+// (RequestLicense/ReleaseLicense; no licence keys), readiness and a run clock driven by Prepare/Start/Stop
+// and the method's oven program, EMF counters, schedule, keyboard lock, display, consumables; data
+// subscriptions (HTTP/1.1 soap:Body/DataNotification frames, big-endian samples computed from the run
+// clock, loopback targets only) and event subscriptions (OnEvent posts on run and readiness changes).
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using System.Xml.Serialization;
+using Agilent.Analytical.WS7890.Client;
+
+namespace GC7890Device
+{
+    sealed class Device
+    {
+        // Event codes posted to the driver's event host (EventSimpleNotification.Event). Parm1 = new value,
+        // Parm2 = old value (RunStateEnum / Readiness as int), sParm1/sParm2 = their names.
+        public const int EventRunStateChanged = 7001, EventReadinessChanged = 7002;
+
+        public string Model = "7890B", Firmware = "B.02.02", Serial = "SIM0001", WsdlVersion = "2013-11-06";
+
+        sealed class Run { public long Start, End; public double Minutes; public RampControl Oven; }
+
+        readonly object L = new object();
+        readonly Stopwatch m_clock = Stopwatch.StartNew();
+        readonly Dictionary<string, Func<object, object>> m_h = new Dictionary<string, Func<object, object>>();
+        string m_note = "";
+
+        // identity, configuration, method
+        VariableConfiguration m_userConfig = new VariableConfiguration();
+        Method m_method = DefaultMethod();
+        readonly Dictionary<string, MethodPlusType> m_methodPlus = new Dictionary<string, MethodPlusType>();
+        // lease, readiness, run clock
+        string m_owner;
+        RunStateEnum m_rs = RunStateEnum.Idle, m_rsSent = RunStateEnum.Idle;
+        Readiness m_rdSent = Readiness.Ready;
+        bool m_hostReady = true, m_sleeping, m_sleepHold;
+        long m_prepDone, m_postRunEnd;
+        uint m_runs;
+        readonly List<Run> m_history = new List<Run>();
+        readonly List<LogEntry> m_log = new List<LogEntry>();
+        // EMF counters
+        readonly List<EMF> m_emf = new List<EMF>();
+        int m_userEmf;
+        // the rest of the instrument's settable state
+        InstrumentScheduleEntryType[] m_schedule = new InstrumentScheduleEntryType[0];
+        KeyboardLockModeEnum m_keyboard = KeyboardLockModeEnum.Unlocked;
+        string[] m_display;
+        TimeSpan m_clockOffset; int m_tzOffset;
+        readonly Dictionary<int, LinerBarcodeData> m_liners = new Dictionary<int, LinerBarcodeData>();
+        readonly Dictionary<int, SyringeBarcodeData> m_syringes = new Dictionary<int, SyringeBarcodeData>();
+        readonly Dictionary<int, ColumnBarcodeData> m_columns = new Dictionary<int, ColumnBarcodeData>();
+        readonly Dictionary<int, string> m_mfgLabels = new Dictionary<int, string>();
+        CalibrationInfo m_columnCalibration;
+        HydrogenSensorInfo m_h2 = new HydrogenSensorInfo { AutoCalibration = true };
+        HydrogenSensorCalibrationInfo m_h2Cal = new HydrogenSensorCalibrationInfo { Records = new HydrogenSensorCalibrationRecord[0] };
+        HeadspaceConfiguration m_headspace = new HeadspaceConfiguration();
+        MSDConfiguration m_msd = new MSDConfiguration();
+        string m_injectionSource, m_lastBarcode = "";
+        readonly Dictionary<string, string> m_alsPrep = new Dictionary<string, string>();
+        int m_context;
+        // subscribers
+        readonly List<string> m_eventTargets = new List<string>();
+        readonly BlockingCollection<KeyValuePair<string, string>> m_eventQueue = new BlockingCollection<KeyValuePair<string, string>>();
+        readonly List<TcpClient> m_streams = new List<TcpClient>();
+
+        long Now { get { return m_clock.ElapsedTicks * 1000000L / Stopwatch.Frequency; } }
+        static RunningTime RT(long us) { return new RunningTime { TotalMicroseconds = us }; }
+        static uint UnixNow { get { return (uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; } }
+
+        public bool Answers(string op) { return m_h.ContainsKey(op); }
+
+        public object Invoke(string op, object arg, out string note)
+        {
+            lock (L)
+            {
+                m_note = "";
+                Tick();
+                object r = m_h[op](arg);
+                Tick();
+                note = m_note;
+                return r;
+            }
+        }
+
+        void H<T>(string op, Func<T, object> f) { m_h[op] = a => f(a is T ? (T)a : default(T)); }
+        void Note(string fmt, params object[] a) { m_note = string.Format(fmt, a); }
+
+        public Device()
+        {
+            new Thread(PostEvents) { IsBackground = true }.Start();
+            foreach (var e in new[] { "1|Front inlet|1|Injections", "1|Front inlet|2|Liner injections", "1|Front inlet|3|Septum injections", "5|Column 1|1|Injections" })
+            {
+                var p = e.Split('|');
+                m_emf.Add(NewEmf(new _EMF_ID_Type { Type = _EMF_Type.eCounterUInt, Device_ID = p[0], Device_ID_Label = p[1], EMF_ID = p[2], EMF_ID_Label = p[3] }));
+            }
+
+            // identity and configuration
+            H<object>("GetID", _ => new InstrumentID { ModelID = Model, SN = Serial });
+            H<object>("GetWSDLVersion", _ => WsdlVersion);
+            H<object>("GetManufacturingDate", _ => new ManufacturingResponseArgs { ManufacturingDate = 1420070400u });
+            H<object>("GetMetadata", _ => new Metadata());
+            H<GetConnectionContextRequest>("GetConnectionContext", _ => Serial + ":" + (++m_context) + ":" + DateTime.UtcNow.Ticks);
+            H<object>("GetEffectiveConfiguration", _ => new GC_Configuration
+            {
+                Fixed = new GC_ConfigurationFixed { FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware } },
+                Variable = m_userConfig
+            });
+            H<object>("GetUserConfiguration", _ => m_userConfig);
+            H<VariableConfiguration>("SetUserConfiguration", v => { m_userConfig = v ?? new VariableConfiguration(); Note("user configuration set"); return null; });
+            H<object>("GetMethod", _ => m_method);
+            H<Method>("SetMethod", m => { m_method = m ?? DefaultMethod(); Note("method set; run time {0:F2} min", RunMinutes(m_method)); return null; });
+            H<GetMethodPlusParameters>("GetMethodPlus", p =>
+            {
+                MethodPlusType mp;
+                return m_methodPlus.TryGetValue(p == null ? "" : p.Which ?? "", out mp) ? mp : new MethodPlusType { Method = m_method };
+            });
+            H<SetMethodPlusParameters>("SetMethodPlus", p => { if (p != null) m_methodPlus[p.Which ?? ""] = p.Method; Note("slot {0}", p == null ? "" : p.Which); return null; });
+
+            // control lease: the instrument's ownership, granted to one requestor at a time
+            H<LicenseRequest>("RequestLicense", r =>
+            {
+                string who = r == null ? "" : r.RequestorName ?? "";
+                bool granted = m_owner == null || m_owner == who;
+                if (granted) m_owner = who;
+                Note("{0} -> {1} (owner {2})", who, granted ? "granted" : "denied", m_owner);
+                return new RequestLicenseResponse { OwnershipGranted = granted, OwnerName = m_owner };
+            });
+            H<object>("ReleaseLicense", _ => { Note("released by {0}", m_owner); m_owner = null; return null; });
+
+            // readiness and the run clock
+            H<object>("GetStatus", _ => Status());
+            H<object>("GetStatusA", _ => Status());
+            H<Readiness>("SetHostReadiness", r => { m_hostReady = r == Readiness.Ready || r == Readiness.ReadyWithWarnings; Note("host {0}", r); return null; });
+            H<object>("Prepare", _ =>
+            {
+                if (m_rs == RunStateEnum.Idle) { m_rs = RunStateEnum.Preparing; m_prepDone = Now + 1000000; }
+                Note("-> {0}", m_rs); return null;
+            });
+            H<StartRequest>("Start", _ => StartRun());
+            H<object>("Stop", _ => StopRun());
+            H<object>("Sleep", _ => { if (m_sleepHold) Note("deferred by sleep hold"); else { m_sleeping = true; Note("asleep"); } return null; });
+            H<WakeupParameters>("Wakeup", _ => { m_sleeping = false; Note("awake"); return null; });
+            H<bool>("SetSleepHold", b => { m_sleepHold = b; Note("hold {0}", b); return null; });
+            H<LogRequest>("GetLog", GetLog);
+
+            // EMF counters
+            H<_EMF_ID_Type>("GetEMF", id => new GetEMFResponse { EMF = m_emf.Where(e => Matches(e.Id, id)).ToArray() });
+            H<GetEMF_StatusRequestType>("GetEMF_Status", r => m_emf.Skip(r == null ? 0 : Math.Max(0, r.StartIndex)).ToArray());
+            H<object>("GetEMF_PrimaryCounters", _ => null);
+            H<object>("GetEMF_MetaData", _ => null);
+            H<EMF_Status>("SetEMF_Status", SetEmfStatus);
+            H<EMF_ThresholdParameterArgs[]>("SetEMF_ErrorThreshold", a => SetThresholds(a, true));
+            H<EMF_ThresholdParameterArgs[]>("SetEMF_WarningThreshold", a => SetThresholds(a, false));
+            H<SetDefaultThresholdRequest>("SetDefaultThreshold", r =>
+            {
+                foreach (var e in m_emf.Where(e => r == null || r.SetAllDefault || (r.ID ?? new _EMF_ID_Type[0]).Any(i => Matches(e.Id, i))))
+                { var d = NewEmf(e.Id); e.WarningThreshold = d.WarningThreshold; e.ErrorThreshold = d.ErrorThreshold; }
+                return true;
+            });
+            H<_EMF_ID_Type[]>("ResetEMF", ids =>
+            {
+                int n = 0;
+                foreach (var e in m_emf.Where(e => (ids ?? new _EMF_ID_Type[0]).Any(i => Matches(e.Id, i)))) { Set(e, 0); n++; }
+                Note("{0} counters reset", n); return n > 0;
+            });
+            H<UserDefinedEMF_ParameterArgs>("AddUserDefinedEMF", a =>
+            {
+                var id = new _EMF_ID_Type { Type = _EMF_Type.eCounterUInt, Device_ID = "99", Device_ID_Label = "User", EMF_ID = (++m_userEmf).ToString(), EMF_ID_Label = "User counter " + m_userEmf };
+                CopyLike(a, id);
+                var e = NewEmf(id); m_emf.Add(e); Note("added {0}/{1}", id.Device_ID, id.EMF_ID); return e;
+            });
+            H<_EMF_ID_Type>("RemoveUserDefinedEMF", id => m_emf.RemoveAll(e => e.Id.Device_ID == "99" && Matches(e.Id, id)) > 0);
+
+            // schedule, keyboard, display, clock
+            H<object>("GetInstrumentSchedule", _ => m_schedule);
+            H<InstrumentScheduleEntryType[]>("SetInstrumentSchedule", s => { m_schedule = s ?? new InstrumentScheduleEntryType[0]; Note("{0} entries", m_schedule.Length); return null; });
+            H<KeyboardLockModeEnum>("SetKeyboardLock", k => { m_keyboard = k; Note("{0}", k); return null; });
+            H<WriteDisplayRequest>("WriteDisplay", r => { m_display = r == null ? null : r.Line; return null; });
+            H<object>("ReadDisplay", _ => new ReadDisplayResponse
+            {
+                Buffer1 = m_display != null ? string.Join("\n", m_display) : m_rs + " " + ComputeReadiness(),
+                Buffer2 = "Keyboard " + m_keyboard
+            });
+            H<object>("GetLocalClock", _ => new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset });
+            H<LocalClockType>("SetLocalClock", c => { if (c != null) { m_clockOffset = c.UTCTime.ToUniversalTime() - DateTime.UtcNow; m_tzOffset = c.Offset; } return null; });
+
+            // consumables and attached devices
+            H<LinerBarcodeData>("SetLinerInfo", d => { if (d != null) m_liners[d.Position] = d; return null; });
+            H<LinerInfoRequest>("GetLinerInfo", r =>
+            {
+                int pos = r == null ? 0 : r.Position; LinerBarcodeData d;
+                return m_liners.TryGetValue(pos, out d) ? d : new LinerBarcodeData { Position = pos, StatusCode = 1 };
+            });
+            H<SyringeBarcodeData>("SetSyringeInfo", d => { if (d != null) m_syringes[d.Position] = d; return null; });
+            H<SyringeInfoRequest>("GetSyringeInfo", r =>
+            {
+                int pos = r == null ? 0 : r.Position; SyringeBarcodeData d;
+                return m_syringes.TryGetValue(pos, out d) ? d : new SyringeBarcodeData { Position = pos, StatusCode = 1 };
+            });
+            H<ColumnBarcodeData>("SetColumnInfo", d => { if (d != null) m_columns[d.ColumnId] = d; return null; });
+            H<CalibrationInfo>("SetColumnCalibration", c => { m_columnCalibration = c; return null; });
+            H<object>("GetColCompInfo", _ => null);
+            H<object>("GetHydrogenSensorInfo", _ => m_h2);
+            H<HydrogenSensorInfo>("SetHydrogenSensorInfo", h => { if (h != null) m_h2 = h; return null; });
+            H<object>("GetHydrogenSensorCalibrationInfo", _ => m_h2Cal);
+            H<object>("CalibrateHydrogenSensor", _ =>
+            {
+                var rec = new HydrogenSensorCalibrationRecord { UTC_Time = UnixNow, Resistance = (int)Math.Max(1u, m_h2.ManufacturingResistance), Present = true };
+                m_h2Cal.Records = (m_h2Cal.Records ?? new HydrogenSensorCalibrationRecord[0]).Concat(new[] { rec }).ToArray();
+                Note("{0} calibration records", m_h2Cal.Records.Length); return null;
+            });
+            H<object>("GetHeadspace", _ => m_headspace);
+            H<HeadspaceConfiguration>("SetHeadspace", h => { if (h != null) m_headspace = h; return null; });
+            H<object>("GetMSD", _ => m_msd);
+            H<MSDConfiguration>("SetMSD", m => { if (m != null) m_msd = m; return null; });
+            H<MSDVentArgs>("MSDVent", a => { Note("vent {0}", a != null && a.Vent); return null; });
+            H<MSDShutdownArgs>("MSDShutdown", a => { Note("shutdown {0}", a != null && a.Shutdown); return null; });
+            H<GetMfgLabelRequest>("GetMfgLabel", r => { string s; return new GetMfgLabelResponse { label = r != null && m_mfgLabels.TryGetValue(r.labelIndex, out s) ? s : "" }; });
+            H<SetMfgLabelRequest>("SetMfgLabel", r => { if (r != null) m_mfgLabels[r.labelIndex] = r.label; return null; });
+            // No CPF labels are fitted: the first answer is the end of the list (Type 0).
+            H<GetCPFLabelRequest>("GetCPFLabel", _ => new GetCPFLabelResponse { Type = 0 });
+            H<SetInjectionSource>("SetInjectionSource", s => { m_injectionSource = s == null ? null : s.InjectionSource; Note("{0}", m_injectionSource); return true; });
+            H<NPDBeadAdjustment>("AdjustNPDBead", a => { Note("{0} detector", a == null ? "?" : a.Position.ToString()); return null; });
+
+            // autosampler requests: recorded; the stand-in has no sampler tower, so nothing moves
+            foreach (var op in new[] { "AlsPrepFront", "AlsPrepBack", "AlsPrepTray" })
+            { string side = op.Substring(7); H<string>(op, s => { m_alsPrep[side] = s; Note("{0}", s); return null; }); }
+            H<object>("AlsStop", _ => { m_alsPrep.Clear(); return null; });
+            H<object>("PrepareSamples", _ => null);
+            H<object>("MSSPrepareSamples", _ => null);
+            H<ContinueInjectionRequest>("ContinueInjection", _ => null);
+            H<BarcodeVialRequest>("BarcodeVial", r => { m_lastBarcode = r == null ? "" : "VIAL" + r.VialNumber.ToString("D3"); return null; });
+            H<ReadBarcodeRequest>("ReadBarcode", _ => m_lastBarcode);
+            H<string>("GenericOp", s => { throw new Fault("GenericOp: no generic operations on the stand-in"); });
+
+            // subscriptions
+            H<SubscribeToDataRequest>("SubscribeToData", SubscribeToData);
+            H<string>("SubscribeToEvents", url =>
+            {
+                LoopbackTarget(url);
+                if (!m_eventTargets.Contains(url)) m_eventTargets.Add(url);
+                Note("events -> {0}", url);
+                return m_eventTargets.Count;
+            });
+        }
+
+        // ---------------------------------------------------------------- run clock and readiness
+        static Method DefaultMethod()
+        {
+            var oven = new RampControl { InitialValue = 50, InitialHoldTime = 0.5, PostRunValue = 50, Ramp = new[] { new RampSpec { Rate = 40, Next = 130, HoldTime = 0.5 } } };
+            return new Method { GC = new MethodGC { Oven = new OvenMethod { Setpoints = new OvenMethodSetpoints { Temperature = oven } } } };
+        }
+
+        static RampControl Oven(Method m)
+        {
+            return m == null || m.GC == null || m.GC.Oven == null || m.GC.Oven.Setpoints == null ? null : m.GC.Oven.Setpoints.Temperature;
+        }
+
+        /// <summary>Run time in minutes: the oven program's holds and ramps (1 min when the method has none).</summary>
+        static double RunMinutes(Method m)
+        {
+            double min; OvenAt(Oven(m), double.MaxValue, out min);
+            return min > 0 ? min : 1.0;
+        }
+
+        /// <summary>Oven temperature at <paramref name="atMin"/> minutes into the program; also gives the program length.</summary>
+        static double OvenAt(RampControl o, double atMin, out double length)
+        {
+            length = 0;
+            if (o == null) return 50;
+            double t = o.InitialValue, at = o.InitialHoldTime, result = double.NaN;
+            if (atMin <= at) result = t;
+            foreach (var r in o.Ramp ?? new RampSpec[0])
+            {
+                if (r == null || r.Rate <= 0) break;
+                double d = Math.Abs(r.Next - t) / r.Rate;
+                if (double.IsNaN(result) && atMin <= at + d) result = t + Math.Sign(r.Next - t) * r.Rate * (atMin - at);
+                at += d; t = r.Next;
+                if (double.IsNaN(result) && atMin <= at + r.HoldTime) result = t;
+                at += r.HoldTime;
+            }
+            length = at;
+            return double.IsNaN(result) ? t : result;
+        }
+
+        object StartRun()
+        {
+            if (m_sleeping) throw new Fault("Start refused: the instrument is asleep");
+            if (m_rs == RunStateEnum.Run || m_rs == RunStateEnum.PostRun || m_rs == RunStateEnum.Preparing)
+                throw new Fault("Start refused: instrument is in state " + m_rs);
+            var run = new Run { Start = Now, Minutes = RunMinutes(m_method), Oven = Oven(m_method) };
+            run.End = run.Start + (long)(run.Minutes * 60e6);
+            m_history.Add(run);
+            if (m_history.Count > 50) m_history.RemoveAt(0);
+            m_rs = RunStateEnum.Run;
+            m_runs++;
+            foreach (var e in m_emf.Where(e => e.Id.Type == _EMF_Type.eCounterUInt)) Set(e, e.Value.IntValue + 1);
+            AddLog(1, run, 0);
+            Note("run {0} started; {1:F2} min", m_runs, run.Minutes);
+            return null;
+        }
+
+        object StopRun()
+        {
+            var run = m_history.LastOrDefault();
+            if (m_rs == RunStateEnum.Run && run != null) { run.End = Now; AddLog(3, run, 1); }
+            m_rs = RunStateEnum.Idle;
+            Note("-> Idle");
+            return null;
+        }
+
+        void AddLog(int code, Run r, int status)
+        {
+            m_log.Add(new LogEntry { Code = code, Value = (int)m_runs, Status = status, StatusSpecified = true, RunTime = (r.End - r.Start) / 60e6, RunTimeSpecified = true, Time = UnixNow, TimeSpecified = true });
+        }
+
+        object GetLog(LogRequest r)
+        {
+            IEnumerable<LogEntry> q = m_log;
+            if (r != null && r.Time > 0) q = q.Where(e => e.Time >= r.Time); else if (r != null) q = q.Skip(Math.Max(0, r.Index));
+            return new GetLogResponse { Event = q.Take(251).ToArray() };
+        }
+
+        Readiness ComputeReadiness()
+        {
+            if (m_sleeping || !m_hostReady) return Readiness.NotReady;
+            return m_rs == RunStateEnum.Idle || m_rs == RunStateEnum.PreRun ? Readiness.Ready : Readiness.NotReady;
+        }
+
+        /// <summary>Advances the run clock (Preparing -> PreRun, Run -> PostRun -> Idle) and posts events on changes.</summary>
+        public void Tick()
+        {
+            lock (L)
+            {
+                long now = Now;
+                var run = m_history.LastOrDefault();
+                if (m_rs == RunStateEnum.Preparing && now >= m_prepDone) m_rs = RunStateEnum.PreRun;
+                if (m_rs == RunStateEnum.Run && run != null && now >= run.End)
+                {
+                    m_rs = RunStateEnum.PostRun;
+                    double post = m_method != null && m_method.GC != null ? m_method.GC.PostRunHoldTime : 0;
+                    m_postRunEnd = run.End + (long)(Math.Max(0, post) * 60e6);
+                    AddLog(2, run, 0);
+                }
+                if (m_rs == RunStateEnum.PostRun && now >= m_postRunEnd) m_rs = RunStateEnum.Idle;
+                Readiness rd = ComputeReadiness();
+                if (m_rs != m_rsSent) { Post(EventRunStateChanged, (int)m_rs, (int)m_rsSent, m_rs.ToString(), m_rsSent.ToString()); m_rsSent = m_rs; }
+                if (rd != m_rdSent) { Post(EventReadinessChanged, (int)rd, (int)m_rdSent, rd.ToString(), m_rdSent.ToString()); m_rdSent = rd; }
+            }
+        }
+
+        Status Status()
+        {
+            var last = m_history.LastOrDefault();
+            return new Status
+            {
+                InstrumentMode = new InstrumentModeStatus { InstrumentMode = m_sleeping ? InstrumentModeType.Sleep : InstrumentModeType.Normal, SleepHold = m_sleepHold },
+                Readiness = ComputeReadiness(),
+                RunState = m_rs,
+                HostReady = m_hostReady,
+                ExternalReady = true,
+                StartTime = RT(last == null ? 0 : last.Start),
+                StopTime = RT(last == null || m_rs == RunStateEnum.Run ? 0 : last.End),
+                DataTime = RT(Now),
+                CumulativeRuns = m_runs,
+                CumulativeUptime = (uint)(Now / 1000000),
+                InstrumentClock = new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset },
+            };
+        }
+
+        // ---------------------------------------------------------------- EMF
+        static EMF NewEmf(_EMF_ID_Type id)
+        {
+            return new EMF
+            {
+                Id = id, Value = new EMFValue { IntValue = 0, IntValueSpecified = true },
+                WarningThreshold = new EMF_ThresholdParameterArgs { ID = id, Enable = false, Value = new EMFValue { IntValue = 900, IntValueSpecified = true } },
+                ErrorThreshold = new EMF_ThresholdParameterArgs { ID = id, Enable = false, Value = new EMFValue { IntValue = 1000, IntValueSpecified = true } },
+            };
+        }
+
+        static void Set(EMF e, int v) { e.Value = new EMFValue { IntValue = v, IntValueSpecified = true }; }
+
+        static bool Matches(_EMF_ID_Type have, _EMF_ID_Type want)
+        {
+            return want == null || ((want.Device_ID == null || want.Device_ID == have.Device_ID) && (want.EMF_ID == null || want.EMF_ID == have.EMF_ID));
+        }
+
+        object SetThresholds(EMF_ThresholdParameterArgs[] a, bool error)
+        {
+            bool all = true;
+            foreach (var t in a ?? new EMF_ThresholdParameterArgs[0])
+            {
+                var e = m_emf.FirstOrDefault(x => t.ID != null && Matches(x.Id, t.ID));
+                if (e == null) { all = false; continue; }
+                if (error) e.ErrorThreshold = t; else e.WarningThreshold = t;
+            }
+            Note("{0} thresholds", error ? "error" : "warning");
+            return all;
+        }
+
+        object SetEmfStatus(EMF_Status s)
+        {
+            if (s == null) return false;
+            var list = s.EMF_StatusList ?? new EMF[0];
+            switch (s.Action)
+            {
+                case _EMF_ActionType.Replace: m_emf.Clear(); m_emf.AddRange(list.Where(e => e != null && e.Id != null)); break;
+                case _EMF_ActionType.Update:
+                    foreach (var e in list.Where(e => e != null && e.Id != null))
+                    {
+                        int i = m_emf.FindIndex(x => Matches(x.Id, e.Id));
+                        if (i >= 0) m_emf[i] = e; else m_emf.Add(e);
+                    }
+                    break;
+                case _EMF_ActionType.Deactivate:
+                    foreach (var e in m_emf.Where(x => list.Any(d => d != null && Matches(x.Id, d.Id))))
+                    { e.WarningThreshold.Enable = false; e.ErrorThreshold.Enable = false; }
+                    break;
+            }
+            Note("{0} {1}", s.Action, list.Length);
+            return true;
+        }
+
+        /// <summary>Copies same-named, same-typed public properties (the user EMF request carries the new counter's id fields).</summary>
+        static void CopyLike(object from, object to)
+        {
+            if (from == null) return;
+            foreach (var p in from.GetType().GetProperties())
+            {
+                var q = to.GetType().GetProperty(p.Name);
+                object v = p.CanRead ? p.GetValue(from) : null;
+                if (q != null && q.CanWrite && v != null && q.PropertyType.IsAssignableFrom(p.PropertyType)) q.SetValue(to, v);
+            }
+        }
+
+        // ---------------------------------------------------------------- subscriptions
+        /// <summary>Accepts only loopback targets ("http://127.0.0.1:PORT/...", "localhost", "::1"); refuses any other address.</summary>
+        static IPEndPoint LoopbackTarget(string target)
+        {
+            Uri u;
+            if (string.IsNullOrEmpty(target) || !Uri.TryCreate(target.Contains("://") ? target : "http://" + target, UriKind.Absolute, out u))
+                throw new Fault("refused: \"" + target + "\" is not an address");
+            IPAddress a;
+            string host = u.Host.Trim('[', ']');
+            if (string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase)) a = IPAddress.Loopback;
+            else if (!IPAddress.TryParse(host, out a) || !IPAddress.IsLoopback(a))
+                throw new Fault("refused: " + target + " is not a loopback address; the stand-in connects to loopback only");
+            return new IPEndPoint(a, u.Port);
+        }
+
+        object SubscribeToData(SubscribeToDataRequest r)
+        {
+            if (r == null || r.SignalSource == null) throw new Fault("SubscribeToData: no signal source");
+            var ep = LoopbackTarget(r.TargetEndPoint);
+            var c = new TcpClient(ep.AddressFamily) { NoDelay = true };
+            try { c.Connect(ep); }
+            catch (SocketException x) { c.Close(); throw new Fault("SubscribeToData: cannot connect to " + r.TargetEndPoint + ": " + x.Message); }
+            m_streams.Add(c);
+            int hz = Math.Max(1, Math.Min(1000, r.SignalSource.P3 > 0 ? r.SignalSource.P3 : 50));
+            long now = Now, start = r.StartTime != null ? r.StartTime.TotalMicroseconds : 0;
+            // Samples are a function of the run clock, so a start time up to 10 minutes back is served from there.
+            long from = start > 0 && start <= now && now - start < 600000000L ? start : now;
+            Note("{0}/{1}/{2} at {3} Hz -> {4}", r.SignalSource.P0, r.SignalSource.P1, r.SignalSource.P2, hz, r.TargetEndPoint);
+            new Thread(() => Stream(c, r, ep, hz, from)) { IsBackground = true }.Start();
+            return null;
+        }
+
+        static readonly XmlSerializer s_dataSer = new XmlSerializer(typeof(DataNotification), Program.NS);
+        static readonly double[] s_peakAt = { 0.16, 0.29, 0.43, 0.55, 0.70, 0.84 };
+        static readonly double[] s_peakHeight = { 42000, 18000, 65000, 9000, 30000, 22000 };
+
+        void Stream(TcpClient c, SubscribeToDataRequest r, IPEndPoint ep, int hz, long next)
+        {
+            long period = 1000000 / hz;
+            var src = r.SignalSource;
+            string p0 = src.P0.ToString();
+            bool chrom = p0.Contains("Detector") || p0.Contains("ColumnApplication") || p0.Contains("TEST_PLOT");
+            int channel = (int)src.P0 + 3 * (int)src.P1 + 7 * (int)src.P2;
+            int frames = 0;
+            try
+            {
+                var ns = c.GetStream();
+                while (true)
+                {
+                    long now;
+                    lock (L) now = Now;
+                    while (next <= now)
+                    {
+                        int n = (int)Math.Min(1000, (now - next) / period + 1);
+                        var bytes = new List<byte>(n * 8);
+                        long runStart = 0;
+                        lock (L)
+                        {
+                            var lastRun = m_history.LastOrDefault(x => x.Start <= next);
+                            if (lastRun != null) runStart = lastRun.Start;
+                            for (int i = 0; i < n; i++)
+                            {
+                                long t = next + i * period;
+                                byte[] b = chrom ? BitConverter.GetBytes((int)Math.Round(Chromatogram(t, channel))) : BitConverter.GetBytes(Temperature(t));
+                                if (BitConverter.IsLittleEndian) Array.Reverse(b);
+                                bytes.AddRange(b);
+                            }
+                        }
+                        var dn = new DataNotification
+                        {
+                            SystemID = Serial, SignalSource = src, SignalName = p0 + "." + src.P1 + "." + src.P2, Tag1 = r.Tag1, Tag2 = r.Tag2,
+                            RunStartTime = RT(runStart), DataStartTime = RT(next),
+                            DataType = chrom ? SignalDataType.Int32 : SignalDataType.Double, DataTypeSpecified = true,
+                            FrequencySpecified = true, Data = new DataNotificationData { Value = bytes.ToArray() },
+                        };
+                        var fp = typeof(DataNotification).GetProperty("Frequency");
+                        fp.SetValue(dn, Convert.ChangeType(hz, fp.PropertyType));
+                        byte[] frame = Frame(dn, ep);
+                        ns.Write(frame, 0, frame.Length);
+                        if (frames++ == 0) Program.Log("data {0} -> {1}: first frame, {2} bytes", dn.SignalName, r.TargetEndPoint, frame.Length);
+                        next += n * period;
+                    }
+                    Thread.Sleep(200);
+                }
+            }
+            catch (Exception x) { Program.Log("data {0} -> {1}: closed after {2} frames ({3})", p0, r.TargetEndPoint, frames, x.GetType().Name); }
+            lock (L) m_streams.Remove(c);
+            c.Close();
+        }
+
+        /// <summary>HTTP/1.1 POST carrying soap:Envelope/soap:Body/DataNotification, as SubscriptionChannel/DataChannel read it.</summary>
+        static byte[] Frame(DataNotification dn, IPEndPoint ep)
+        {
+            var sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + Program.SoapNS + "\"><soap:Body>");
+            using (var w = XmlWriter.Create(sb, new XmlWriterSettings { OmitXmlDeclaration = true })) s_dataSer.Serialize(w, dn);
+            sb.Append("</soap:Body></soap:Envelope>");
+            byte[] body = Encoding.UTF8.GetBytes(sb.ToString());
+            byte[] head = Encoding.ASCII.GetBytes("POST / HTTP/1.1\r\nHost: " + ep + "\r\nContent-Type: text/xml; charset=utf-8\r\nSOAPAction: \"urn:#DataNotification\"\r\nContent-Length: " + body.Length + "\r\n\r\n");
+            return head.Concat(body).ToArray();
+        }
+
+        Run RunAt(long t) { return m_history.LastOrDefault(x => x.Start <= t && t < x.End); }
+
+        /// <summary>Detector counts: a drifting baseline with small noise, plus Gaussian peaks at fixed fractions of the run.</summary>
+        double Chromatogram(long t, int channel)
+        {
+            uint h = unchecked((uint)(t / 1000) * 2654435761u ^ (uint)channel * 40503u);
+            double v = 2000 + 150 * Math.Sin(t / 4.0e7 + channel) + ((h >> 22) & 63) - 32;
+            var run = RunAt(t);
+            if (run == null) return v;
+            double x = (t - run.Start) / (run.Minutes * 60e6), w = 0.006;
+            for (int i = 0; i < s_peakAt.Length; i++)
+            {
+                double z = (x - s_peakAt[i]) / w;
+                v += s_peakHeight[(i + channel) % s_peakHeight.Length] * Math.Exp(-0.5 * z * z);
+            }
+            return v;
+        }
+
+        /// <summary>Non-detector signals: the oven temperature from the running (or current) method's program.</summary>
+        double Temperature(long t)
+        {
+            double len;
+            var run = RunAt(t);
+            return run != null ? OvenAt(run.Oven, (t - run.Start) / 60e6, out len) : OvenAt(Oven(m_method), 0, out len);
+        }
+
+        static readonly XmlSerializer[] s_eventSer = new[] { "", Program.NS }.Select(ns =>
+            new XmlSerializer(typeof(EventSimpleNotification), new XmlRootAttribute("EventSimpleNotification") { Namespace = ns })).ToArray();
+
+        void Post(int code, int parm1, int parm2, string s1, string s2)
+        {
+            if (m_eventTargets.Count == 0) return;
+            var n = new EventSimpleNotification { Event = code, EventTime = UnixNow, InstrumentID = Serial, Parm1 = parm1, Parm2 = parm2, sParm1 = s1, sParm2 = s2 };
+            var sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?><s:Envelope xmlns:s=\"" + Program.SoapNS + "\"><s:Body>");
+            // The contract's element is namespace-qualified; Mono's WCF (which hosts the driver's event endpoint)
+            // reads an unqualified one. Both go in the body: each runtime takes its own and skips the other.
+            foreach (var ser in s_eventSer)
+            {
+                var one = new StringBuilder();
+                using (var w = XmlWriter.Create(one, new XmlWriterSettings { OmitXmlDeclaration = true })) ser.Serialize(w, n);
+                sb.Append(one);
+            }
+            sb.Append("</s:Body></s:Envelope>");
+            foreach (var url in m_eventTargets) m_eventQueue.Add(new KeyValuePair<string, string>(url, sb.ToString()));
+        }
+
+        void PostEvents()
+        {
+            foreach (var item in m_eventQueue.GetConsumingEnumerable())
+            {
+                try
+                {
+                    var req = (HttpWebRequest)WebRequest.Create(item.Key);
+                    req.Method = "POST"; req.Proxy = null; req.Timeout = 5000;
+                    req.ContentType = "text/xml; charset=utf-8";
+                    req.Headers["SOAPAction"] = "\"urn:#OnEvent\"";
+                    byte[] b = Encoding.UTF8.GetBytes(item.Value);
+                    using (var s = req.GetRequestStream()) s.Write(b, 0, b.Length);
+                    using (var resp = (HttpWebResponse)req.GetResponse()) Program.Log("OnEvent -> {0}: {1}", item.Key, (int)resp.StatusCode);
+                }
+                catch (Exception x)
+                {
+                    Program.Log("OnEvent -> {0}: not delivered ({1})", item.Key, x.Message);
+                    // A host that is gone (connection refused) is dropped; the driver subscribes again when it reconnects.
+                    var wx = x as WebException;
+                    if (wx != null && wx.Status == WebExceptionStatus.ConnectFailure) lock (L) m_eventTargets.Remove(item.Key);
+                }
+            }
+        }
+
+        public void Shutdown()
+        {
+            lock (L) { foreach (var c in m_streams) c.Close(); m_streams.Clear(); }
+            m_eventQueue.CompleteAdding();
+        }
+    }
+}
