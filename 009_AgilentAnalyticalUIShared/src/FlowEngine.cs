@@ -51,6 +51,7 @@ namespace Agilent.Analytical.UIShared
         static double HoldupFactor(double pIn, double pOut, double t, GasType gas)
         {
             double a = pIn * pIn - pOut * pOut;
+            if (a == 0.0) return double.PositiveInfinity; // no pressure drop, no flow: the holdup grows without bound
             return 128.0 * Viscosity(gas, t) * (pIn * pIn * pIn - pOut * pOut * pOut) / (3.0 * a * a);
         }
 

@@ -92,8 +92,8 @@ namespace Agilent.Analytical.JaldeZa
                 // measured value is held.
                 switch (CalibrationMode)
                 {
-                    case CalibrationModeID.Length_Diameter:
-                    case CalibrationModeID.Diameter_Only:
+                    case CalibrationModeID.LENGTH_AND_DIAMETER:
+                    case CalibrationModeID.DIAMETER_ONLY:
                         return m_actualDiameter;
                 }
                 return NominalDiameter;
@@ -107,10 +107,10 @@ namespace Agilent.Analytical.JaldeZa
                 if (value <= 0.0 || value == NominalDiameter)
                 {
                     m_actualDiameter = NominalDiameter;
-                    if (CalibrationMode == CalibrationModeID.Length_Diameter)
-                        CalibrationMode = CalibrationModeID.Length_Only;
-                    else if (CalibrationMode == CalibrationModeID.Diameter_Only)
-                        CalibrationMode = CalibrationModeID.NotCalibrated;
+                    if (CalibrationMode == CalibrationModeID.LENGTH_AND_DIAMETER)
+                        CalibrationMode = CalibrationModeID.LENGTH_ONLY;
+                    else if (CalibrationMode == CalibrationModeID.DIAMETER_ONLY)
+                        CalibrationMode = CalibrationModeID.UNCALIBRATED;
                 }
                 else
                 {
@@ -122,11 +122,11 @@ namespace Agilent.Analytical.JaldeZa
 
                     // Adds the diameter to the calibration mode; NotCalibrated and Blank both
                     // become Diameter_Only.
-                    if (CalibrationMode == CalibrationModeID.Length_Only)
-                        CalibrationMode = CalibrationModeID.Length_Diameter;
-                    else if (CalibrationMode == CalibrationModeID.NotCalibrated 
+                    if (CalibrationMode == CalibrationModeID.LENGTH_ONLY)
+                        CalibrationMode = CalibrationModeID.LENGTH_AND_DIAMETER;
+                    else if (CalibrationMode == CalibrationModeID.UNCALIBRATED 
                         || CalibrationMode == CalibrationModeID.Blank)
-                        CalibrationMode = CalibrationModeID.Diameter_Only;
+                        CalibrationMode = CalibrationModeID.DIAMETER_ONLY;
                     // otherwise we are setting the diameter to a non-nominal value when we expected the diameter
                     // to already be non-nominal, which has no effect
                 }
@@ -144,10 +144,10 @@ namespace Agilent.Analytical.JaldeZa
                 // include a length measurement.
                 switch (CalibrationMode)
                 {
-                    case CalibrationModeID.Length_Only:
-                    case CalibrationModeID.Length_Diameter:
+                    case CalibrationModeID.LENGTH_ONLY:
+                    case CalibrationModeID.LENGTH_AND_DIAMETER:
                         return m_actualLength;
-                    case CalibrationModeID.Diameter_Only:
+                    case CalibrationModeID.DIAMETER_ONLY:
                     default:
                         return NominalLength;
                 }
@@ -160,10 +160,10 @@ namespace Agilent.Analytical.JaldeZa
                 if (value == 0.0 || value == NominalLength)
                 {
                     m_actualLength = NominalLength;
-                    if (CalibrationMode == CalibrationModeID.Length_Diameter)
-                        CalibrationMode = CalibrationModeID.Diameter_Only;
-                    else if (CalibrationMode == CalibrationModeID.Length_Only)
-                        CalibrationMode = CalibrationModeID.NotCalibrated;
+                    if (CalibrationMode == CalibrationModeID.LENGTH_AND_DIAMETER)
+                        CalibrationMode = CalibrationModeID.DIAMETER_ONLY;
+                    else if (CalibrationMode == CalibrationModeID.LENGTH_ONLY)
+                        CalibrationMode = CalibrationModeID.UNCALIBRATED;
                 }
                 else
                 {
@@ -173,11 +173,11 @@ namespace Agilent.Analytical.JaldeZa
 
                     // Adds the length to the calibration mode, keeping any diameter calibration
                     // already recorded.
-                    if (CalibrationMode == CalibrationModeID.Diameter_Only)
-                        CalibrationMode = CalibrationModeID.Length_Diameter;
-                    else if (CalibrationMode == CalibrationModeID.NotCalibrated
+                    if (CalibrationMode == CalibrationModeID.DIAMETER_ONLY)
+                        CalibrationMode = CalibrationModeID.LENGTH_AND_DIAMETER;
+                    else if (CalibrationMode == CalibrationModeID.UNCALIBRATED
                         || CalibrationMode == CalibrationModeID.Blank)
-                        CalibrationMode = CalibrationModeID.Length_Only;
+                        CalibrationMode = CalibrationModeID.LENGTH_ONLY;
                     // otherwise we are setting the length to a non-nominal value when we expected the length
                     // to already be non-nominal, which has no effect
                 }
@@ -352,7 +352,7 @@ namespace Agilent.Analytical.JaldeZa
             ProgMaxTemp = dbType.TemperatureProgramMax;
             // BaseDate and NotCalibrated mark a catalog-only column that has no measurement yet.
             CalibrationDateTime = DBAccess.BaseDate;
-            CalibrationMode = CalibrationModeID.NotCalibrated;
+            CalibrationMode = CalibrationModeID.UNCALIBRATED;
             GCSerialNumber = string.Empty;
         }
 
@@ -723,7 +723,7 @@ namespace Agilent.Analytical.JaldeZa
                 ProgMaxTemp = 400.0,
                 MinTemp = -60.0,
                 CalibrationDateTime = DBAccess.BaseDate,
-                CalibrationMode = CalibrationModeID.NotCalibrated,
+                CalibrationMode = CalibrationModeID.UNCALIBRATED,
             };
         }
     }

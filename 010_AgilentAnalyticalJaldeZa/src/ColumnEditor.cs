@@ -74,8 +74,8 @@ namespace Agilent.Analytical.JaldeZa
 			info.ActualLength = nominalLengthUM;
 			info.ActualDiameter = info.NominalDiameter;
 			info.CalibrationMode = QPInfo.ApproximatelyEqual(nominalLengthUM, info.NominalLength)
-										? CalibrationModeID.Default
-										: CalibrationModeID.UM;
+										? CalibrationModeID.UNCALIBRATED
+										: CalibrationModeID.LENGTH_ONLY;
 			if (isInstalled)
 			{
 				col.ActualDiameter = col.CatalogItem.Diameter;
@@ -120,7 +120,7 @@ namespace Agilent.Analytical.JaldeZa
 			info.SerialNumber = String.Empty;
 			info.ActualDiameter = info.NominalDiameter;
 			info.ActualLength = info.NominalLength;
-			info.CalibrationMode = CalibrationModeID.Default;
+			info.CalibrationMode = CalibrationModeID.UNCALIBRATED;
 			if (info.PartNumber == infoAtStart.PartNumber)
 				info.PartNumber = info.Manufacturer = String.Empty;
 		}
@@ -566,7 +566,7 @@ namespace Agilent.Analytical.JaldeZa
 					// A packed column carries no calibration, so the mode is None and the date is
 					// BaseDate.
 					m_colInfo.CalibrationDateTime = DBAccess.BaseDate;
-					m_colInfo.CalibrationMode = CalibrationModeID.None;
+					m_colInfo.CalibrationMode = CalibrationModeID.UNCALIBRATED;
 				}
 				else if (rbCapillary.Checked)
 				{

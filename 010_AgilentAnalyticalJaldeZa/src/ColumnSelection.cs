@@ -152,7 +152,7 @@ namespace Agilent.Analytical.JaldeZa
                 new InputDialogBox.Item() { Caption = Lookup18N.LUPart, WidthIncrease = 1.5, MaxStringLength = DBAccess.GetSizeAttribute<GCItemType>("PartNumber") },
                 new InputDialogBox.Item() { Caption = Lookup18N.LUInventoryNumber.Replace("|", " "), WidthIncrease = 1.5, MaxStringLength = DBAccess.GetSizeAttribute<GCColumn>("SerialNumber") },
                 new InputDialogBox.Item() { Caption = Lookup18N.LUGC_SN, ReadOnly = true, TextValue=oldColumn.GCSerialNumber }, 
-                new InputDialogBox.Item() { Caption = Lookup18N.LUGC_LOCATION, ReadOnly = true, Unit = UnitsTypes.Number, NumericValue = oldColumn.Location }
+                new InputDialogBox.Item() { Caption = Lookup18N.LUGC_LOCATION, ReadOnly = true, Unit = UnitsTypes.E_Counts, NumericValue = oldColumn.Location }
             };
             // These are the same Item objects as dataGC[0] and [1], so AddInventoryItem reads
             // results through dataGC whichever array was shown.
@@ -435,7 +435,7 @@ namespace Agilent.Analytical.JaldeZa
 
             mnuUpdateDB.Click += (s, e) =>
             {
-                DBAccess.UpdateAllCatalogs();
+                DBAccess.UpdateAllCatalogs(null);
                 ForceRefresh();
             };
 

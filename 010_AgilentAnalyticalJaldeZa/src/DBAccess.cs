@@ -7,7 +7,6 @@ using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using DevExpress.Xpo.Metadata;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIShared.Units;
 using System.Windows.Forms;
 using System.IO;
 using Agilent.Analytical.ColumnDB;

@@ -136,13 +136,13 @@ namespace Agilent.Analytical.JaldeZa
                 };
                 switch (cc.CalibrationMode)
                 {
-                    case CalibrationModeID.Defaults:
-                    case CalibrationModeID.NotPerformed:
+                    case CalibrationModeID.Blank:
+                    case CalibrationModeID.UNCALIBRATED:
                         return Lookup18N.NoCalibration;
                     default:
                         return string.Format(@"{0} x {1}: {2}",
-                                Units.RawToFormat(cc.ActualLength, UnitsTypes.Column_Length, true),
-                                Units.RawToFormat(cc.ActualDiameter, UnitsTypes.Column_Diameter, true),
+                                Units.RawToFormat(cc.ActualLength, UnitsTypes.Length, true),
+                                Units.RawToFormat(cc.ActualDiameter, UnitsTypes.ColumnDiameter, true),
                            m_calibrationDate.ToLocalTime());
                 }
             }

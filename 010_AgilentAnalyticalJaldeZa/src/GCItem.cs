@@ -122,7 +122,7 @@ namespace Agilent.Analytical.JaldeZa
         /// Shows the Oid under a "#" heading. It is not persisted, so it adds no column.
         /// </summary>
         [NonPersistent]
-        [DisplayName("#")]
+        [System.ComponentModel.DisplayName("#")]
         public int Identifier
         {
             get { return Oid; }

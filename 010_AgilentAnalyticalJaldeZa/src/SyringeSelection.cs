@@ -127,7 +127,7 @@ namespace Agilent.Analytical.JaldeZa
                 },
                 new InputDialogBox.Item()
                 { // decorative
-                    Caption = Lookup18N.LUGC_LOCATION, ReadOnly = true, Unit = UnitsTypes.Numeric, NumericValue = gcTower
+                    Caption = Lookup18N.LUGC_LOCATION, ReadOnly = true, Unit = UnitsTypes.E_Counts, NumericValue = gcTower
                 }
                 };
             // These share the same two Item objects as dataGC. Values typed in either prompt are
@@ -246,7 +246,7 @@ namespace Agilent.Analytical.JaldeZa
                 },
                 new InputDialogBox.Item()
                 {
-                    Caption = Lookup18N.LUVolume.Replace("|", " "), Unit=UnitsTypes.MicroLiterX, MinValue=0.5, MaxValue=1000, NumericValue=10
+                    Caption = Lookup18N.LUVolume.Replace("|", " "), Unit=UnitsTypes.E_Microliters, MinValue=0.5, MaxValue=1000, NumericValue=10
                 },
                 new InputDialogBox.Item()
                 {

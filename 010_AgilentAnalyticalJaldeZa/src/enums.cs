@@ -13,6 +13,8 @@ namespace Agilent.Analytical.JaldeZa
 		ColumnInventory,
 		LinerInventory,
 		SyringeInventory,
+		DefineNewGCColumn,
+		EditGCColumn,
 		/// <summary>
 		/// Keep Undefined last so new topics go before it.
 		/// </summary>

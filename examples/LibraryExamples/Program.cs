@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Agilent.Analytical.ColumnDB;
+using Agilent.Analytical.JaldeZa;
 using Agilent.Analytical.UIShared;
+using DBAccess = Agilent.Analytical.JaldeZa.DBAccess;
 
 namespace LibraryExamples
 {
@@ -21,10 +25,52 @@ namespace LibraryExamples
                 case "SetpointAndActual":
                     Application.Run(SetpointAndActualForm());
                     return 0;
+                case "ColumnSelection":
+                    AddExampleCatalog();
+                    var column = new Column { GCSerialNumber = "GC1", Location = 1 };
+                    Console.WriteLine(ColumnSelection.InstallColumnFromInventory(ref column));
+                    return 0;
+                case "LinerSelection":
+                    AddExampleCatalog();
+                    var liner = new Liner { GCSerialNumber = "GC1", Location = 1 };
+                    Console.WriteLine(LinerSelection.InstallLinerFromInventory(ref liner));
+                    return 0;
+                case "SyringeSelection":
+                    AddExampleCatalog();
+                    var syringe = new Syringe { GCSerialNumber = "GC1", Location = 1 };
+                    Console.WriteLine(SyringeSelection.InstallSyringeFromInventory(ref syringe));
+                    return 0;
+                case "ColumnEditor":
+                    Console.WriteLine(ColumnEditor.GetNewColumn()?.PartNumber);
+                    return 0;
+                case "BarcodeWizard":
+                    AddExampleCatalog();
+                    BarcodeWizard.Run("GC1");
+                    return 0;
+                case "ColCalHoldup":
+                    // a 30 m x 320 um column as the driver describes it: calculated = nominal until calibrated
+                    var info = ColumnDescription.MakeDefaultColumn();
+                    info.NominalLength = info.CalculatedLength = 30;
+                    info.CalculatedDiameter = info.NominalDiameter;
+                    Console.WriteLine(ColCalHoldup.CalibrateHoldup(CalibrationModeID.LENGTH_ONLY, info,
+                        new CalibrationConditions(50, 100000, 0, false, GasType.Helium)) + " " + info.CalculatedLength);
+                    return 0;
+                case "ColCalLength":
+                    var measured = ColumnDescription.MakeDefaultColumn();
+                    Console.WriteLine(ColCalLength.SetNewColumnLength(measured) + " " + measured.CalculatedLength);
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: LibraryExamples <screen>; screens: SetpointAndActual");
+                    Console.Error.WriteLine("usage: LibraryExamples <screen>; screens: SetpointAndActual, ColumnSelection, LinerSelection, SyringeSelection, ColumnEditor, BarcodeWizard, ColCalHoldup, ColCalLength");
                     return 1;
             }
+        }
+
+        /// <summary>one catalog column, liner and syringe in the consumables database (JaldeZa.db next to the program)</summary>
+        static void AddExampleCatalog()
+        {
+            DBAccess.AddColumns(new List<ColumnDef> { new ColumnDef { PartNumber = "COL-30-320", Manufacturer = "Maker", Phase = "5 % phenyl", Length = 30, Diameter = 320e-6, Film = 0.25e-6, MaxTemp = 325, ProgTemp = 350, MinTemp = -60 } });
+            DBAccess.AddLiners(new List<LinerDef> { new LinerDef { PartNumber = "LIN-4MM", Manufacturer = "Maker", Description = "Split liner", IDiam = "4", Volume = "870", Unit_Quantity = "5/pk" } });
+            DBAccess.AddSyringes(new List<SyringeDef> { new SyringeDef { PartNumber = "SYR-10UL", Manufacturer = "Maker", Description = "10 uL syringe", Volume = "10", Needle = "23-26s/42/cone" } });
         }
 
         /// <summary>three zones: oven and inlet temperatures (label left) and an inlet pressure (label on top)</summary>

@@ -22,7 +22,7 @@ namespace DevExpress.Utils
         public string GetDisplayText(object value)
         {
             if (value == null) return string.Empty;
-            if (Format is ICustomFormatter cf) return cf.Format(FormatString, value, Format);
+            if (Format is ICustomFormatter cf) return cf.Format(string.IsNullOrEmpty(FormatString) ? null : FormatString, value, Format);
             if (!string.IsNullOrEmpty(FormatString) && value is IFormattable f) return f.ToString(FormatString, Format);
             return value is IFormattable g ? g.ToString(null, Format) : value.ToString();
         }

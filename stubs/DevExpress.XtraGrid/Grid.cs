@@ -43,6 +43,7 @@ namespace DevExpress.XtraGrid
         public NavigatorButtons Buttons { get; } = new NavigatorButtons();
         public string TextStringFormat { get; set; } = "Record {0} of {1}";
         public BorderStyles ButtonStyle { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event NavigatorButtonClickEventHandler ButtonClick;
 
         static readonly Dictionary<NavigatorButtonType, string> glyph = new Dictionary<NavigatorButtonType, string>
@@ -96,6 +97,7 @@ namespace DevExpress.XtraGrid
     /// <summary>Grid control: shows MainView in a DataGridView; an expanded master row's detail view appears below it.</summary>
     public class GridControl : UserControl, ISupportInitialize
     {
+        public const int InvalidRowHandle = int.MinValue;
         internal readonly DataGridView MainGrid = NewGrid(), DetailGrid = NewGrid();
         readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
         internal readonly TextBox FindBox = new TextBox { Dock = DockStyle.Fill };

@@ -66,6 +66,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject OddRow { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public abstract class BaseView : Component, ISupportInitialize

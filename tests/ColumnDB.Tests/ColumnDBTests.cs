@@ -50,7 +50,7 @@ namespace ColumnDB.Tests
             Assert.Null(column.AuxSegments);
         }
 
-        [Fact(Skip = "009 FlowEngine.ColumnHoldup returns NaN when pIn == pOut; ColCalHoldup seeds it on its first pass and then shows a modal CAL_ERR_CantCalculate box")]
+        [Fact]
         public void HoldupCalibrationLengthensColumnForLongerHoldup()
         {
             var info = ColumnDescription.MakeDefaultColumn();
@@ -73,7 +73,7 @@ namespace ColumnDB.Tests
             Assert.Equal(30, info.NominalLength);
         }
 
-        [Fact(Skip = "009 FlowEngine.ColumnHoldup returns NaN when pIn == pOut; ColCalHoldup seeds it on its first pass and then shows a modal CAL_ERR_CantCalculate box")]
+        [Fact]
         public void HoldupCalibrationBeyondLimitsDisablesOk()
         {
             var info = ColumnDescription.MakeDefaultColumn();

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Agilent.Analytical.AgColumnDB;
 using Agilent.Analytical.UIShared;
 using System.Windows.Forms;
 using System.Diagnostics;
