@@ -13,7 +13,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Text;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.SamplePrepIF;
 using Agilent.Analytical.Als.InjectorProgramming;
 using Agilent.Analytical.WS7890.Client;
 
@@ -294,13 +293,13 @@ namespace Agilent.Analytical.Als.SamplingDiagram
                     // Statuses other than none, empty and full leave the vial unchanged.
                     switch (vialInfo[i].VialStatus)
                     {
-                        case ERCVialStatus.VS_NONE:
+                        case ERCVialStatus.ASVialStatusNormal:
                             alsSamplingUI.SetVialStatus(vialInfo[i].VialName, Color.White);
                             break;
-                        case ERCVialStatus.VS_EMPTY:
+                        case ERCVialStatus.ASVialStatusSuccess:
                             alsSamplingUI.SetVialStatus(vialInfo[i].VialName, Color.Black);
                             break;
-                        case ERCVialStatus.VS_FULL:
+                        case ERCVialStatus.ASVialStatusFail:
                             alsSamplingUI.SetVialStatus(vialInfo[i].VialName, Color.Red);
                             break;
                         default:

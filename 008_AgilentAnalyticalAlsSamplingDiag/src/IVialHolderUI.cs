@@ -85,12 +85,6 @@ namespace Agilent.Analytical.Als.SamplingDiagram
         TrayType GetTrayType();
 
         /// <summary>
-        /// Method to reset all vials to their default colors / status
-        /// </summary>
-        /// <returns></returns>
-        bool Reset();
-
-        /// <summary>
         /// Set if the vial is exhausted (can't be used anymore)
         /// </summary>
         /// <param name="vialNum"></param>

@@ -59,6 +59,17 @@ namespace Agilent.Analytical.AutomationEngine.SamplePrep
 
     public class EzspTrackedObjectChangeEventArgs : EventArgs { }
 
+    /// <summary>Kind of a direct-control request for the sample-prep resources.</summary>
+    public enum DirectControlItemType { Replenish, UpdateLayout, ClearReservations }
+
+    /// <summary>A direct-control request for the sample-prep resources, in its XmlSerializer form.
+    /// ParamsXml: for Replenish, the vial names (a List&lt;string&gt; in XmlSerializer form); empty means all.</summary>
+    public class DirectControlItem
+    {
+        public DirectControlItemType Type { get; set; }
+        public string ParamsXml { get; set; }
+    }
+
     public enum EzspChangeType_2_3 { None, SampleMoved, SyringeUsed }
 
     /// <summary>A change caused by a sampler command: a vial moved (From, To) or the syringe used (Volume uL).</summary>

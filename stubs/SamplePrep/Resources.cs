@@ -24,6 +24,8 @@ namespace Agilent.Analytical.AutomationEngine.SamplePrep
     public class EzspLocation : IEzspLocation
     {
         [XmlAttribute] public string Name { get; set; }
+        /// <summary>A location given by its name alone.</summary>
+        public static implicit operator EzspLocation(string name) => name == null ? null : new EzspLocation { Name = name };
     }
 
     /// <summary>How a layout is drawn: a known colour.</summary>
@@ -51,7 +53,8 @@ namespace Agilent.Analytical.AutomationEngine.SamplePrep
     public interface IEzspVialAllocation
     {
         EzspLayout EzspLayout { get; }
-        string CurrentVialLocation { get; }
+        /// <summary>The vial currently drawn from.</summary>
+        IEzspLocation CurrentVialLocation { get; }
         int MaximumUses { get; }
         int CurrentUses { get; }
         int ReservedUses { get; }
@@ -72,7 +75,8 @@ namespace Agilent.Analytical.AutomationEngine.SamplePrep
     public class EzspVialAllocation : IEzspVialAllocation
     {
         public EzspLayout EzspLayout { get; set; }
-        [XmlAttribute] public string CurrentVialLocation { get; set; }
+        public EzspLocation CurrentVialLocation { get; set; }
+        IEzspLocation IEzspVialAllocation.CurrentVialLocation => CurrentVialLocation;
         [XmlAttribute] public int MaximumUses { get; set; }
         [XmlAttribute] public int CurrentUses { get; set; }
         [XmlAttribute] public int ReservedUses { get; set; }
@@ -135,7 +139,7 @@ namespace Agilent.Analytical.AutomationEngine.SamplePrep
         {
             var sb = new StringBuilder();
             foreach (var v in VialAllocations)
-                sb.AppendLine(v.EzspLayout == null ? v.CurrentVialLocation : v.EzspLayout.ByUse
+                sb.AppendLine(v.EzspLayout == null ? v.CurrentVialLocation?.Name : v.EzspLayout.ByUse
                     ? string.Format("{0}: {1} of {2} uses left", v.EzspLayout.DisplayName, v.RemainingUses, v.MaximumUses)
                     : string.Format("{0}: {1:0.##} of {2:0.##} uL left", v.EzspLayout.DisplayName, v.RemainingVolume, v.MaximumVolume));
             return sb.ToString();
