@@ -467,6 +467,7 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlElementAttribute("BlankRun", typeof(StartRequestSampleSourceBlankRun), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         [System.Xml.Serialization.XmlElementAttribute("TrayLocation", typeof(int), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         [System.Xml.Serialization.XmlElementAttribute("TurretLocation", typeof(int), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("InternalValve", typeof(int), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public object Item {
             get {
                 return this.itemField;

@@ -34,19 +34,6 @@ namespace Agilent.Analytical.WS7890.Client {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
-    public enum CommandChannel {
-        Unknown,
-        None,
-        Front,
-        Back,
-        Tray,
-        Channel1,
-        Channel2,
-        Channel3,
-    }
-
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
-    [System.SerializableAttribute()]
     public enum ConnectionState {
         Disconnected,
         Connected,
@@ -239,6 +226,7 @@ namespace Agilent.Analytical.WS7890.Client {
         BlankRun,
         TrayLocation,
         TurretLocation,
+        InternalValve,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -583,7 +571,7 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public int PrepFailCode { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int PrepOpCounter { get; set; }
+        public ulong PrepOpCounter { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -867,6 +855,10 @@ namespace Agilent.Analytical.WS7890.Client {
         public int IntValue { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool IntValueSpecified { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public uint UIntValue { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UIntValueSpecified { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -910,8 +902,8 @@ namespace Agilent.Analytical.WS7890.Client {
         public _EMF_ID_Type ID { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public bool Enable { get; set; }
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public double Value { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public EMFValue Value { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -1302,6 +1294,10 @@ namespace Agilent.Analytical.WS7890.Client {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public InstrumentScheduleOperationType Action { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
+        public System.DayOfWeek Day { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int Time { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public bool WakeToActive { get; set; }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public bool RunConditioningMethod { get; set; }
@@ -1311,6 +1307,7 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     public enum InstrumentScheduleOperationType {
         WakeUp,
+        Sleep,
         START_CONDITIONING,
     }
 
@@ -1583,10 +1580,10 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
     [System.SerializableAttribute()]
     public class ReadDisplayResponse {
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Buffer1 { get; set; }
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string Buffer2 { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Buffer1", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string[] Buffer1 { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Buffer2", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string[] Buffer2 { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -2308,6 +2305,8 @@ namespace Agilent.Analytical.WS7890.Client {
     public class VariableConfigurationValve {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public ValveType Type { get; set; }
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double LoopVolume { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]
@@ -2399,6 +2398,9 @@ namespace Agilent.Analytical.WS7890.Client {
     public enum CalibrationModeID {
         Disabled,
         AutoRecalibrateOnce,
+        LENGTH_ONLY,
+        DIAMETER_ONLY,
+        LENGTH_AND_DIAMETER,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]

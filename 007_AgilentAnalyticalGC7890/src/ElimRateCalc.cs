@@ -6,7 +6,7 @@ namespace Agilent.Analytical.GC7890
     using System.ComponentModel;
     using System.Windows.Forms;
     using Agilent.Analytical.GC7890.GCModel;
-    using Agilent.Analytical.UIShared.Units;
+    using static Agilent.Analytical.UIShared.Units;
 
     /// <summary>
     /// Dialog that hosts the solvent vent elimination rate calculator.

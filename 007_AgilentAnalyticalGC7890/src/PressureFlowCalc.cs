@@ -6,7 +6,7 @@ namespace Agilent.Analytical.GC7890
     using System.ComponentModel;
     using System.Windows.Forms;
     using Agilent.Analytical.GC7890.GCModel;
-    using Agilent.Analytical.UIShared.Units;
+    using static Agilent.Analytical.UIShared.Units;
     using Agilent.Analytical.WS7890.Client;
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace Agilent.Analytical.GC7890
 	using System.Windows.Forms;
 	using Agilent.Analytical.JaldeZa;
 	using Agilent.Analytical.GC7890.GCModel;
-	using Agilent.Analytical.UIShared.Units;
+	using static Agilent.Analytical.UIShared.Units;
 
 	/// <summary>
 	/// Dialog that hosts the vapor volume calculator, prefilled from the method's inlet and liner

@@ -189,8 +189,8 @@ namespace GC7890Device
             H<WriteDisplayRequest>("WriteDisplay", r => { m_display = r == null ? null : r.Line; return null; });
             H<object>("ReadDisplay", _ => new ReadDisplayResponse
             {
-                Buffer1 = m_display != null ? string.Join("\n", m_display) : m_rs + " " + ComputeReadiness(),
-                Buffer2 = "Keyboard " + m_keyboard
+                Buffer1 = m_display ?? new[] { m_rs + " " + ComputeReadiness() },
+                Buffer2 = new[] { "Keyboard " + m_keyboard }
             });
             H<object>("GetLocalClock", _ => new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset });
             H<LocalClockType>("SetLocalClock", c => { if (c != null) { m_clockOffset = c.UTCTime.ToUniversalTime() - DateTime.UtcNow; m_tzOffset = c.Offset; } return null; });
