@@ -3,6 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Agilent.Analytical.ColumnDB;
+using Agilent.Analytical.GC7890;
+using Agilent.Analytical.GC7890.GCModel;
+using GCContextualMethod = Agilent.Analytical.WS7890.Client.GCContextualMethod;
+using PneumaticConnectionEnum = Agilent.Analytical.WS7890.Client.PneumaticConnectionEnum;
+using RampLine = Agilent.Analytical.WS7890.Client.RampLine;
+using RampProgram = Agilent.Analytical.WS7890.Client.RampProgram;
 using Agilent.Analytical.JaldeZa;
 using Agilent.Analytical.UIShared;
 using DBAccess = Agilent.Analytical.JaldeZa.DBAccess;
@@ -59,10 +65,38 @@ namespace LibraryExamples
                     var measured = ColumnDescription.MakeDefaultColumn();
                     Console.WriteLine(ColCalLength.SetNewColumnLength(measured) + " " + measured.CalculatedLength);
                     return 0;
+                case "ElimRateCalc":
+                    Application.Run(new ElimRateCalc(ExampleInlet(), CalcDataSource.DS_Inlet1));
+                    return 0;
+                case "PressureFlowCalc":
+                    Application.Run(new PressureFlowCalc(ExampleInlet(), CalcDataSource.DS_Inlet1));
+                    return 0;
+                case "VaporCalc":
+                    Application.Run(new VaporCalc(CalcDataSource.DS_Inlet1, ExampleInlet()));
+                    return 0;
+                case "MethodTranslator":
+                case "Calculators":
+                    var inlet = ExampleInlet();
+                    var calculators = new Calculators(new GasChromatograph(new GCContextualMethod()), inlet, CalcDataSource.DS_Inlet1);
+                    Application.Run(screen == "Calculators" ? (Form)calculators : new dlgMethodTranslator(CalcDataSource.DS_Inlet1, inlet, calculators));
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: LibraryExamples <screen>; screens: SetpointAndActual, ColumnSelection, LinerSelection, SyringeSelection, ColumnEditor, BarcodeWizard, ColCalHoldup, ColCalLength");
+                    Console.Error.WriteLine("usage: LibraryExamples <screen>; screens: SetpointAndActual, ColumnSelection, LinerSelection, SyringeSelection, ColumnEditor, BarcodeWizard, ColCalHoldup, ColCalLength, ElimRateCalc, PressureFlowCalc, VaporCalc, MethodTranslator, Calculators");
                     return 1;
             }
+        }
+
+        /// <summary>front inlet data as the calculators get it: helium, 30 m x 250 um, 10 psi, 250 C, 50 to 250 C at 10 C/min</summary>
+        static CalcData ExampleInlet()
+        {
+            var cd = new CalcData();
+            cd.Gas = GasType.Helium;
+            cd.ColumnLength = 30; cd.ColumnInnerDiameter = 250; cd.ColumnFilmThickness = 0.25; cd.ColumnPhaseRatio = 250;
+            cd.InletPressure = 68947.57; cd.InletPressureMax = 1034213.6; cd.InletTemperature = 250; cd.OvenMin = -60; cd.OvenMax = 450;
+            cd.gcOvenProgram = new RampProgram { InitialValue = 50, InitialHoldTime = 1, Ramp = new[] { new RampLine { Rate = 10, Next = 250, HoldTime = 5 } } };
+            cd.SyringeCapacity = 10; cd.InjectionVolume = 1; cd.LinerVolume = 870; cd.LinerPartNumber = "LIN-4MM"; cd.LinerDescription = "Split liner";
+            cd.OutletConnection = PneumaticConnectionEnum.Ambient;
+            return cd;
         }
 
         /// <summary>one catalog column, liner and syringe in the consumables database (JaldeZa.db next to the program)</summary>
