@@ -2,7 +2,6 @@ using System.Text;
 using Agilent.Analytical.GC7890;
 using u18N = Agilent.Analytical.GC7890.u18N;
 using System.Windows.Forms;
-using Agilent.Als.Instrument.Shared.Interfaces;
 
 namespace Agilent.Analytical.GC7890.Driver
 {

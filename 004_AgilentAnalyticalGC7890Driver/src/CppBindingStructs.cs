@@ -1,15 +1,6 @@
 namespace Agilent.Analytical.GC7890.Driver
 {
-    using Agilent.Analytical.GC7890.Diagnostics.ErrorLogger;
-    using Agilent.Analytical.GC7890.Model;
-    using Agilent.Analytical.Scripting;
     using Agilent.Analytical.WS7890.Client;
-    using Agilent.HSMS.Common.CommunicationInterface;
-    using Agilent.HSMS.Common.DB;
-    using Agilent.HSMS.Common.DB.Raw;
-    using Agilent.CLRUtilsShim;
-    using Agilent.HSMS.Common.Logging.UserGeneratedErrors;
-    using Agilent.Utilities.Tables;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
 

@@ -377,7 +377,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     // Integer microseconds per sample. For example, 50 Hz gives 20,000 µs and 3 Hz
                     // gives 333,333 µs, because the remainder is truncated and the drift builds up
                     // over long runs.
-                    nTimeIncrement = 1000000 / m_dataProperties.Frequency;
+                    nTimeIncrement = (long)(1000000 / m_dataProperties.Frequency);
                 }
 
                 // This branch runs only while the channel clock is still behind the run start, so
@@ -840,7 +840,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     {
                         if (m_dataProperties.FrequencySpecified)
                         {
-                            nSampleFreq = m_dataProperties.Frequency;
+                            nSampleFreq = (uint)m_dataProperties.Frequency;
                         }
                     }
 
@@ -1137,10 +1137,10 @@ namespace Agilent.Analytical.GC7890.Driver
 
                 case "Status":
                     System.Xml.Serialization.XmlSerializer msgStatusSerializer = new
-                        System.Xml.Serialization.XmlSerializer(typeof(Agilent.Analytical.WS7890.Server.Status),
+                        System.Xml.Serialization.XmlSerializer(typeof(Agilent.Analytical.WS7890.Client.Status),
                         "http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/");
                     // The status is deserialized and then not used any further here.
-                    Agilent.Analytical.WS7890.Server.Status msgStatus = (Agilent.Analytical.WS7890.Server.Status)msgStatusSerializer.Deserialize(strmSoap);
+                    Agilent.Analytical.WS7890.Client.Status msgStatus = (Agilent.Analytical.WS7890.Client.Status)msgStatusSerializer.Deserialize(strmSoap);
                     break;
 
                 default:

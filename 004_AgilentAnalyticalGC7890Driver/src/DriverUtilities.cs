@@ -3,12 +3,9 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.GC7890.Exceptions;
-using Agilent.Analytical.GC7890.Catalogs;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.GC7890.GCLists;
-using cs = Agilent.Analytical.GC7890.Catalogs.CatalogStrings;
-using i18N = Agilent.Analytical.GC7890.u18N;
+using u18N = Agilent.Analytical.GC7890.u18N;
 using u = Agilent.Analytical.GC7890.Utility;
 using msp = Agilent.Analytical.GC7890.GCLists.CTCMSSIds;     // Constant definitions for MS Sampling Prep.
 using Agilent.Analytical.GC7890.DataHelper;
@@ -100,8 +97,8 @@ namespace Agilent.Analytical.GC7890.Driver
      string detectorLetter = "A";
      int iDetPos = -1;                         // 0 is A, 1 is B, 2 is C, 3 is D
      string sDetName = "GCO";
-     string sTraceName = i18N.SIG_OTHER;
-     string sYAxisTitle = i18N.SIG_UNITS;
+     string sTraceName = u18N.SIG_OTHER;
+     string sYAxisTitle = u18N.SIG_UNITS;
      string sSignalID = string.Empty;
      int iSignalAssociation;
      double dRunDelayTime;
@@ -110,7 +107,7 @@ namespace Agilent.Analytical.GC7890.Driver
       {
        GC_Configuration gcConfig = superMethod.configuration.GCConfiguration;
        sDetName = "GCO";
-       sTraceName = i18N.SIG_OTHER;
+       sTraceName = u18N.SIG_OTHER;
        if(theGC != null)
         {
          // The run time is converted from minutes to seconds, so 12.5 minutes becomes 750 seconds.
@@ -212,9 +209,9 @@ namespace Agilent.Analytical.GC7890.Driver
           iDetPos = 3;
           iSampleFreq = (int)ssi.P3;
           break;
-         case SignalSourceModuleID.TestSignal:
+         case SignalSourceModuleID.TEST_PLOT:
           sDetName = "TST";
-          sYAxisTitle = i18N.COUNTS;
+          sYAxisTitle = u18N.COUNTS;
           break;
          case SignalSourceModuleID.CarrierControl:
           bIsChromatogram = false;
@@ -293,14 +290,14 @@ namespace Agilent.Analytical.GC7890.Driver
              case SignalSourceSubSystemID.BaseplateHeater:
              case SignalSourceSubSystemID.TowerHeater:
              case SignalSourceSubSystemID.HeatedZones:
-              sYAxisTitle = i18N.DEGREES_C; 
+              sYAxisTitle = u18N.DEGREES_C; 
               break;
              case SignalSourceSubSystemID.CarrierOne:
               sYAxisTitle = Agilent.Analytical.UIShared.Units.Notifier.DisplayPressureUnits;
               dYAxisDivisor = Agilent.Analytical.UIShared.Units.Notifier.DisplayMultiplier;
               break;
              case SignalSourceSubSystemID.FuelGasA:
-              sYAxisTitle = i18N.ML_PER_MIN;
+              sYAxisTitle = u18N.ML_PER_MIN;
               break;
             } // end of switch (ssi.SignalSubSystemId)
            switch (ssi.P2)
@@ -312,7 +309,7 @@ namespace Agilent.Analytical.GC7890.Driver
               break;
              case SignalSourceSignalID.Signal_T2:
              case SignalSourceSignalID.Signal_T1:
-              sYAxisTitle = i18N.COUNTS;
+              sYAxisTitle = u18N.COUNTS;
               dYAxisDivisor = 1.0;
               break;
              case SignalSourceSignalID.Signal_FMON_CO2:
@@ -320,7 +317,7 @@ namespace Agilent.Analytical.GC7890.Driver
               dYAxisDivisor = 1.0 / 10000.0;
               break;
              case SignalSourceSignalID.Resistance:
-              sYAxisTitle = i18N.OHMS;
+              sYAxisTitle = u18N.OHMS;
               dYAxisDivisor = 1.0;
               break;
             } // end of switch (ssi.SignalId)

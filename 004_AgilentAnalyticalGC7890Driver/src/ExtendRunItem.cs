@@ -4,18 +4,14 @@ using Agilent.RapidControl.GenericInterfaces;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl;
 using Agilent.RapidControl.InterfaceAccess;
-using Agilent.Analytical.GC7890.Config;
 using System.IO.Compression;
-using Agilent.CrossLab.ColumnDB;
 using WS = Agilent.Analytical.WS7890.Client;
 
 using Agilent.Analytical.UIShared;
+using Agilent.Analytical.Als.SamplingDiagram;
 
-using Agilent.Analytical.GC7890.Driver.ConfigurationService;
 
 using System.Configuration.Install;
-using Agilent.CrossLab.ColumnDB.Main;
-using Agilent.ConfigurationDataAccess.Parser;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -47,7 +43,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			// The dialog caps the extension at 30 minutes and offers 5 as the starting value.
 			extItem.MaxValue = 30;
 			extItem.NumericValue = 5;
-			extItem.Unit = Agilent.Analytical.UIShared.UnitsTypes.utTime;
+			extItem.Unit = Agilent.Analytical.UIShared.UnitsTypes.Time;
 
 			Agilent.Analytical.UIShared.InputDialogBox.Item[] items
 				= new Agilent.Analytical.UIShared.InputDialogBox.Item[1]{extItem};
@@ -143,7 +139,7 @@ namespace Agilent.Analytical.GC7890.Driver
 		{
 			get
 			{
-				return EItemCheckState.UnChecked;
+				return EItemCheckState.Unchecked;
 			}
 		}
 

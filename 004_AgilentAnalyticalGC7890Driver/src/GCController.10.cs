@@ -17,23 +17,16 @@ using Agilent.RapidControl.AnalyticalResults;
 using Agilent.Analytical.Als.InjectorProgramming;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 
-using Agilent.Analytical.AcqMethod;
-using Agilent.Analytical.Instrument;
 
-using Agilent.OpenLAB.FrameworkDataArchive.V1_1;
 
 using Agilent.Analytical.WS7890.Client;
 
-using ErrorFormat = Agilent.RapidControl.Types.ExtendedLogEventArg.ErrorFormat;
 
 using ExtLog = Agilent.RapidControl.Types.ExtendedLogEventArg;
-using ExtLogDef = Agilent.Analytical.GC7890.ExtendedLogEventArgDefinitions;
 using ExtLogCategory = Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory;
 using ExtLogAction = Agilent.RapidControl.Types.ExtendedLogEventArg.Action;
 
-using ErrorItem = Agilent.RapidControl.Types.ErrorItem;
 using Agilent.Analytical.GC7890;
-using Agilent.Analytical.GC7890.ToF;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -166,7 +159,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 reason);
 
                                             Fire_LogError(ExtLogCategory.Warning,
-                                                ExtLogAction.Nothing,
+                                                ExtLogAction.None,
                                                 reason);
 
                                             MakeStateTransition(RunState.PretreatInitFail);
@@ -204,7 +197,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                         reason);
 
                                                     Fire_LogError(ExtLogCategory.Warning,
-                                                        ExtLogAction.Nothing,
+                                                        ExtLogAction.None,
                                                         reason);
 
                                                     MakeStateTransition(RunState.PretreatInitFail);
@@ -239,7 +232,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 reason);
 
                                             Fire_LogError(ExtLogCategory.Warning,
-                                                ExtLogAction.Nothing,
+                                                ExtLogAction.None,
                                                 reason);
 
                                             MakeStateTransition(RunState.PretreatInitFail);
@@ -269,7 +262,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 reason);
 
                                             Fire_LogError(ExtLogCategory.Warning,
-                                                ExtLogAction.Nothing,
+                                                ExtLogAction.None,
                                                 reason);
 
                                             MakeStateTransition(RunState.PretreatInitFail);
@@ -301,7 +294,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                         reason);
 
                                                     Fire_LogError(ExtLogCategory.Warning,
-                                                        ExtLogAction.Nothing,
+                                                        ExtLogAction.None,
                                                         reason);
 
                                                     MakeStateTransition(RunState.PretreatInitFail);
@@ -332,7 +325,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 reason);
 
                                             Fire_LogError(ExtLogCategory.Warning,
-                                                ExtLogAction.Nothing,
+                                                ExtLogAction.None,
                                                 reason);
 
                                             MakeStateTransition(RunState.PretreatInitFail);
@@ -359,7 +352,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 reason);
 
                                             Fire_LogError(ExtLogCategory.Warning,
-                                                ExtLogAction.Nothing,
+                                                ExtLogAction.None,
                                                 reason);
 
                                             MakeStateTransition(RunState.PretreatInitFail);
@@ -391,7 +384,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                         reason);
 
                                                     Fire_LogError(ExtLogCategory.Warning,
-                                                        ExtLogAction.Nothing,
+                                                        ExtLogAction.None,
                                                         reason);
 
                                                     MakeStateTransition(RunState.PretreatInitFail);
@@ -422,7 +415,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 reason);
 
                                             Fire_LogError(ExtLogCategory.Warning,
-                                                ExtLogAction.Nothing,
+                                                ExtLogAction.None,
                                                 reason);
 
                                             MakeStateTransition(RunState.PretreatInitFail);
@@ -455,7 +448,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 logMsg);
 
                             Fire_LogError(ExtLogCategory.Warning,
-                                ExtLogAction.Nothing,
+                                ExtLogAction.None,
                                 logMsg);
 
                             AbortPretreatment();
@@ -512,7 +505,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         logMsg);
 
                     Fire_LogError(ExtLogCategory.Error,
-                        ExtLogAction.Abort,
+                        ExtLogAction.AbortSequence,
                         logMsg);
 
                     AbortPretreatment();
@@ -526,7 +519,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         logMsg);
 
                     Fire_LogError(ExtLogCategory.Warning,
-                        ExtLogAction.Nothing,
+                        ExtLogAction.None,
                         logMsg);
 
                     AbortPretreatment();
@@ -691,7 +684,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                         Thread.CurrentThread.ManagedThreadId,
                                         logMsg);
                                     Fire_LogError(ExtLogCategory.Information,
-                                        ExtLogAction.Nothing,
+                                        ExtLogAction.None,
                                         logMsg);
                                 }
 
@@ -732,7 +725,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 if (false == boolPretreatOverlap)
                                 {
                                     Fire_LogError(ExtLogCategory.Error,
-                                        ExtLogAction.Abort,
+                                        ExtLogAction.AbortSequence,
                                         logMsg);
                                 }
 
@@ -785,7 +778,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 logMsg);
 
                             Fire_LogError(ExtLogCategory.Warning,
-                                ExtLogAction.Nothing,
+                                ExtLogAction.None,
                                 logMsg);
                         }
                         break;
@@ -834,11 +827,11 @@ namespace Agilent.Analytical.GC7890.Driver
                     switch (cmdChannel)
                     {
                         case CommandChannel.Front:
-                            frontOpCnt = m_status.ALS.FrontPrepStatus.PrepOpCounter;
+                            frontOpCnt = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
                             frontPrevOpCnt = m_PreviousFrontOpCounter;
                             break;
                         case CommandChannel.Back:
-                            backOpCnt = m_status.ALS.BackPrepStatus.PrepOpCounter;
+                            backOpCnt = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
                             backPrevOpCnt = m_PreviousBackOpCounter;
                             break;
                         default:
@@ -926,7 +919,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 logMsg);
 
                             Fire_LogError(ExtLogCategory.Warning,
-                                ExtLogAction.Nothing,
+                                ExtLogAction.None,
                                 logMsg);
                         }
                         break;

@@ -506,7 +506,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             // Normal successful exit - set it done and go home
                                             msg = string.Format(i18N.Presequence_Completed);
                                             tracePretreat.TraceEvent(TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, msg);
-                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Info, ExtendedLogEventArg.Action.None, msg);
+                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, msg);
 
                                             // Success is the only path that logs at Info level;
                                             // the idle transition comes before the done flag,
@@ -578,7 +578,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             // Normal successful exit - set it done and go home
                                             msg = string.Format(i18N.Presequence_Completed);
                                             tracePretreat.TraceEvent(TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, msg);
-                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Info, ExtendedLogEventArg.Action.None, msg);
+                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, msg);
 
                                             MakeStateTransition(RunState.InjIdle);
 
@@ -641,7 +641,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             // Normal successful exit - set it done and go home
                                             msg = string.Format(i18N.Presequence_Completed);
                                             tracePretreat.TraceEvent(TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, msg);
-                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Info, ExtendedLogEventArg.Action.None, msg);
+                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, msg);
 
                                             MakeStateTransition(RunState.InjIdle);
 
@@ -751,7 +751,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, msg);
                         // This is the only place in the pre-sequence that logs with ErrorReported;
                         // the other failure paths log warnings and end up here.
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.ErrorReported, msg);
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None, msg);
 
                         // Leaves the fail state at once on entry; there is no GCStatusChange case
                         // here, so such a trigger would be traced as unknown.

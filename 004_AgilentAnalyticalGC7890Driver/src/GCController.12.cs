@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 
 using Agilent.RapidControl;
-using Agilent.RapidControl.InternalTypes;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.ControlInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
@@ -18,18 +17,11 @@ using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 
-using Agilent.Analytical.Configuration;
-using Agilent.Analytical.EncryptedMessageWriter;
-using XmlConfigOutput = Agilent.Analytical.ConfigOutput; // from ConfigOutput.cs in GCConfig library
 
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.Utility;
-using Agilent.Analytical.GcAlsSamplePrepIf;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 
 using Agilent.Analytical.Als.InjectorProgramming;
-using Agilent.Analytical.TorlaRo;
-using Agilent.CommonUI.VialTray;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -273,7 +265,7 @@ namespace Agilent.Analytical.GC7890.Driver
 									// The operation counter is captured before sending so a later
 									// status update can tell when the tower has processed this
 									// command.
-									m_PreviousFrontOpCounter = m_status.ALS.FrontPrepStatus.PrepOpCounter;
+									m_PreviousFrontOpCounter = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
 									syringeVolumeForCommand = m_configLive.Fixed.ALS.FrontInjector.SyringeVolume;
 								}
 							}
@@ -314,7 +306,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
 								else
 								{
-									m_PreviousBackOpCounter = m_status.ALS.BackPrepStatus.PrepOpCounter;
+									m_PreviousBackOpCounter = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
 									syringeVolumeForCommand = m_configLive.Fixed.ALS.BackInjector.SyringeVolume;
 								}
 							}
@@ -352,7 +344,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
 								else
 								{
-									m_PreviousTrayOpCounter = m_status.ALS.TrayPrepStatus.PrepOpCounter;
+									m_PreviousTrayOpCounter = (ulong)m_status.ALS.TrayPrepStatus.PrepOpCounter;
 								}
 							}
 
@@ -424,8 +416,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             //
                             string sEMessage = "Old version of SamplePrepIf.2.3 loaded, can't continue. Please install latest Assembly File Version.";
 
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Configuration,
-                                          ExtendedLogEventArg.Action.Debugging,
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                                          ExtendedLogEventArg.Action.None,
                                           i18NEzsp.ErrorWrongVersion,
                                           sEMessage);
 
@@ -569,7 +561,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
                                 // Only the transition to MethodRunning matters here; all other
                                 // status changes leave the state unchanged.
-                                if (statusChangeInfo.NewGCState != RunStateEnum.MethodRunning) 
+                                if (statusChangeInfo.NewGCState != RunStateEnum.Run) 
 								{
 									break;
 								}
@@ -589,8 +581,8 @@ namespace Agilent.Analytical.GC7890.Driver
 									// Something went awry while trying to send subscribe messages.
 									tracer.TraceEvent(TraceEventType.Error,
 										Thread.CurrentThread.ManagedThreadId, X.EnglishMessage);
-									Fire_LogError(ExtendedLogEventArg.LogCategory.FdrDriver,
-										ExtendedLogEventArg.Action.Communication,
+									Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+										ExtendedLogEventArg.Action.None,
 										X.Message);
 								}
 
@@ -653,8 +645,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											if (bPreparedGC == false)
 											{
 												ReportProgrammingError("Attempt to Prepare GC for Blank run failed.");
-												Fire_LogError(ExtendedLogEventArg.LogCategory.FdrDriver,
-													ExtendedLogEventArg.Action.Runtime,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+													ExtendedLogEventArg.Action.None,
 													i18N.PrepRunFailed);
 											}
 											else
@@ -688,8 +680,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											}
 											else
 											{
-												Fire_LogError(ExtendedLogEventArg.LogCategory.FdrDriver,
-													ExtendedLogEventArg.Action.Runtime,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+													ExtendedLogEventArg.Action.None,
 													i18N.AlsStartFailed);
 											}
 											break;
@@ -703,8 +695,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											{
 												tracer.TraceEvent(TraceEventType.Error,
 												Thread.CurrentThread.ManagedThreadId, "StartRequest in EvaluateArmedState: Attempt to send Prepare to GC failed.");
-												Fire_LogError(ExtendedLogEventArg.LogCategory.FdrDriver,
-													ExtendedLogEventArg.Action.Runtime,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+													ExtendedLogEventArg.Action.None,
 													i18N.PrepRunFailed);
 											}
 											else
@@ -726,8 +718,8 @@ namespace Agilent.Analytical.GC7890.Driver
 													{
 														tracer.TraceEvent(TraceEventType.Error,
 														Thread.CurrentThread.ManagedThreadId, "StartRequest in EvaluateArmedState: Failed when trying to send Start to position MPV");
-														Fire_LogError(ExtendedLogEventArg.LogCategory.FdrDriver,
-															ExtendedLogEventArg.Action.Runtime,
+														Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+															ExtendedLogEventArg.Action.None,
 															i18N.GCStartFailed);
 													}
 													else
@@ -755,8 +747,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											if (!bSent)
 											{
 												ReportProgrammingError("StartRequest in EvaluateArmedState: sending MSSPrepareSamples to GC failed.");
-												Fire_LogError(ExtendedLogEventArg.LogCategory.FdrDriver,
-													ExtendedLogEventArg.Action.Runtime,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+													ExtendedLogEventArg.Action.None,
 													i18N.CTL_SendCommandFailed);
 											}
 											else
@@ -834,8 +826,8 @@ namespace Agilent.Analytical.GC7890.Driver
 								string sInfo = i18N.Pretreat_InitializingPretreatment;
 								tracePretreat.TraceEvent(TraceEventType.Information,
 									Thread.CurrentThread.ManagedThreadId, sInfo);
-								Fire_LogError(ExtendedLogEventArg.LogCategory.SamplePrep,
-									ExtendedLogEventArg.Action.Debugging,
+								Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+									ExtendedLogEventArg.Action.None,
 									sInfo);
 								MakeStateTransition(RunState.PretreatInit);
 							}

@@ -14,17 +14,9 @@ using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
 
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Automation.SamplePrep.SamplePrepIF3;
 
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.CLR.HeaderData;
-using Agilent.Analytical.GC7890.Model;
-using Agilent.Analytical.AlsUtilities;
-using Agilent.Analytical.WS78.Client.AcquisitionDisplay;
-using Agilent.Analytical.GC7890.Bitmaps;
 
-using CannedDataColdStart = Agilent.Analytical.GC7890.Utility.CannedData.CannedDataColdStart;
-using CannedDataHotStart = Agilent.Analytical.GC7890.Utility.CannedData.CannedDataHotStart;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -93,7 +85,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						if (sci.NewGCState == RunStateEnum.Idle && sci.OldGCState != RunStateEnum.Idle)
 						{
 							GCController.tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "GCStatusChange in EvaluatePrepWaitValveState: state went from {0} to {1}, so run ended", sci.OldGCState, sci.NewGCState);
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError, i18N.GCIdleAfterPrerun);
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCIdleAfterPrerun);
 							MakeStateTransition(RunState.InjIdle);
 							break;
 						}
@@ -106,7 +98,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						bool fResult = StartValveGCRun();
 						if (!fResult)
 						{
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError, i18N.GCStartFailed);
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCStartFailed);
 							MakeStateTransition(RunState.InjIdle);
 							break;
 						}
@@ -176,7 +168,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						if (sci.NewGCState == RunStateEnum.Idle && sci.OldGCState != RunStateEnum.Idle)
 						{
 							GCController.tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "GCStatusChange in EvaluatePrepWaitMssState: state went from {0} to {1}, so run ended", sci.OldGCState, sci.NewGCState);
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError, i18N.GCIdleAfterPrerun);
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCIdleAfterPrerun);
 							MakeStateTransition(RunState.InjIdle);
 							break;
 						}
@@ -187,7 +179,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						bool fResult = StartMSSGCRun();
 						if (!fResult)
 						{
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError, i18N.GCStartFailed);
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCStartFailed);
 							MakeStateTransition(RunState.InjIdle);
 							break;
 						}
@@ -264,7 +256,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						if (!fLastValveSent)
 						{
 							GCController.tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "MssSamplePrepFinished in EvaluateMSSPrepSampState: Attempt to send Prepare to GC failed.");
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError,
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun,
 										  i18N.PrepRunFailed);
 						}
 						else
@@ -361,7 +353,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							{
 								ReportProgrammingError("MssDesorbingFinished in EvaluateOLMSSDesorbWaitState: no NextRequestForGC; doing non-overlapped instead");
 
-								if (rseStatusLocal == RunStateEnum.Running || rseStatusLocal == RunStateEnum.Paused)
+								if (rseStatusLocal == RunStateEnum.Run || rseStatusLocal == RunStateEnum.Paused)
 								{
 									MakeStateTransition(RunState.Running);
 								}
@@ -383,7 +375,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								{
 									ReportProgrammingError("MssDesorbingFinished in EvaluateOLMSSDesorbWaitState: sending MSSPrepareSamples to GC failed.");
 									//failure may be something to do with the GCMachine
-									Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError,
+									Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun,
 												i18N.CTL_SendCommandFailed);
 								}
 								else
@@ -501,7 +493,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						if (!fLastValveSent)
 						{
 							GCController.tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "StartRequest in EvaluateOLMSSWaitContState: Attempt to send Prepare to GC failed.");
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError,
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun,
 										  i18N.PrepRunFailed);
 						}
 						else
@@ -622,7 +614,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     LogErrorInfo lei = m_lstPendingErrors[i];
                     // Only Abort and ContinueAndError block the run; errors with any other
                     // reaction are reported and the run continues.
-                    if (lei.Reaction == ExtendedLogEventArg.Action.Abort || lei.Reaction == ExtendedLogEventArg.Action.ContinueAndError)
+                    if (lei.Reaction == ExtendedLogEventArg.Action.AbortSequence || lei.Reaction == ExtendedLogEventArg.Action.AbortRun)
                         bAllowRun = false;
                     Fire_LogError(lei.Category, lei.Reaction, lei.Message);
                 }
@@ -635,7 +627,7 @@ namespace Agilent.Analytical.GC7890.Driver
             if (!bOK)
             {
                 ReportProgrammingError("InjectorPositioned in EvaluateMovingState: aborting sequence because of problem in ReadBarcodes");
-                Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError, i18N.BarcodeCannotRead);
+                Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.BarcodeCannotRead);
                 return;
             }
 
@@ -654,7 +646,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 ReportProgrammingError("InjectorPositioned in EvaluateMovingState: sending PrepareSamples to GC failed.");
                 //failure may be something to do with the GCMachine
-                Fire_LogError(ExtendedLogEventArg.LogCategory.Undefined, ExtendedLogEventArg.Action.ContinueAndError,
+                Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun,
                               i18N.CTL_SendCommandFailed);
             }
             else

@@ -10,40 +10,11 @@ namespace Agilent.Analytical.GC7890.Driver {
     using Agilent.RapidControl.SequenceInterfaces;
     using Agilent.RapidControl.AutoConfigControlInterfaces;
     using Agilent.RapidControl.Types;
-    using Agilent.RapidControl.Utils;
     using Agilent.RapidControl.DriverStorageInterfaces;
     using Agilent.RapidControl.AnalyticalResults;
-    using Agilent.RapidControl.NamedParameters;
     using Agilent.Analytical.WS7890.Client;
-    using Agilent.Analytical.WS7890.Client.MethodSupplement;
-    using Agilent.Analytical.AgGCAlsSamplePrepIF;
-    using Agilent.Analytical.GC7890.DBHandling;
-    using Agilent.Analytical.GC7890.DllHandling;
-    using Agilent.Analytical.GC7890.IFEditor;
-    using Agilent.Analytical.GC7890.IFEditor.GC;
-    using Agilent.Analytical.GC7890.IFEditor.Service;
-    using Agilent.Analytical.GC7890.RSHandling;
-    using Agilent.Analytical.GC7890.Types;
-    using Agilent.Analytical.GC7890.Persist;
-    using Agilent.Analytical.GC7890.Recover;
-    using Agilent.Analytical.GC7890.Utility;
-    using Agilent.Analytical.AgBLSharedTypes;
     using Agilent.Analytical.AutomationEngine.SamplePrep;
-    using Agilent.Analytical.AgUIShared.Types;
-    using Agilent.Analytical.AgUIShared.UserMsg;
-    using Agilent.Analytical.AgLogTrace;
-    using Agilent.Analytical.AgColumnDB.Types;
-    using Agilent.Analytical.AgColumnDB;
     using Agilent.Analytical.JaldeZa;
-    using Agilent.Analytical.JaldeZa.Registry;
-    using Agilent.Analytical.GC7890.Driver.ArgencyHandling;
-    using Agilent.Analytical.GC7890.DMZ;
-    using Agilent.Analytical.GC7890.Editors.Models;
-    using Agilent.Analytical.GC7890.Editors.Models.ABSS;
-    using Agilent.Analytical.GC7890.ABSS.Models.ABPlugin;
-    using Agilent.Analytical.GC7890.Driver.Tracking;
-    using IFEditor = Agilent.Analytical.GC7890.IFEditor;
-    using IFService = Agilent.Analytical.GC7890.IFEditor.Service;
     #endregion Includes
 
     /// <summary>
@@ -104,7 +75,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                         bool bPrepared = PrepareGC();
                         if (!bPrepared) {
                             ReportProgrammingError("InjectorPositioned in EvaluatePrepSampState: sending Prepare failed.");
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.GoToException, i18N.GCPrepareFailed);
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.GCPrepareFailed);
                         } else {
                             MakeStateTransition(RunState.WaitCont);
                         }
@@ -168,7 +139,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                 if ((RunStateEnum.Idle == statChangeInfo.NewGCState) && (RunStateEnum.Idle != statChangeInfo.OldGCState)) {
                                     tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "GCStatusChange in EvaluateWaitContState: state went from {0} to {1}, so run ended",
                                                     statChangeInfo.OldGCState, statChangeInfo.NewGCState);
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.GoToException, i18N.GCIdleAfterPrerun);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.GCIdleAfterPrerun);
                                     MakeStateTransition(RunState.InjIdle);
                                 } else if (Readiness.Ready == statChangeInfo.NewGCReadiness) {
                                     // The accessor reports failure through bContinueSucceeded and
@@ -179,7 +150,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                     getStatusAccessor.AccessGC(null, "ContinueInjection", out bContinueSucceeded);
                                     if (!bContinueSucceeded) {
                                         ReportProgrammingError("GCStatusChange in EvaluateWaitContState: ContinueInjection failed.");
-                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.GoToException, i18N.GCStartFailed);
+                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.GCStartFailed);
                                         MakeStateTransition(RunState.InjIdle);
                                     } else {
                                         tracer.TraceEvent(System.Diagnostics.TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, "Sent ContinueInjection to GC");
@@ -255,7 +226,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                             } else {
                                 // Either Prerun or Running counts as the start of the run, since
                                 // the GC may report either one first.
-                                if ((RunStateEnum.Prerun == statChangeInfo.NewGCState) || (RunStateEnum.Running == statChangeInfo.NewGCState)) {
+                                if ((RunStateEnum.PreRun == statChangeInfo.NewGCState) || (RunStateEnum.Run == statChangeInfo.NewGCState)) {
                                     // Errors collected before this point are discarded, so they
                                     // are not attributed to the run that is now starting.
                                     m_lstPendingErrors.Clear();
@@ -267,11 +238,11 @@ namespace Agilent.Analytical.GC7890.Driver {
                                         StartRunSubscriptions();
                                     } catch (GCControllerException startSubscriptionEx) {
                                         tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, startSubscriptionEx.EnglishMessage);
-                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.GoToException, startSubscriptionEx.Message);
+                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, startSubscriptionEx.Message);
                                         break;
                                     }
 
-                                    MethodSupplement.OverlappedInjectionMode mode = MethodSupplement.OverlappedInjectionMode.NoOverlap; // 7890A GC Initial setting
+                                    MethodSupplement.OverlappedInjectionMode mode = MethodSupplement.OverlappedInjectionMode.noOverlap; // 7890A GC Initial setting
                                     double dwellTime = 0.0; // 7890A GC Initial setting
                                     lock (m_objLock) {
                                         // The acquisition flag is set before any of the checks
@@ -308,7 +279,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                             // Without overlapped injection no timer is started,
                                             // and the next injection waits for the normal end of
                                             // the run.
-                                            if (MethodSupplement.OverlappedInjectionMode.NoOverlap == m_method.supplement.overlappedInjectionMode) {
+                                            if (MethodSupplement.OverlappedInjectionMode.noOverlap == m_method.supplement.overlappedInjectionMode) {
                                                 tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId,
                                                                 "Going to Running state because overlappedInjectionMode is {0}", m_method.supplement.overlappedInjectionMode);
                                                 MakeStateTransition(RunState.Running);
@@ -352,7 +323,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                                 // plus a hold of 0.5 give 12.5.
                                                 double runTimeActual = Utility.TotalRampTime(m_method.method.GC.Oven.Setpoints.Temperature) + m_method.method.GC.PostRunHoldTime;
                                                 double minutesTillNextInj = 0.0; //max(step, ((run time) + (delay time))).
-                                                if (MethodSupplement.OverlappedInjectionMode.Fast == mode) {
+                                                if (MethodSupplement.OverlappedInjectionMode.immediateOverlap == mode) {
                                                     // Fast mode ignores the run time and the delay, and
                                                     // always schedules the next injection 0.05 minutes
                                                     // (3 seconds) after the run starts.
@@ -401,7 +372,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                 } else if (RunStateEnum.Idle == statChangeInfo.NewGCState && RunStateEnum.Idle != statChangeInfo.OldGCState) {
                                     tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, 
                                             Thread.CurrentThread.ManagedThreadId, "EvaluatePreInjectState() with GCStatusChange: GC has become Idle");
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.GoToException, i18N.GCIdleAfterPrerun);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.GCIdleAfterPrerun);
                                     MakeStateTransition(RunState.InjIdle);
                                 }
                             }                           
@@ -481,7 +452,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                     // a warning, and the other columns are still processed.
                                     List<EMF> emfList = new List<WS7890.Client.EMF>(columnInfo.EMFs);
                                     updColumn.EMFData = Utility.PutToXml(emfList);
-                                    if (updColumn.UpdateEMFinDB() != eEMFUpdateResult.Eupdated)
+                                    if (updColumn.UpdateEMFinDB() != eEMFUpdateResult.Success)
                                         tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, Thread.CurrentThread.ManagedThreadId, 
                                                             string.Format(i18N.EMF_FailedToUpdateColumnEMFinDB, columnInfo.SerialNumber));
                                 }

@@ -6,20 +6,8 @@ using System.Threading;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using Agilent.Analytical.AutomationEngine.Common;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.AutomationEngine.SamplePrep.SamplePrepErrorProcessing;
-using Agilent.Analytical.AutomationEngine.SamplePrep.SamplePrepParameters;
-using Agilent.Analytical.GC7890.Client;
-using Agilent.Analytical.GC7890.Driver.GCAbortMethod;
-using Agilent.Analytical.GC7890.Driver.GCReset;
-using Agilent.Analytical.GC7890.Driver.ZeroAuth;
-using Agilent.Analytical.GC7890.RuntimeService;
-using Agilent.Analytical.GC7890.Service;
-using Agilent.Analytical.GC7890.Utilities;
-using Agilent.Analytical.GC7890.WS7890.Client;
-using Agilent.Analytical.GCAlsSamplePrepIF;
-using Agilent.Analytical.UnivOS;
+using Agilent.Analytical.WS7890.Client;
 using Agilent.RapidControl;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
@@ -27,14 +15,8 @@ using Agilent.RapidControl.ControlInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
-using Agilent.Analytical.GC7890.Driver.GCBarcode;
-using Agilent.Analytical.GC7890.Driver.GCPretreatUpload;
-using AgGCAlsSamplePrepIF;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Agilent.Analytical.Converter.Control;
-using GC_ColumnDatabase;
-using Interop;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -108,7 +90,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								if (null == m_status)
 								{
 									ReportProgrammingError("AlsError in EvaluateNextInjWaitingState: m_status is null!");
-									rseRunState = RunStateEnum.WaitingForPreparation;
+									rseRunState = RunStateEnum.Preparing;
 									// not like I have lots of options here to deal w/ this...
 								}
 								else
@@ -116,7 +98,7 @@ namespace Agilent.Analytical.GC7890.Driver
 									rseRunState = m_status.RunState;
 								}
 							}
-							if (rseRunState == RunStateEnum.WaitingForPreparation || rseRunState == RunStateEnum.WaitingToStart)
+							if (rseRunState == RunStateEnum.Preparing || rseRunState == RunStateEnum.PrerunCmdExecuting)
 							{
 								MakeStateTransition(RunState.Running);
 							}
@@ -138,15 +120,15 @@ namespace Agilent.Analytical.GC7890.Driver
 								// (STALLED) and an MSS is treated as READY.
 								if (m_status == null)
 								{
-									rseRunState = RunStateEnum.WaitingForPreparation;
-									alsrsRunState = ALSStatusRunState.STALLED;
-									mrsMssPos = MSSRunStateEnum.READY;
+									rseRunState = RunStateEnum.Preparing;
+									alsrsRunState = ALSStatusRunState.NotReady;
+									mrsMssPos = MSSRunStateEnum.Idle;
 								}
 								else
 								{
 									rseRunState = m_status.RunState;
-									alsrsRunState = m_status.ALS == null ? ALSStatusRunState.STALLED : m_status.ALS.RunState;
-									mrsMssPos = (m_status.MSS == null)? MSSRunStateEnum.READY : m_status.MSS.WorkingState;
+									alsrsRunState = m_status.ALS == null ? ALSStatusRunState.NotReady : m_status.ALS.RunState;
+									mrsMssPos = (m_status.MSS == null)? MSSRunStateEnum.Idle : m_status.MSS.WorkingState;
 								}
 								riCurrentRun = m_runInfo;
 							}
@@ -164,7 +146,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								// WaitingForPreparation and WaitingToStart mean the current run
 								// has not started, so control goes to Running; any other run state
 								// goes to InjIdle. The same rule is used in every fallback below.
-								if (rseRunState == RunStateEnum.WaitingForPreparation || rseRunState == RunStateEnum.WaitingToStart)
+								if (rseRunState == RunStateEnum.Preparing || rseRunState == RunStateEnum.PrerunCmdExecuting)
 								{
 									MakeStateTransition(RunState.Running);
 								}
@@ -182,12 +164,12 @@ namespace Agilent.Analytical.GC7890.Driver
 								// The MSS is prepared only once its desorb is DONE and carrier
 								// pressure and all three thermal zones are ready. Otherwise the
 								// state does not change and the next WaitComplete checks again.
-								if (mrsMssPos == MSSRunStateEnum.DONE)
+								if (mrsMssPos == MSSRunStateEnum.Idle)
 								{
-									if (m_status.MSS.CarrierGasPneuState != PneumaticState.ReadyAtPressure
-										|| m_status.MSS.TubeThermalState != ThermalZoneState.WithinRange
-										|| m_status.MSS.ValveBoxThermalState != ThermalZoneState.WithinRange
-										||	m_status.MSS.XferLineThermalState != ThermalZoneState.WithinRange)
+									if (m_status.MSS.CarrierGasPneuState != PneumaticState.Ready
+										|| m_status.MSS.TubeThermalState != ThermalZoneState.Ready
+										|| m_status.MSS.ValveBoxThermalState != ThermalZoneState.Ready
+										||	m_status.MSS.XferLineThermalState != ThermalZoneState.Ready)
 									{
 										// go to WaitComplete:/InjectWaitingForMSS state until things calm down.
 										break;									
@@ -202,7 +184,7 @@ namespace Agilent.Analytical.GC7890.Driver
 									if (!bSucceeded)
 									{
 										ReportProgrammingError("WaitComplete in EvaluateNextInjWaitingState: sending MSSPrepareSamples to GC failed.");
-										Fire_LogError(ExtendedLogEventArg.LogCategory.BaseTypeLog, ExtendedLogEventArg.Action.Abort, i18N.CTL_SendCommandFailed);
+										Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.CTL_SendCommandFailed);
 										// A failed MSSPrepareSamples leaves the state unchanged
 										// and raises an Abort log error.
 										break;
@@ -221,7 +203,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							// Overlap moves on only when the ALS reports READY. Any other ALS
 							// state, including STALLED when there is no status, waits in OLInjWait
 							// for InjectorFinished.
-							if (alsrsRunState == ALSStatusRunState.READY)
+							if (alsrsRunState == ALSStatusRunState.Idle)
 							{
 								// advance the run information (which means tell the ProgressManager to do so).
 								RunInformation riNewRun = AdvanceRunInformation(riCurrentRun);
@@ -240,7 +222,7 @@ namespace Agilent.Analytical.GC7890.Driver
 										// later overlap step can use the run it was advanced to.
 										m_runInfo = null;
 									}
-									if (rseRunState == RunStateEnum.WaitingForPreparation || rseRunState == RunStateEnum.WaitingToStart)
+									if (rseRunState == RunStateEnum.Preparing || rseRunState == RunStateEnum.PrerunCmdExecuting)
 									{
 										MakeStateTransition(RunState.Running);
 									}
@@ -339,7 +321,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							if (null == riCurrentRun || null == riCurrentRun.NextRequestForGC)
 							{
 								ReportProgrammingError("InjectorFinished in EvaluateOLInjWaitState: no NextRequestForGC; doing non-overlapped instead");
-								if (rseThisRun == RunStateEnum.WaitingForPreparation || rseThisRun == RunStateEnum.WaitingToStart)
+								if (rseThisRun == RunStateEnum.Preparing || rseThisRun == RunStateEnum.PrerunCmdExecuting)
 								{
 									MakeStateTransition(RunState.Running);
 								}
@@ -360,7 +342,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							if (!bStartedAlsPositioning)
 							{
 								ReportProgrammingError("InjectorFinished in EvaluateOLInjWaitState: StartAlsPositioning failed.");
-								if (rseThisRun == RunStateEnum.WaitingForPreparation || rseThisRun == RunStateEnum.WaitingToStart)
+								if (rseThisRun == RunStateEnum.Preparing || rseThisRun == RunStateEnum.PrerunCmdExecuting)
 								{
 									MakeStateTransition(RunState.Running);
 								}
@@ -388,8 +370,8 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
 							}
 
-							if (rseCurrent == RunStateEnum.WaitingForPreparation 
-								|| rseCurrent == RunStateEnum.WaitingToStart )
+							if (rseCurrent == RunStateEnum.Preparing 
+								|| rseCurrent == RunStateEnum.PrerunCmdExecuting )
 							{
 								MakeStateTransition(RunState.Running);
 							}
@@ -464,7 +446,7 @@ namespace Agilent.Analytical.GC7890.Driver
 										// Any Abort or Wait error sends the machine to OLPrepSamp
 										// without sending PrepareSamples, so the errors are
 										// reported on the next StartRequest.
-										if (lei.Reaction == ExtendedLogEventArg.Action.Abort || lei.Reaction == ExtendedLogEventArg.Action.Wait)
+										if (lei.Reaction == ExtendedLogEventArg.Action.AbortSequence || lei.Reaction == ExtendedLogEventArg.Action.PauseSequenceExecution)
 										{
 											bAllOK = false;
 										}
@@ -478,7 +460,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 if (!bBarcodeReadOK == true)
                                 {
                                     ReportProgrammingError("InjectorPositioned in EvaluateOLInitInjPosState: aborting because of problem in ReadBarcodes.");
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.BaseTypeLog, ExtendedLogEventArg.Action.Abort, i18N.BarcodeCannotRead);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.BarcodeCannotRead);
                                     break;
                                 }
 							}
@@ -500,8 +482,8 @@ namespace Agilent.Analytical.GC7890.Driver
 						{
 							ReportProgrammingError("InjectorPositioned in EvaluateOLInitInjPosState: sending PrepareSamples to GC failed.");
 							LogErrorInfo leiError = new LogErrorInfo();
-							leiError.Category = ExtendedLogEventArg.LogCategory.BaseTypeLog;
-							leiError.Reaction = ExtendedLogEventArg.Action.Abort;
+							leiError.Category = ExtendedLogEventArg.LogCategory.Error;
+							leiError.Reaction = ExtendedLogEventArg.Action.AbortSequence;
 							leiError.Message = i18N.CTL_SendCommandFailed;
 							// The send failure is queued instead of being fired at once, so it is
 							// reported together with other pending errors when OLPrepSamp handles
@@ -526,7 +508,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						break;
 					case StateChangeTrigger.AlsError:
 						{
-							RunStateEnum rseCurrent = RunStateEnum.WaitingForPreparation;
+							RunStateEnum rseCurrent = RunStateEnum.Preparing;
 							lock (m_objLock)
 							{
 								if (m_status != null)
@@ -538,8 +520,8 @@ namespace Agilent.Analytical.GC7890.Driver
 							// leads to Running.
 							switch (rseCurrent)
 							{
-								case RunStateEnum.WaitingForPreparation:
-								case RunStateEnum.WaitingToStart:
+								case RunStateEnum.Preparing:
+								case RunStateEnum.PrerunCmdExecuting:
 									MakeStateTransition(RunState.Running);
 									break;
 								default:
@@ -654,7 +636,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
                                 // Only Abort and Wait reactions stop the run; other reactions are
                                 // logged and the prepare still goes ahead.
-                                if (lei.Reaction == ExtendedLogEventArg.Action.Abort || lei.Reaction == ExtendedLogEventArg.Action.Wait)
+                                if (lei.Reaction == ExtendedLogEventArg.Action.AbortSequence || lei.Reaction == ExtendedLogEventArg.Action.PauseSequenceExecution)
 								{
 									bStrictBarcodeStatusReadingsOK = false;
 								}
@@ -679,7 +661,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							if (!bSentOK)
 							{
 								ReportProgrammingError("StartRequest in EvaluateOLPrepSampState: sending Prepare failed.");
-								Fire_LogError(ExtendedLogEventArg.LogCategory.BaseTypeLog, ExtendedLogEventArg.Action.Abort, i18N.GCPrepareFailed);
+								Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, i18N.GCPrepareFailed);
 								break;
 							}
 							MakeStateTransition(RunState.WaitCont);

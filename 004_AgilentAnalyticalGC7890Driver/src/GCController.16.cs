@@ -9,13 +9,10 @@ namespace Agilent.Analytical.GC7890.Driver {
 
     using Microsoft.Win32;
 
-    using Agilent.Util;
 	using Agilent.RapidControl.Types;
-    using i18N = Agilent.Analytical.GC7890.Properties.Resources;
 
 	using Agilent.RapidControl.ControlInterfaces;
 	using Agilent.RapidControl.DataInterfaces;
-	using Agilent.RapidControl.Utilities;
 	using Agilent.RapidControl.DriverStorageInterfaces;
 	using Agilent.RapidControl.ResourceInterfaces;
 	using Agilent.RapidControl.SequenceInterfaces;
@@ -24,12 +21,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 	using Agilent.Analytical.WS7890.Client;
 	using Agilent.Analytical.GC7890.GCModel;
 	using Agilent.Analytical.GC7890.Editors;
-    using Agilent.Analytical.GC7890.UI;
-    using Agilent.Analytical.GC7890.AlsCommand;
 
-    using Agilent.Analytical.SupportingComponents.ExceptionReporting.IF;
-    using Agilent.Analytical.SupportingComponents.ExceptionReporting.Repository;
-    using Agilent.Analytical.SupportingComponents.ExceptionReporting.Reporting;
 
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 	using Agilent.RapidControl.AnalyticalResults;
@@ -77,7 +69,7 @@ using Agilent.Analytical.AutomationEngine.SamplePrep;
         {
             IRCDriverData driverData = new DriverDataHelper();
             IRCDriverDataOptions driverDataOptions = new DriverDataOptionsHelper(EDriverDataMode.ReadWrite,
-                                                                                 EDriverDataScope.DriverUser);
+                                                                                 EDriverDataScope.UserLocal);
             int tag = -1;
 
             // Requests the value for read/write in the driver-user scope; the tag returned here
@@ -153,7 +145,7 @@ using Agilent.Analytical.AutomationEngine.SamplePrep;
                 // "gc.columncomp2".
                 if (HWItemId.ToLower() == "gc.columncomp")
                 {
-                    s = Agilent.Analytical.GC7890.DialogBox.Show(i18N.CC_Ask, i18N.CC_Title, new string[] { i18N.CC_Comp1, i18N.CC_Comp2, i18N.CANCEL }, 2);
+                    s = Agilent.Analytical.GC7890.DialogBox.Show(i18N.CC_Ask, i18N.CC_Title, new string[] { i18N.CC_Comp1, i18N.CC_Comp2, u18N.CANCEL }, 2);
 
                     switch (s)
                     {
@@ -1155,7 +1147,7 @@ using Agilent.Analytical.AutomationEngine.SamplePrep;
             switch (idParts[1])
             {
                 case "posttime":
-                    if (m_status.RunState == RunStateEnum.Postrun)
+                    if (m_status.RunState == RunStateEnum.PostRun)
                     {
                         // Post-run time is the data time elapsed since the stop time, in minutes.
                         // Outside post-run the sentinel is returned with success.

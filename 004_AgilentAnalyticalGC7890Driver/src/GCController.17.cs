@@ -16,8 +16,6 @@ using Agilent.RapidControl.Types;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using SamplePrepService = Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.GC7890.Driver.UsageChecking;
-using RCUTIL = SequenceDisplayUtilities;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -175,12 +173,12 @@ namespace Agilent.Analytical.GC7890.Driver
 						if (hsSetup != null)
 						{
 							// get appropriate headspace configuration object
-							if (hsSetup.Front != null && (hsSetup.Front.Type != HeadspaceType.HeadspaceNone))
+							if (hsSetup.Front != null && (hsSetup.Front.Type != HeadspaceType.None))
 							{
 								hsNic = hsSetup.Front.Address;
 								dcommEnabled |= hsSetup.Front.DCOMMEnabled;
 							}
-							else if (hsSetup.Back != null && (hsSetup.Back.Type != HeadspaceType.HeadspaceNone))
+							else if (hsSetup.Back != null && (hsSetup.Back.Type != HeadspaceType.None))
 							{
 								hsNic = hsSetup.Back.Address;
 								dcommEnabled |= hsSetup.Back.DCOMMEnabled;
@@ -252,10 +250,10 @@ namespace Agilent.Analytical.GC7890.Driver
 			{
 				switch (temf.ThresholdType)
 				{
-				case _ThresholdType.EmfHiThreshold:
+				case _ThresholdType.FailureThreshold:
 							emfStatus = 2;
 							break;
-				case _ThresholdType.EmfLoThreshold:
+				case _ThresholdType.WarningThreshold:
 							if (emfStatus < 1) emfStatus = 1;
 							break;
 				}
@@ -483,7 +481,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				MakeEventLogEntry(null, EventLogEntryType.Information, message);
 
 				// Log to Instrument Log
-				Fire_LogError(ExtendedLogEventArg.LogCategory.Instrument, ExtendedLogEventArg.Action.None, message);
+				Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, message);
 
 				// Only a successful send updates the total; after a failure the next request is
 				// measured against the last accepted extension.
@@ -598,12 +596,12 @@ namespace Agilent.Analytical.GC7890.Driver
 						HeadspaceConfiguration hsSetup = GetHeadspaceConfiguration();
 						if (hsSetup != null && !string.IsNullOrEmpty(hsNic))
 						{
-							if (hsSetup.Back != null && (hsSetup.Back.Type != HeadspaceType.HeadspaceNone))
+							if (hsSetup.Back != null && (hsSetup.Back.Type != HeadspaceType.None))
 							{
 								hsSetup.Back.Address = hsNic;
 								hsSetup.Back.DCOMMEnabled = dcommEnabled;
 							}
-							else if (hsSetup.Front != null && (hsSetup.Front.Type != HeadspaceType.HeadspaceNone))
+							else if (hsSetup.Front != null && (hsSetup.Front.Type != HeadspaceType.None))
 							{
 								hsSetup.Front.Address = hsNic;
 								hsSetup.Front.DCOMMEnabled = dcommEnabled;
@@ -794,14 +792,14 @@ namespace Agilent.Analytical.GC7890.Driver
 			{
 				lock (m_objLock)
 				{
-					ai += value;
+					m_requestDriverData += value;
 				}
 			}
 			remove
 			{
 				lock (m_objLock)
 				{
-					ai -= value;
+					m_requestDriverData -= value;
 				}
 			}
 		}

@@ -14,11 +14,8 @@ using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.Analytical.WS7890.Client;
-using SamplePrepIF3;
 using Agilent.Analytical.Als.InjectorProgramming;
-using AlsSamplePrepIF;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.GC7890.Model;
 
 
 namespace Agilent.Analytical.GC7890.Driver
@@ -69,7 +66,7 @@ namespace Agilent.Analytical.GC7890.Driver
             // it in only if the field still holds the snapshot. If another thread changed it in
             // the meantime, the loop retries with the fresh value, so no concurrent subscription
             // is lost.
-            StoreDriverDataEventHandler storeDriverDataEventHandler = this.aj;
+            StoreDriverDataEventHandler storeDriverDataEventHandler = this.m_storeDriverData;
             StoreDriverDataEventHandler storeDriverDataEventHandler1;
             do
             {
@@ -77,7 +74,7 @@ namespace Agilent.Analytical.GC7890.Driver
                StoreDriverDataEventHandler storeDriverDataEventHandler2 = (StoreDriverDataEventHandler)System.Delegate.Combine(storeDriverDataEventHandler1, (System.Delegate)value);
                storeDriverDataEventHandler =
                   System.Threading.Interlocked.CompareExchange<StoreDriverDataEventHandler>
-                  (ref this.aj, storeDriverDataEventHandler2, storeDriverDataEventHandler1);
+                  (ref this.m_storeDriverData, storeDriverDataEventHandler2, storeDriverDataEventHandler1);
             } while ((object)storeDriverDataEventHandler != (object)storeDriverDataEventHandler1);
          }
          remove
@@ -85,7 +82,7 @@ namespace Agilent.Analytical.GC7890.Driver
             // Mirror of the add loop. Delegate.Remove returns a new instance, so the swap can only
             // succeed against the exact snapshot it was built from.
             StoreDriverDataEventHandler storeDriverDataEventHandler =
-               this.aj;
+               this.m_storeDriverData;
             StoreDriverDataEventHandler storeDriverDataEventHandler1;
             do
             {
@@ -95,7 +92,7 @@ namespace Agilent.Analytical.GC7890.Driver
                   (storeDriverDataEventHandler1, (System.Delegate)value);
                storeDriverDataEventHandler =
                   System.Threading.Interlocked.CompareExchange<StoreDriverDataEventHandler>
-                  (ref this.aj, storeDriverDataEventHandler2, storeDriverDataEventHandler1);
+                  (ref this.m_storeDriverData, storeDriverDataEventHandler2, storeDriverDataEventHandler1);
             } while ((object)storeDriverDataEventHandler != (object)storeDriverDataEventHandler1);
          }
       }
@@ -105,7 +102,7 @@ namespace Agilent.Analytical.GC7890.Driver
          add
          {
             // Same compare-and-swap pattern as StoreDriverData, applied to the unlock event.
-            UnlockDriverDataEventHandler unlockDriverDataEventHandler = this.ak;
+            UnlockDriverDataEventHandler unlockDriverDataEventHandler = this.m_unlockDriverData;
             UnlockDriverDataEventHandler unlockDriverDataEventHandler1;
             do
             {
@@ -113,14 +110,14 @@ namespace Agilent.Analytical.GC7890.Driver
                UnlockDriverDataEventHandler unlockDriverDataEventHandler2 = (UnlockDriverDataEventHandler)System.Delegate.Combine(unlockDriverDataEventHandler1, (System.Delegate)value);
                unlockDriverDataEventHandler =
                   System.Threading.Interlocked.CompareExchange<UnlockDriverDataEventHandler>
-                  (ref this.ak, unlockDriverDataEventHandler2, unlockDriverDataEventHandler1);
+                  (ref this.m_unlockDriverData, unlockDriverDataEventHandler2, unlockDriverDataEventHandler1);
             } while ((object)unlockDriverDataEventHandler != (object)unlockDriverDataEventHandler1);
          }
          remove
          {
             // Remove side of the compare-and-swap pattern for the unlock event.
             UnlockDriverDataEventHandler unlockDriverDataEventHandler =
-               this.ak;
+               this.m_unlockDriverData;
             UnlockDriverDataEventHandler unlockDriverDataEventHandler1;
             do
             {
@@ -130,7 +127,7 @@ namespace Agilent.Analytical.GC7890.Driver
                   (unlockDriverDataEventHandler1, (System.Delegate)value);
                unlockDriverDataEventHandler =
                   System.Threading.Interlocked.CompareExchange<UnlockDriverDataEventHandler>
-                  (ref this.ak, unlockDriverDataEventHandler2, unlockDriverDataEventHandler1);
+                  (ref this.m_unlockDriverData, unlockDriverDataEventHandler2, unlockDriverDataEventHandler1);
             } while ((object)unlockDriverDataEventHandler != (object)unlockDriverDataEventHandler1);
          }
       }
@@ -251,7 +248,7 @@ namespace Agilent.Analytical.GC7890.Driver
             if (bWasEventLogFull == false)
             {
                tracer.TraceEvent(TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,"Informing of Win32Exception when writing to event log: {0}", w32x.Message);
-               Fire_LogError(ExtendedLogEventArg.LogCategory.RapidControl, ExtendedLogEventArg.Action.None, w32x.Message);
+               Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, w32x.Message);
             }
          }
          catch (System.Security.SecurityException )
@@ -409,7 +406,7 @@ namespace Agilent.Analytical.GC7890.Driver
                edcInternalConnectState = m_eConnectionState;
             }
             // Busy counts as connected, since the device is reachable and only occupied.
-            if (edcInternalConnectState != EDeviceConnectionStates.Connected &&
+            if (edcInternalConnectState != EDeviceConnectionStates.Online &&
                 edcInternalConnectState != EDeviceConnectionStates.Busy)
             {
                tracer.TraceEvent(TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId, "{0} found that the GC is not connected",
@@ -610,7 +607,7 @@ namespace Agilent.Analytical.GC7890.Driver
                if (iphe.AddressList == null)
                {
                   tracer.TraceEvent(TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId, "Dns.GetHostEntry(\"{0}\") returned an IPHostEntry with a null AddressList", strHostnameOrIPAddress);
-                  throw new InvalidOperationException(string.Format("Dns.GetHostEntry(\"{0\"}) returned an IPHostEntry with a null AddressList", strHostnameOrIPAddress));
+                  throw new InvalidOperationException(string.Format("Dns.GetHostEntry(\"{0}\") returned an IPHostEntry with a null AddressList", strHostnameOrIPAddress));
                }
                if (iphe.AddressList.Length == 0)
                {
@@ -757,7 +754,7 @@ namespace Agilent.Analytical.GC7890.Driver
             // back to Standard.
             m_KeyboardLocked = ds.GetValue<bool>("KeyboardLocked", s_defaultKeyboardLocked);
             m_NoPrepOnManual = ds.GetValue<bool>("NoPrepOnManual", s_defaultNoPrepOnManual);
-            m_KeyboardLockedExtended = ds.GetValue<KeyboardLockOptions>("KeyboardLockedExtended", KeyboardLockOptions.Standard);
+            m_KeyboardLockedExtended = ds.GetValue<KeyboardLockOptions>("KeyboardLockedExtended", KeyboardLockOptions.DURING_RUNS);
          }
       }
 

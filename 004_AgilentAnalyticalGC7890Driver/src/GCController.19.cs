@@ -8,14 +8,11 @@ using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
-using Agilent.RapidControl.RccScript;
 using Agilent.RapidControl.Types;
-using Agilent.RapidControl.Framework;
 
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.Analytical.Security;
 using Agilent.Analytical.WS7890.Client;
-using ExtendedLogInformation = Agilent.RapidControl.Types.ExtendedLogInformation;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -165,7 +162,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 try
                 {
-                    if (aw != null)
+                    if (m_evtLogError2 != null)
                     {
                         string display;
                         string english;
@@ -196,7 +193,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 SequenceLine = sequenceLine,
                                 SequenceLineSpecified = sequenceLineSpecified
                             };
-                            aw(this, args);
+                            m_evtLogError2(this, args);
 
                             if (m_logMessages != null && m_logMessages.Count > 0)
                             {
@@ -210,7 +207,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 break;
                         }
                     }
-                    else if (al != null)
+                    else if (m_evtLogError != null)
                     {
                         string display;
                         string english;
@@ -230,7 +227,7 @@ namespace Agilent.Analytical.GC7890.Driver
                             display = displayMessage.TrimEnd(' ');
                             english = String.Equals(displayMessage, englishText) ? display : englishText.TrimEnd(' ');
    
-                            al(action, display, english);
+                            m_evtLogError(action, display, english);
                             if (m_logMessages != null && m_logMessages.Count > 0)
                             {
                                 displayMessage = "+" + m_logMessages[0].DisplayMessage;
@@ -268,34 +265,34 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 case ELogErrorCodes.LogEC_Cant_Add_Comment_To_Method_on_this_device:
                     {
-                        e.Category = ExtendedLogEventArg.LogCategory.ERROR;
-                        e.Reaction = ExtendedLogEventArg.Action.LOG_AND_STOP;
+                        e.Category = ExtendedLogEventArg.LogCategory.Error;
+                        e.Reaction = ExtendedLogEventArg.Action.AbortRun;
                         break;
                     }
                 case ELogErrorCodes.LogEC_GC_SYS_Error_Ready_Timeout:
 					{
-						e.Category = ExtendedLogEventArg.LogCategory.ERROR;
-						e.Reaction = ExtendedLogEventArg.Action.LOG_AND_ABORT;
+						e.Category = ExtendedLogEventArg.LogCategory.Error;
+						e.Reaction = ExtendedLogEventArg.Action.AbortSequence;
 						break;
 					}
 				case ELogErrorCodes.LogEC_GC_PRIVATE_WEB_METHODS_BLOCKED:
 					{
-						e.Category = ExtendedLogEventArg.LogCategory.ERROR;
-						e.Reaction = ExtendedLogEventArg.Action.LOG_AND_ABORT;
+						e.Category = ExtendedLogEventArg.LogCategory.Error;
+						e.Reaction = ExtendedLogEventArg.Action.AbortSequence;
 						break;
 					}
                 case ELogErrorCodes.LogEC_GC_MS_is_not_ready:
                     {
-                        e.Category = ExtendedLogEventArg.LogCategory.WARN;
-                        e.Reaction = ExtendedLogEventArg.Action.LOG_ONLY;
+                        e.Category = ExtendedLogEventArg.LogCategory.Warning;
+                        e.Reaction = ExtendedLogEventArg.Action.None;
                         break;
                     }
                 case ELogErrorCodes.LogEC_GC_SYS_Log_GC_Readying:
                     break;
                 case ELogErrorCodes.LogEC_2:
                     {
-                        e.Category = ExtendedLogEventArg.LogCategory.INFO;
-                        e.Reaction = ExtendedLogEventArg.Action.LOG_ONLY;
+                        e.Category = ExtendedLogEventArg.LogCategory.Information;
+                        e.Reaction = ExtendedLogEventArg.Action.None;
                         break;
                     }
                 case ELogErrorCodes.LogEC_3:
@@ -309,16 +306,16 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             switch (category)
             {
-                case ExtendedLogEventArg.LogCategory.INFO:
+                case ExtendedLogEventArg.LogCategory.Information:
                     return ELogErrorCodes.LogEC_2;
-                case ExtendedLogEventArg.LogCategory.WARN:
+                case ExtendedLogEventArg.LogCategory.Warning:
                     return ELogErrorCodes.LogEC_GC_MS_is_not_ready;
-                case ExtendedLogEventArg.LogCategory.ERROR:
+                case ExtendedLogEventArg.LogCategory.Error:
                     switch (reaction)
                     {
-                        case ExtendedLogEventArg.Action.LOG_AND_ABORT:
+                        case ExtendedLogEventArg.Action.AbortSequence:
                             return ELogErrorCodes.LogEC_GC_PRIVATE_WEB_METHODS_BLOCKED;
-                        case ExtendedLogEventArg.Action.LOG_AND_STOP:
+                        case ExtendedLogEventArg.Action.AbortRun:
                             return ELogErrorCodes.LogEC_Cant_Add_Comment_To_Method_on_this_device;
                     }
                     break;
@@ -501,7 +498,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 ad.AccessGC(smpp, "SetMethodPlus MSVent", out bOut);
                 // A ConfigurationChanged notification is sent only after the write succeeds.
                 if (bOut)
-                    m_notifier.AddItem(this, EDeviceNotification.ConfigurationChanged);
+                    m_notifier.AddItem(this, EDeviceNotification.DeviceNotificationConfigurationChanged);
             }
 		}
 
@@ -519,7 +516,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			ad.AccessGC(local, "SetLocalClock", out bResult);
 			if (bResult)
 			{
-				Fire_LogError(ExtendedLogEventArg.LogCategory.INFO, ExtendedLogEventArg.Action.LOG_ONLY, string.Format(i18N.SetTimeFormat, dateTimeLocal.ToShortDateString() + " " + dateTimeLocal.ToLongTimeString()));
+				Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, string.Format(i18N.SetTimeFormat, dateTimeLocal.ToShortDateString() + " " + dateTimeLocal.ToLongTimeString()));
 			}
 		}
 
@@ -556,10 +553,10 @@ namespace Agilent.Analytical.GC7890.Driver
                     // When pretreatment overlaps and is active, leaving postrun is reported upward
                     // as eRPretreating, and a hold flag is set. While that flag is set, later
                     // changes are not reported until EndPostrunHold clears it.
-                    if (pretreatOverlap && (EDeviceRunStates.eRPostrun == eOldRunState) && pretreatActive)
+                    if (pretreatOverlap && (EDeviceRunStates.PostRun == eOldRunState) && pretreatActive)
                     {
                         // send eRPretreating instead of eRPostrun
-                        m_notifier.AddItem(this, EDeviceRunStates.eRPretreating);
+                        m_notifier.AddItem(this, EDeviceRunStates.Pretreating);
 
                         lock (m_objLock)
                         {
@@ -571,7 +568,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                              eOldRunState.ToString(), eNewRunState.ToString(),
                                                              pretreatOverlap, pretreatActive));
                     }
-                    else if (pretreatOverlap && (EDeviceRunStates.eRPretreating == eOldRunState) && pretreatActive)
+                    else if (pretreatOverlap && (EDeviceRunStates.Pretreating == eOldRunState) && pretreatActive)
                     {
                         // don't send anything, stay in pretreat mode.
                         lock (m_objLock)
@@ -611,7 +608,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // hold began.
                 if (m_PretreatPostRunHold)
                 {
-                    if (EDeviceRunStates.eRPretreating != eNewRunState)
+                    if (EDeviceRunStates.Pretreating != eNewRunState)
                         bChanged = true;
                     m_eRunState = eNewRunState;
                 }
@@ -658,7 +655,12 @@ namespace Agilent.Analytical.GC7890.Driver
                 // Every later request to m_gc carries this header, and a new header replaces any
                 // earlier one.
                 m_gc.RequestHeaderValue = new RequestHeader();
-                AgLicenseKey key = new AgLicenseKey(context);
+                AgLicenseKey key;
+                // Without the licensing library no key can be made: that refuses the connection (false),
+                // as an unreadable context does, instead of ending the state thread with the exception.
+                try { key = new AgLicenseKey(context); }
+                catch (InvalidLicenseKeyException) { tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "SetupLicenseKey() could not make a licence key"); return false; }
+                catch (NullReferenceException) { tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "SetupLicenseKey() could not make a licence key"); return false; }
                 key.Level = 64;
                 m_gc.RequestHeaderValue.LicenseKey = key.ToString();
                 result = true;
@@ -690,12 +692,6 @@ namespace Agilent.Analytical.GC7890.Driver
                         CreateDataSubscriptionChannel(indexMSCsignal, CopyMonitorSignalInfo(m_method.supplement, indexMSCsignal), m_method, null, null, m_arMonitorChannels);
                 }
             }
-        }
-
-        struct RCEventArgs2  //Temporary struct to convert legacy ELogErrorCode to ExtendedLogEventArg.LogCategory and ExtendedLogEventArg.Action
-        {
-            public ExtendedLogEventArg.LogCategory Category;
-            public ExtendedLogEventArg.Action Reaction;
         }
     }
 }

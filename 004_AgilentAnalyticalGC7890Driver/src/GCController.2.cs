@@ -157,9 +157,9 @@ namespace Agilent.Analytical.GC7890.Driver
                         return;
 
                     bcn.ItemLocation = position;
-                    // The item type keeps its trailing digit ("Column3"). Enum.Parse later has to
-                    // accept this string as a BarcodeType name, or the default case logs an error.
-                    bcn.ItemType = barcodeelements[0];
+                    // The item type is the first field without its trailing digit ("Column3" gives
+                    // "Column"), the BarcodeType name that Enum.Parse reads below.
+                    bcn.ItemType = barcodeelements[0].Substring(0, barcodeelements[0].Length - 1);
                     bcn.ModelNumber = barcodeelements[1];
                     bcn.SerialNumber = barcodeelements[2];
                     // A label with exactly three fields gets value 0. A label with four or more
@@ -246,21 +246,21 @@ namespace Agilent.Analytical.GC7890.Driver
                                             case Agilent.Analytical.JaldeZa.BarcodeType.Column:
                                                 new GCController.GCAccessor<object, object>(new GCController.GCAccessor<object, object>.AccessorDelegate(delegate
                                                 {
-                                                    SoftContext.SendBarcodeColumn(GetColumnBarcodeData(bcn));
+                                                    m_gc.SetColumnInfo(GetColumnBarcodeData(bcn));
                                                     return null;
                                                 }), m_gc, new System.EventHandler<GCAccessorExceptionEventArgs>(OnAccessorException)).AccessGC(m_wviWsdl.VersionDate, "SendBarcodeColumn", out bSent);
                                                 break;
                                             case Agilent.Analytical.JaldeZa.BarcodeType.Liner:
                                                 new GCController.GCAccessor<object, object>(new GCController.GCAccessor<object, object>.AccessorDelegate(delegate
                                                 {
-                                                    SoftContext.SendBarcodeInletLiner(GetLinerBarcodeData(bcn));
+                                                    m_gc.SetLinerInfo(GetLinerBarcodeData(bcn));
                                                     return null;
                                                 }), m_gc, new System.EventHandler<GCAccessorExceptionEventArgs>(OnAccessorException)).AccessGC(m_wviWsdl.VersionDate, "SendBarcodeInletLiner", out bSent);
                                                 break;
                                             case Agilent.Analytical.JaldeZa.BarcodeType.Syringe:
                                                 new GCController.GCAccessor<object, object>(new GCController.GCAccessor<object, object>.AccessorDelegate(delegate
                                                 {
-                                                    SoftContext.SendBarcodeSyringe(GetSyringeBarcodeData(bcn));
+                                                    m_gc.SetSyringeInfo(GetSyringeBarcodeData(bcn));
                                                     return null;
                                                 }), m_gc, new System.EventHandler<GCAccessorExceptionEventArgs>(OnAccessorException)).AccessGC(m_wviWsdl.VersionDate, "SendBarcodeSyringe", out bSent);
                                                 break;
@@ -332,14 +332,14 @@ namespace Agilent.Analytical.GC7890.Driver
                                 case GCController.RunState.OLPrepSamp:
                                     GCController.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId, "Firing LogError because stop button press detected.");
                                     m_bExternalStop = true;
-                                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Run, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.Informational, Agilent.Analytical.GC7890.i18N.UserStop);
+                                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, Agilent.Analytical.GC7890.Driver.i18N.UserStop);
                                     break;
                                 case GCController.RunState.PretreatWait:
                                 case GCController.RunState.PretreatInit:
                                 case GCController.RunState.PretreatInitOpCounterWait:
                                 case GCController.RunState.PretreatInitBusyWait:
                                     GCController.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId, "Stop button press detected, finalizing pretreatment.");
-                                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Run, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.Informational, Agilent.Analytical.GC7890.i18N.UserStop);
+                                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, Agilent.Analytical.GC7890.Driver.i18N.UserStop);
                                     lock (m_objLock)
                                     {
                                         m_PretreatUserStop = true;
@@ -352,7 +352,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 case GCController.RunState.PretreatDoneBusyWait:
                                 case GCController.RunState.PretreatDoneFail:
                                     GCController.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId, "Stop button press detected, finalizing pretreatment.");
-                                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Run, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.Informational, Agilent.Analytical.GC7890.i18N.UserStop);
+                                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, Agilent.Analytical.GC7890.Driver.i18N.UserStop);
                                     break;
                                 case GCController.RunState.InjUnknown:
                                 case GCController.RunState.InjIdleWait:
@@ -501,7 +501,7 @@ namespace Agilent.Analytical.GC7890.Driver
             columnDescriptor.CalculatedDiameter = column.ActualDiameter;
             columnDescriptor.CalculatedLength = column.ActualLength;
             columnDescriptor.CalibrationDateTime = column.CalibrationDateTime;
-            columnDescriptor.CalibrationMode = column.CalibrationMode;
+            columnDescriptor.CalibrationMode = (Agilent.Analytical.WS7890.Client.CalibrationModeID)column.CalibrationMode;
             columnDescriptor.ColumnMaxTemp = column.MaxTemp;
             columnDescriptor.ProgramMaxTemp = column.ProgMaxTemp;
             columnDescriptor.ProgramMaxTempSpecified = true;

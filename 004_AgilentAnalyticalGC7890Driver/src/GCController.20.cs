@@ -4,23 +4,18 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Web.Services.Protocols;
 using System.Net;
-using Agilent.RapidControl.Framework;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.ControlInterfaces;
-using Agilent.RapidControl.Application;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.SequenceInterfaces;
-using Agilent.Analytical.Wms;
-using Agilent.Analytical.Wms.MsMethods;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890;
 using System.Timers;
 using System.Threading;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.EzSmartMethods;
 namespace Agilent.Analytical.GC7890.Driver
 {
     /// <summary>
@@ -243,14 +238,14 @@ namespace Agilent.Analytical.GC7890.Driver
                         case ItemChoiceType2.InternalValve:
                             break;
 
-                        case ItemChoiceType2.ExternalSource:
+                        case ItemChoiceType2.External:
                             // if doesn't match one of enumeration, an exception will be thrown instead
                             break;
 
-                        case ItemChoiceType2.NoSource:
+                        case ItemChoiceType2.Immediate:
                             break;
 
-                        case ItemChoiceType2.LockedValveNbr:
+                        case ItemChoiceType2.GasSamplingValve:
                             if (itemValue is int)
                             {
                                 int nObjectValue = (int)itemValue;
@@ -283,7 +278,7 @@ namespace Agilent.Analytical.GC7890.Driver
                             }
                             break;
 
-						case ItemChoiceType2.FrontLocationNbr:
+						case ItemChoiceType2.TrayLocation:
 
 							if (itemValue is int)
 							{
@@ -351,7 +346,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							}
 							break;
 
-						case ItemChoiceType2.FrontTurretLocationNbr:
+						case ItemChoiceType2.TurretLocation:
 							// A turret location of 0 means "not used" and skips every check. At
 							// positions other than 0 and 1 the maximum stays 0, so any non-zero
 							// value fails the range check. Negative values also fail it.
@@ -571,15 +566,15 @@ namespace Agilent.Analytical.GC7890.Driver
                 // A headspace signal with P2 == 1 needs a front 7697A or 7697E headspace with
                 // DCOMM enabled and in Ready state. Otherwise an error is logged and false is
                 // returned before any channel is created.
-                if (request.SignalSource.P0 == SignalSourceModuleID.HS_FRONT && request.SignalSource.P2 == 1) {
+                if (request.SignalSource.P0 == SignalSourceModuleID.HS_FRONT && (int)request.SignalSource.P2 == 1) {
                     if (this.m_method.configuration.Headspace == null || 
                         this.m_method.configuration.Headspace.Front == null ||
                         (this.m_method.configuration.Headspace.Front.Type != HeadspaceType.AGILENT_7697A &&
                         this.m_method.configuration.Headspace.Front.Type != HeadspaceType.AGILENT_7697E) || 
                         this.m_method.configuration.Headspace.Front.DCOMMEnabled == false || 
                         this.m_method.configuration.Headspace.Front.Status != HeadspaceCommunicationState.Ready) {
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.UserError, 
-                            ExtendedLogEventArg.Action.SystemWillAttemptToWorkAround,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, 
+                            ExtendedLogEventArg.Action.None,
                             string.Format(i18N.NoHeadspaceSignalAvailable, 
                                 GCLists.SignalModuleIds.Display(SignalSourceModuleID.HS_FRONT)));
                         return false;
@@ -587,15 +582,15 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
 
                 // Same rule as above for the back headspace.
-                if (request.SignalSource.P0 == SignalSourceModuleID.HS_BACK && request.SignalSource.P2 == 1) {
+                if (request.SignalSource.P0 == SignalSourceModuleID.HS_BACK && (int)request.SignalSource.P2 == 1) {
                     if (this.m_method.configuration.Headspace == null || 
                         this.m_method.configuration.Headspace.Back == null ||
                         (this.m_method.configuration.Headspace.Back.Type != HeadspaceType.AGILENT_7697A &&
                         this.m_method.configuration.Headspace.Back.Type != HeadspaceType.AGILENT_7697E) ||
                         this.m_method.configuration.Headspace.Back.DCOMMEnabled == false || 
                         this.m_method.configuration.Headspace.Back.Status != HeadspaceCommunicationState.Ready) {
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.UserError, 
-                            ExtendedLogEventArg.Action.SystemWillAttemptToWorkAround,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error, 
+                            ExtendedLogEventArg.Action.None,
                             string.Format(i18N.NoHeadspaceSignalAvailable, 
                                 GCLists.SignalModuleIds.Display(SignalSourceModuleID.HS_BACK)));
                         return false;
@@ -605,8 +600,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 // Rates above 500 need the "1000 HZ Data" feature in the connected GC's WSDL.
                 // Otherwise the request is refused with a logged error and no channel.
                 if (request.SignalSource.P3 > 500 && !IsWSDLFeatureSupported("1000 HZ Data", "2013-11-06", m_wviWsdl)) {
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.UserError,
-                        ExtendedLogEventArg.Action.SystemWillAttemptToWorkAround,
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                        ExtendedLogEventArg.Action.None,
                         i18N.No1000HzData);
                     return false;
                 }
@@ -685,7 +680,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                 // 1.2830 protocol converters for 2.1.2 ESZ require the source type be base - allow conversion...
                 // only if something was requested that we have a data channel for...
-                if (request.SignalSource.P0 != SignalSourceModuleID.NO_SIGNAL)
+                if (request.SignalSource.P0 != SignalSourceModuleID.NONE)
                 {
                     m_dh.AddDataChannel(dc);
                     tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "CreateDataSubscriptionChannel({0}) subscribing to data", nSignalIndex);
@@ -764,8 +759,8 @@ namespace Agilent.Analytical.GC7890.Driver
             // thrown.
             if (!wasSuccessful)
             {
-                Fire_LogError(ExtendedLogEventArg.LogCategory.ServerError,
-                    ExtendedLogEventArg.Action.SystemWillAttemptToWorkAround,
+                Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                    ExtendedLogEventArg.Action.None,
                     i18N.PrepRunFailed);
                 return false;
             }

@@ -12,9 +12,7 @@ using System.Xml.Serialization;
 using Agilent.RapidControl.ControlInterfaces;
 using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
-using Agilent.RapidControl.InstrumentInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
-using Agilent.RapidControl.TrayInterfaces;
 using Agilent.RapidControl.Types;
 
 using Agilent.Analytical.GC7890.GCModel;
@@ -199,10 +197,10 @@ namespace Agilent.Analytical.GC7890.Driver
                 // The cast is safe because position has already been checked to be in 1..32.
                 request.MultipositionValvePosition = (uint)position;
                 StartRequestSampleSource noInjection = new StartRequestSampleSource();
-                noInjection.ItemElementName = ItemChoiceType2.NoInjection;
+                noInjection.ItemElementName = ItemChoiceType2.Immediate;
                 noInjection.Item = 0;
                 StartRequestSampleSource valveSource = new StartRequestSampleSource();
-                valveSource.ItemElementName = ItemChoiceType2.SamplingValve;
+                valveSource.ItemElementName = ItemChoiceType2.GasSamplingValve;
                 // Only the third sample source samples through the valve, and -1 is sent as its
                 // item. The other three slots share one NoInjection instance.
                 valveSource.Item = -1;
@@ -255,7 +253,7 @@ namespace Agilent.Analytical.GC7890.Driver
             // Both run states are copied under m_objLock so the two come from the same status
             // snapshot. The checks below use those copies.
             ALSStatusRunState alsState = ALSStatusRunState.ALSObjNotCreated;
-            RunStateEnum gcState = RunStateEnum.RunStateEnumUndefined;
+            RunStateEnum gcState = RunStateEnum.Unknown;
 
             lock (m_objLock) {
                 alsState = m_status.ALS.RunState;
@@ -273,7 +271,7 @@ namespace Agilent.Analytical.GC7890.Driver
             if (m_stateDriverContained == null)
                 return eRejectGCCommand.DriverNotInitialized;
 
-            if(m_stateDriverContained.RunState == RunState.NotConnected)
+            if(m_stateDriverContained.RunState == RunState.InjUnknown)
                 return eRejectGCCommand.NotConnected;
 
             // All three must be idle: the driver in InjIdle, the GC in Standby and the ALS in
@@ -374,7 +372,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     MakeEventLogEntry(tracer, EventLogEntryType.Error, logText);
                     return msgText;
                 }
-                if (eCurState == RunState.NotConnected) {
+                if (eCurState == RunState.InjUnknown) {
                     MakeEventLogEntry(tracer, EventLogEntryType.Error, "PrepRunDriverItem() called when GC not connected.");
                     return "Cannot issue Prep Run; the GC is offline.";
                 }
@@ -427,7 +425,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // is disabled for it.
                 if (String.IsNullOrEmpty(injType.InjectionVial)) {
                     tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformation: Blank run specified for this source.");
-                    srss.ItemElementName = ItemChoiceType2.TurretSampleLocation;
+                    srss.ItemElementName = ItemChoiceType2.TurretLocation;
                     srss.Item = 0;
                     ssThisSample.Vial = String.Empty;
                     ssThisSample.UseBarcode = false;
@@ -468,9 +466,9 @@ namespace Agilent.Analytical.GC7890.Driver
                         ssThisSample.Clear();
                         tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformation: {0} turret vial specification is out of range", injType.InjectionVial);
                         string msgExcept = String.Format(i18N.NoRunTurretLocNbrOutOfRange, injType.InjectionVial);
-                        throw new RCControlException(RCControlException.RCActions.UserInterventionRequired, msgExcept);
+                        throw new RCControlException(RCControlException.RCActions.LogAndAbortSequence, msgExcept);
                     }
-                    srss.ItemElementName = ItemChoiceType2.TurretSampleLocation;
+                    srss.ItemElementName = ItemChoiceType2.TurretLocation;
                     srss.Item = theInt;
                     ssThisSample.Vial = injType.InjectionVial;
                     return;
@@ -487,7 +485,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // -nTurretMaxSamples fall through and are rejected at the end.
                 if (theInt < 0 && theInt >= -nTurretMaxSamples) {
                     tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "A turret location is indicated because the vial number is negative ({0})", theInt);
-                    srss.ItemElementName = ItemChoiceType2.TurretSampleLocation;
+                    srss.ItemElementName = ItemChoiceType2.TurretLocation;
                     srss.Item = -theInt;
                     ssThisSample.Vial = String.Format("T{0}", -theInt);
                     return;
@@ -500,7 +498,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformation: Vial {0} is valid only for {1}", theInt, "GC_Front");
                         throw new ArgumentException(String.Format("In FillInjectionInformation, vial number {0} is valid only for {1} source", theInt, "GC_Front"));
                     }
-                    srss.ItemElementName = ItemChoiceType2.TurretSampleLocation;
+                    srss.ItemElementName = ItemChoiceType2.TurretLocation;
                     srss.Item = theInt - 100;
                     ssThisSample.Vial = String.Format("T{0}", theInt - 100);
                     return;
@@ -514,7 +512,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         throw new ArgumentException(String.Format("In FillInjectionInformation, vial number {0} is valid only for {1} source", theInt, "GC_Back"));
                     }
 
-                    srss.ItemElementName = ItemChoiceType2.TurretSampleLocation;
+                    srss.ItemElementName = ItemChoiceType2.TurretLocation;
                     srss.Item = theInt - 200;
                     ssThisSample.Vial = String.Format("T{0}", theInt - 200);
                     return;
@@ -522,7 +520,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // Plain numbers from 1 to nTrayMaxSamples are tray locations and are passed
                 // through unchanged.
                 if (theInt >= 1 && theInt <= nTrayMaxSamples) {
-                    srss.ItemElementName = ItemChoiceType2.TraySampleLocation;
+                    srss.ItemElementName = ItemChoiceType2.TrayLocation;
                     srss.Item = theInt;
                     ssThisSample.Vial = String.Format("{0}", theInt);
                     return;
@@ -533,7 +531,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 ssThisSample.Clear();
                 tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformation: Vial number {0} for nLocation {1} is invalid", theInt, nLocation);
                 string msgOutOfRange = String.Format(i18N.NoRunTrayLocNbrOutOfRange, theInt, nTrayMaxSamples);
-                throw new RCControlException(RCControlException.RCActions.UserInterventionRequired, msgOutOfRange);
+                throw new RCControlException(RCControlException.RCActions.LogAndAbortSequence, msgOutOfRange);
             }
         }
     }

@@ -38,7 +38,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformationForLargerTray: Blank run specified for this source.");
 					// An empty or null vial means a blank run: the location is sent as turret 0
 					// and the barcode check is switched off.
-					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.turretLocationNumber;
+					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.TurretLocation;
 					srss.Item = 0; // blank run - throw away value
 					ssThisSample.Vial = string.Empty;
 					ssThisSample.UseBarcode = false;
@@ -85,10 +85,10 @@ namespace Agilent.Analytical.GC7890.Driver
 					{
 						ssThisSample.Clear();
 						tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformationForLargerTray: {0} turret vial specification is out of range", new object[] { injType.InjectionVial });
-						string msg = string.Format(Agilent.Analytical.GC7890.Drv.i18N.NoRunTurretLocNbrOutOfRange, injType.InjectionVial);
-						throw new RCControlException(RCControlException.RCActions.kControlRecommendsUnconfigureAndAbort, msg);
+						string msg = string.Format(Agilent.Analytical.GC7890.Driver.i18N.NoRunTurretLocNbrOutOfRange, injType.InjectionVial);
+						throw new RCControlException(RCControlException.RCActions.LogAndAbortSequence, msg);
 					}
-					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.turretLocationNumber;
+					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.TurretLocation;
 					srss.Item = vialParsed;
 					// The entry is kept as typed, for example "T05", rather than rebuilt from the
 					// number.
@@ -112,7 +112,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					// Negative numbers are tested first, so a negative entry always means a turret
 					// slot. For example, -3 becomes turret 3 and Vial "T3".
 					tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "A turret location is indicated because the vial number is negative ({0})", new object[] { vialParsed });
-					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.turretLocationNumber;
+					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.TurretLocation;
 					srss.Item = -vialParsed;
 					ssThisSample.Vial = string.Format("T{0}", -vialParsed);
 				}
@@ -121,7 +121,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					// Tray numbers win over 101- and 201-style numbers only when they fall within
 					// 1..nTrayMaxSamples. With a 150-slot tray, 105 is tray vial 105, not turret
 					// 5.
-					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.trayLocationNumber;
+					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.TrayLocation;
 					srss.Item = vialParsed;
 					ssThisSample.Vial = string.Format("{0}", vialParsed);
 				}
@@ -137,7 +137,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformationForLargerTray: Vial {0} is valid only for {1}", vialParsed, "GC_Front");
 						throw new ArgumentException(string.Format("In FillInjectionInformationForLargerTray, vial number {0} is valid only for {1} source", vialParsed, "GC_Front"));
 					}
-					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.turretLocationNumber;
+					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.TurretLocation;
                     // For example, 105 becomes turret 5 and Vial "T5".
                     srss.Item = vialParsed - 100;
 					ssThisSample.Vial = string.Format("T{0}", vialParsed - 100);
@@ -153,7 +153,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformationForLargerTray: Vial {0} is valid only for {1}", vialParsed, "GC_Back");
 						throw new ArgumentException(string.Format("In FillInjectionInformationForLargerTray, vial number {0} is valid only for {1} source", vialParsed, "GC_Back"));
 					}
-					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.turretLocationNumber;
+					srss.ItemElementName = Agilent.Analytical.WS7890.Client.ItemChoiceType2.TurretLocation;
 					// For example, 203 becomes turret 3 and Vial "T3".
 					srss.Item = vialParsed - 200;
 					ssThisSample.Vial = string.Format("T{0}", vialParsed - 200);
@@ -180,10 +180,10 @@ namespace Agilent.Analytical.GC7890.Driver
 						maxNbr = 200 + nTurretMaxSamples;
 					}
 					tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "FillInjectionInformationForLargerTray: Vial number {0} for nLocation {1} is invalid", new object[] { vialParsed, nLocation });
-					string msg = string.Format(Agilent.Analytical.GC7890.Drv.i18N.NoRunNbrOutOfRange, vialParsed, minNbr, maxNbr);
+					string msg = string.Format(Agilent.Analytical.GC7890.Driver.i18N.NoRunNbrOutOfRange, vialParsed, minNbr, maxNbr);
 					// The recommended action asks the caller to unconfigure and abort instead of
 					// retrying with the same entry.
-					throw new RCControlException(RCControlException.RCActions.kControlRecommendsUnconfigureAndAbort, msg);
+					throw new RCControlException(RCControlException.RCActions.LogAndAbortSequence, msg);
 				}
 			}
 		}

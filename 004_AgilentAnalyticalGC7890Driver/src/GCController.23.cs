@@ -6,7 +6,6 @@ using System.Threading;
 using System.Configuration;
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.ComponentSupport.PlatformLibrary;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.ControlInterfaces;
@@ -14,10 +13,13 @@ using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
-using Agilent.RapidControl.ControlPropertiesWrapper;
 using Agilent.RapidControl.DriverStorageInterfaces;
+using AutoConfigControlInterfaces = Agilent.RapidControl.AutoConfigControlInterfaces;
+using SequenceInterfaces = Agilent.RapidControl.SequenceInterfaces;
+using DriverStorageInterfaces = Agilent.RapidControl.DriverStorageInterfaces;
+using ControlInterfaces = Agilent.RapidControl.ControlInterfaces;
+using ResourceInterfaces = Agilent.RapidControl.ResourceInterfaces;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.ComponentSupport.AnEnvironment;
 using System.Text.RegularExpressions;
 using System.Diagnostics.CodeAnalysis;
 
@@ -100,7 +102,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     // defined value; the GC_Front/GC_Back branch later replaces all four with ALS
                     // bottle items.
                     StartRequestSampleSource choiceArrayItem = new StartRequestSampleSource();
-                    choiceArrayItem.ItemElementName = ItemChoiceType2.VialNumber;
+                    choiceArrayItem.ItemElementName = ItemChoiceType2.ALSDefaultLocation;
                     choiceArrayItem.Item = 0;
                     requestForGC.SampleSource[i] = choiceArrayItem;
                 }
@@ -275,7 +277,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     for (int iChoice = 0; iChoice < 4; iChoice++)
                                     {
                                         StartRequestSampleSource choiceArrayItem = new StartRequestSampleSource();
-                                        choiceArrayItem.ItemElementName = ItemChoiceType2.AlsBottle;
+                                        choiceArrayItem.ItemElementName = ItemChoiceType2.ALSDefaultLocation;
                                         choiceArrayItem.Item = 0;
                                         runInfo.RequestForGC.SampleSource[iChoice] = choiceArrayItem;
                                     }
@@ -354,7 +356,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     {
                                         if (!frontSyringeVolume.HasValue || frontSyringeVolume.Value <= 0)
                                         {
-                                            throw new RCControlException(RCControlException.RCActions.noRunNoInjectorConfigured, i18N.NoRunNoFrontInjector);
+                                            throw new RCControlException(RCControlException.RCActions.LogAndAbortCurrentRunOnly, i18N.NoRunNoFrontInjector);
                                         }
                                         // Volume is a rounded percent of syringe capacity, e.g.
                                         // 1.0 injected from a 10.0 syringe gives 10, and 0.25 from
@@ -387,7 +389,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     {
                                         if (!backSyringeVolume.HasValue || backSyringeVolume.Value <= 0)
                                         {
-                                            throw new RCControlException(RCControlException.RCActions.noRunNoInjectorConfigured, i18N.NoRunNoBackInjector);
+                                            throw new RCControlException(RCControlException.RCActions.LogAndAbortCurrentRunOnly, i18N.NoRunNoBackInjector);
                                         }
                                         pair.ThisSample.VolumePercent = (int)Math.Round(100 * (thisSpec.Injection.InjectionVolume / backSyringeVolume.Value), 0);
                                     }
@@ -438,7 +440,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     for (int iChoice = 0; iChoice < 4; iChoice++)
                                     {
                                         StartRequestSampleSource choiceArrayItem = new StartRequestSampleSource();
-                                        choiceArrayItem.ItemElementName = ItemChoiceType2.AlsBottle;
+                                        choiceArrayItem.ItemElementName = ItemChoiceType2.ALSDefaultLocation;
                                         choiceArrayItem.Item = 0;
                                         runInfo.NextRequestForGC.SampleSource[iChoice] = choiceArrayItem;
                                     }
@@ -594,7 +596,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 // Only the slot type and item are changed; the object was created
                                 // in the initial vial-0 loop.
                                 runInfo.RequestForGC.SampleSource[iValve].ItemElementName =
-                                    ItemChoiceType2.ValveInjectionLocation;
+                                    ItemChoiceType2.GasSamplingValve;
                                 runInfo.RequestForGC.SampleSource[iValve].Item = numValveNumber;
 
                                 // The multiposition valve position is taken only from the first
@@ -672,7 +674,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 }
 
                                 runInfo.RequestForGC.SampleSource[iMiniSampleStation].ItemElementName =
-                                    ItemChoiceType2.MiniSampleStationLocation;
+                                    ItemChoiceType2.MiniSampleStation;
                                 runInfo.RequestForGC.SampleSource[iMiniSampleStation].Item = 0;
 
                                 InjectorUseForecast pair = new InjectorUseForecast(strInjectorID);
@@ -702,7 +704,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             StartRequestSampleSource choiceArrayItem = new StartRequestSampleSource();
                                             // Unlike the ALS path, every slot of the next request
                                             // is a mini sample station location.
-                                            choiceArrayItem.ItemElementName = ItemChoiceType2.MiniSampleStationLocation;
+                                            choiceArrayItem.ItemElementName = ItemChoiceType2.MiniSampleStation;
                                             choiceArrayItem.Item = 0;
                                             runInfo.NextRequestForGC.SampleSource[iChoice] = choiceArrayItem;
                                         }

@@ -13,25 +13,12 @@ namespace Agilent.Analytical.GC7890.Driver
   using Agilent.RapidControl.AnalyticalResults;
   using Agilent.RapidControl.DriverStorageInterfaces;
   using Agilent.RapidControl.AutoConfigControlInterfaces;
-  using Agilent.RapidControl.RapidControlFacilityInterfaces;
-  using Agilent.RapidControl.CommonInterfaces;
-  using Agilent.RapidControl.ROCConstants;
   using Agilent.RapidControl.ProcessInterfaces;
   using Agilent.RapidControl.Types;
-  using Agilent.RapidControl.HardwareTypes;
-  using Agilent.RapidControl.FormsUI;
-  using Agilent.RapidControl.AutoConfigurationRoutines;
-  using Agilent.Analytical.UI;
-  using Agilent.Analytical.Server;
-  using Agilent.Analytical.Server.Logging;
-  using Agilent.Analytical.Types;
   using Agilent.Analytical.AutomationEngine;
   using Agilent.Analytical.AutomationEngine.SamplePrep;
   using Agilent.Analytical.WS7890.Client;
   using Agilent.Analytical.GC7890;
-  using Agilent.RapidControl.Transport.GCIO;
-  using ALSOptional=Agilent.Analytical.WS7890.Client.ALS;
-  using GCOptional=Agilent.Analytical.WS7890.Client.GC;
 
   /// <summary>
   /// This striation of GCController starts runs and positioning moves on the GC, prepares
@@ -150,7 +137,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
               ReportProgrammingError("In StartAlsPositioning, an injector volume was specified, but the method has no injector parameters.");
               throw new Agilent.RapidControl.Types.RCControlException
-                (RCControlException.RCActions.StopSequenceReSend | RCControlException.RCActions.StopRunReRun,
+                (RCControlException.RCActions.LogAndAbortSequence | RCControlException.RCActions.LogAndAbortSequence,
                 strInjNotSupp);
             }
 
@@ -159,7 +146,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
               ReportProgrammingError("In StartAlsPositioning, an injector volume was specified, but the method's injector parameters have no Sample component.");
               throw new Agilent.RapidControl.Types.RCControlException
-                (RCControlException.RCActions.StopSequenceReSend | RCControlException.RCActions.StopRunReRun,
+                (RCControlException.RCActions.LogAndAbortSequence | RCControlException.RCActions.LogAndAbortSequence,
                 strInjNotSupp);
             }
             // Only the first ALSSampleControl is changed; any further Sample entries keep the
@@ -181,7 +168,7 @@ namespace Agilent.Analytical.GC7890.Driver
           if (ss.UseBarcode == true && methodAltered.Sampler.Tray == null)
           {
             ReportProgrammingError("In StartAlsPositioning, the barcode reader is called for, but the method has no Tray parameters.");
-            throw new Agilent.RapidControl.Types.RCControlException(RCControlException.RCActions.StopSequenceReSend | RCControlException.RCActions.StopRunReRun, i18N.NoRunNoTrayPresent);
+            throw new Agilent.RapidControl.Types.RCControlException(RCControlException.RCActions.LogAndAbortSequence | RCControlException.RCActions.LogAndAbortSequence, i18N.NoRunNoTrayPresent);
           }
           // The Tray setting is written for every forecast, so when there are several forecasts
           // the last one with a Tray decides whether the barcode reader is used. A UseBarcode of
@@ -247,7 +234,7 @@ namespace Agilent.Analytical.GC7890.Driver
         if (!bSuccess)
         {
           ReportProgrammingError("StartBlankGCRun: sending Start failed");
-          Fire_LogError(ExtendedLogEventArg.LogCategory.QuerySpecific, ExtendedLogEventArg.Action.RunStart, i18N.GCStartFailed);
+          Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
           return false;
         }
         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "StartBlankGCRun: Start sent to GC");
@@ -260,7 +247,7 @@ namespace Agilent.Analytical.GC7890.Driver
         if (!bSuccess)
         {
           ReportProgrammingError("StartBlankRun: sending PrepareSamples to GC failed.");
-          Fire_LogError(ExtendedLogEventArg.LogCategory.QuerySpecific, ExtendedLogEventArg.Action.RunStart, i18N.GCStartFailed);
+          Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
           return false;
         }
         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "StartBlankGCRun: PrepareSamples sent to GC");
@@ -270,7 +257,7 @@ namespace Agilent.Analytical.GC7890.Driver
         if (!bSuccess)
         {
           ReportProgrammingError("StartBlankGCRun: sending ContinueInjection failed");
-          Fire_LogError(ExtendedLogEventArg.LogCategory.QuerySpecific, ExtendedLogEventArg.Action.RunStart, i18N.GCStartFailed);
+          Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
           return false;
         }
         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "StartBlankGCRun: ContinueInjection sent to GC");
@@ -344,12 +331,12 @@ namespace Agilent.Analytical.GC7890.Driver
           }
           else
           {
-            if (requestRef.SampleSource[i].ItemElementName == ItemChoiceType2.Valve)
+            if (requestRef.SampleSource[i].ItemElementName == ItemChoiceType2.GasSamplingValve)
             {
               // it's the Valve source, copy it.
               bFoundValveSource = true;
               requestLocal.SampleSource[i] = new StartRequestSampleSource();
-              requestLocal.SampleSource[i].ItemElementName = ItemChoiceType2.Valve;
+              requestLocal.SampleSource[i].ItemElementName = ItemChoiceType2.GasSamplingValve;
               // The valve source is rebuilt with Item -1 so the start only positions the MPV,
               // while the valve position and every other source are passed on by reference.
               requestLocal.SampleSource[i].Item = -1;

@@ -14,41 +14,21 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Microsoft.Win32;
-using Agilent.CommandAutomation.SampleHeatingDeviceCOMShim;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.AutomationEngine.SystemInterfaces;
 using Agilent.Analytical.Als.InjectorProgramming;
-using Agilent.Analytical.Als.SamplerErrors;
 
 using Agilent.RapidControl;
 using Agilent.RapidControl.ControlInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
-using Agilent.RapidControl.ResourceInterfaces.Types;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
-using Agilent.RapidControl.RudolphCommon;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.GC7890.Editors;
-using Agilent.Analytical.GC7890.Editors.ChromTraces;
-using Agilent.Analytical.GC7890.Editors.FCCTraces;
-using Agilent.Analytical.GC7890.Column;
-using Agilent.Analytical.GC7890.Detector;
-using Agilent.Analytical.GC7890.FlowModule;
 using Agilent.Analytical.GC7890.GCLists;
-using Agilent.Analytical.GC7890.Inlet;
-using Agilent.Analytical.GC7890.MFCInlet;
-using Agilent.Analytical.GC7890.Oven.GUIParameters;
-using Agilent.Analytical.GC7890.OvenOptions;
-using Agilent.Analytical.GC7890.Tactics;
-using Agilent.Analytical.GC7890.Values;
-using Agilent.Analytical.WSApi.Client;
-using Agilent.Analytical.GC7890.FCC;
-using Agilent.Analytical.GC7890.Gardner;
-using Agilent.Analytical.GC7890.ST;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -204,7 +184,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					MakeEventLogEntry(tracer, EventLogEntryType.Error, sLogMessage);
 					return false;
 				}
-				if (runState == RunState.NotConnected)
+				if (runState == RunState.InjUnknown)
 				{
 					MakeEventLogEntry(tracer, EventLogEntryType.Error, "HostReadyHWItem() called when GC not connected.");
 					return false;

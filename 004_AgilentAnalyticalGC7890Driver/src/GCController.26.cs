@@ -25,21 +25,14 @@ using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
-using Agilent.RapidControl.AutosamplerControlInterfaces;
 using Agilent.RapidControl.Types;
 
 using Agilent.Analytical;
-using Agilent.Analytical.AnalyticalDBConfig;
-using Agilent.Analytical.AnalyticalEMConfig;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.InstrConfig;
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.GC7890.Driver;
-using Agilent.Analytical.GC7890.Schemas;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890.Schemas;
 using Agilent.Analytical.Als.InjectorProgramming;
-using careware = Agilent.Analytical.GC7890.CarewareProtocol;
 using ws7890 = Agilent.Analytical.WS7890.Client;
 
 namespace Agilent.Analytical.GC7890.Driver
@@ -622,7 +615,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
 
                 // On this one, no state check, so it will ALWAYS fire.
-                ConnectionStateEventHandler e = ao;
+                ConnectionStateEventHandler e = m_evtConnectionState;
 
                 if (e == null)
                 {
@@ -651,7 +644,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             using (ScopeTracer st = new ScopeTracer(tracer, "ReadyStateHelper({0})", readiness))
             {
-                ReadyStateEventHandler e = aq;
+                ReadyStateEventHandler e = m_evtReadyState;
 
                 if (e == null)
                 {
@@ -678,7 +671,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             using (ScopeTracer st = new ScopeTracer(tracer, "RunStateHelper({0})", stateRun))
             {
-                RunStateEventHandler e = ar;
+                RunStateEventHandler e = m_evtRunState;
 
                 if (e == null)
                 {
@@ -705,7 +698,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             using (ScopeTracer st = new ScopeTracer(tracer, "ErrorStateHelper({0})", stateError))
             {
-                ErrorStateEventHandler e = ap;
+                ErrorStateEventHandler e = m_evtErrorState;
 
                 if (e == null)
                 {
@@ -736,7 +729,7 @@ namespace Agilent.Analytical.GC7890.Driver
             // all mean the data is not requested.
             bReturnValue = false;
 
-            DriverRequestEventHandler e = an;
+            DriverRequestEventHandler e = m_evtDriverRequest;
 
             if (e == null)
             {
@@ -751,7 +744,7 @@ namespace Agilent.Analytical.GC7890.Driver
             // The data is requested only when the subscriber explicitly returns DRRV_GetData; any
             // other return value counts as a refusal.
             if (arrReqs != null && arrReqs[0] != null)
-                bReturnValue = arrReqs[0].ReturnValue == EDriverRequestReturnValue.DRRV_GetData;
+                bReturnValue = arrReqs[0].ReturnValue == EDriverRequestReturnValue.eSuccess;
         }
 
         //------------------------------------------------------------------------------------------
@@ -764,7 +757,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             using (ScopeTracer st = new ScopeTracer(tracer, "Fire_DeviceNotification({0}, strNotifyXml)", enumNotification))
             {
-                DeviceNotificationEventHandler e = am;
+                DeviceNotificationEventHandler e = m_evtDeviceNotification;
 
                 if (e == null)
                 {
@@ -789,7 +782,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             add
             {
-                LogErrorEventHandler handlerSeen = al;
+                LogErrorEventHandler handlerSeen = m_evtLogError;
                 LogErrorEventHandler handlerBefore;
                 // Lock-free subscribe: the combined delegate is published only if al still holds
                 // the value it was built from, otherwise the loop retries against the newer list
@@ -798,20 +791,20 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                     handlerBefore = handlerSeen;
                     LogErrorEventHandler handlerNew = (LogErrorEventHandler)Delegate.Combine(handlerBefore, value);
-                    handlerSeen = Interlocked.CompareExchange(ref al, handlerNew, handlerBefore);
+                    handlerSeen = Interlocked.CompareExchange(ref m_evtLogError, handlerNew, handlerBefore);
                 } while (handlerSeen != handlerBefore);
             }
             remove
             {
                 // Same compare-and-swap retry as add, so a removal racing with another subscriber
                 // never overwrites that subscriber's change.
-                LogErrorEventHandler handlerSeen = al;
+                LogErrorEventHandler handlerSeen = m_evtLogError;
                 LogErrorEventHandler handlerBefore;
                 do
                 {
                     handlerBefore = handlerSeen;
                     LogErrorEventHandler handlerNew = (LogErrorEventHandler)Delegate.Remove(handlerBefore, value);
-                    handlerSeen = Interlocked.CompareExchange(ref al, handlerNew, handlerBefore);
+                    handlerSeen = Interlocked.CompareExchange(ref m_evtLogError, handlerNew, handlerBefore);
                 } while (handlerSeen != handlerBefore);
             }
         }
@@ -825,26 +818,26 @@ namespace Agilent.Analytical.GC7890.Driver
             add
             {
                 // Lock-free subscribe to am using the same compare-and-swap retry as LogError.
-                DeviceNotificationEventHandler handlerSeen = am;
+                DeviceNotificationEventHandler handlerSeen = m_evtDeviceNotification;
                 DeviceNotificationEventHandler handlerBefore;
                 do
                 {
                     handlerBefore = handlerSeen;
                     DeviceNotificationEventHandler handlerNew = (DeviceNotificationEventHandler)Delegate.Combine(handlerBefore, value);
-                    handlerSeen = Interlocked.CompareExchange(ref am, handlerNew, handlerBefore);
+                    handlerSeen = Interlocked.CompareExchange(ref m_evtDeviceNotification, handlerNew, handlerBefore);
                 } while (handlerSeen != handlerBefore);
             }
             remove
             {
                 // Lock-free unsubscribe from am; retries until the removal is applied to the
                 // current delegate list.
-                DeviceNotificationEventHandler handlerSeen = am;
+                DeviceNotificationEventHandler handlerSeen = m_evtDeviceNotification;
                 DeviceNotificationEventHandler handlerBefore;
                 do
                 {
                     handlerBefore = handlerSeen;
                     DeviceNotificationEventHandler handlerNew = (DeviceNotificationEventHandler)Delegate.Remove(handlerBefore, value);
-                    handlerSeen = Interlocked.CompareExchange(ref am, handlerNew, handlerBefore);
+                    handlerSeen = Interlocked.CompareExchange(ref m_evtDeviceNotification, handlerNew, handlerBefore);
                 } while (handlerSeen != handlerBefore);
             }
         }

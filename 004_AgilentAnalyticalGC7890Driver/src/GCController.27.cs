@@ -10,10 +10,8 @@ using Agilent.Analytical.WS7890.Client;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.ControlInterfaces;
-using Agilent.RapidControl.ConvenientInterfaces;
 using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
-using Agilent.RapidControl.HardwareItemInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
@@ -72,13 +70,13 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                 // Handlers are kept in the field with Delegate.Combine and Delegate.Remove, so
                 // adding or removing the same handler behaves as with a normal multicast event.
-                this.an
-                    = (Agilent.RapidControl.Types.DriverRequestEventHandler)Delegate.Combine(this.an, value);
+                this.m_evtDriverRequest
+                    = (Agilent.RapidControl.Types.DriverRequestEventHandler)Delegate.Combine(this.m_evtDriverRequest, value);
                 }
             remove
                 {
-                this.an
-                    = (Agilent.RapidControl.Types.DriverRequestEventHandler)Delegate.Remove(this.an, value);
+                this.m_evtDriverRequest
+                    = (Agilent.RapidControl.Types.DriverRequestEventHandler)Delegate.Remove(this.m_evtDriverRequest, value);
                 }
             }
         #endregion
@@ -160,7 +158,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
 
                 // If we're being initialized while already connected, then throw an exception.
-                if (m_eConnectionState == EDeviceConnectionStates.Connected)
+                if (m_eConnectionState == EDeviceConnectionStates.Online)
                     {
                     tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "InitializeDevice() called, but GC is already connected");
                     throw new RCFatalException("InitializeDevice() called when already connected (programming error)");
@@ -237,8 +235,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 catch (Exception ex)
                     {
                     tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "Easy SamplePrep initialization failed: {0}", ex.Message);
-                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Instruments,
-                                                ExtendedLogEventArg.Action.NotSet,
+                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Error,
+                                                ExtendedLogEventArg.Action.None,
                                                 string.Format(i18NEzsp.ErrorInitialization, ex.Message)
                                 );
                     }
@@ -252,24 +250,24 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
                 catch (ArgumentOutOfRangeException)
                     {
-                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Instruments,
-                                                ExtendedLogEventArg.Action.NotSet,
+                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Error,
+                                                ExtendedLogEventArg.Action.None,
                                                 String.Format(i18N.GetHostEntryArgExcept, tokens[0])
                                 );
                     throw new RCFatalException("CreateGCProxy() in InitializeDevice() threw ArgumentOutOfRangeException");
                     }
                 catch (ArgumentException)
                     {
-                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Instruments,
-                                                ExtendedLogEventArg.Action.NotSet,
+                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Error,
+                                                ExtendedLogEventArg.Action.None,
                                                 String.Format(i18N.GetHostEntryArgExcept, tokens[0])
                                 );
                     throw new RCFatalException("CreateGCProxy() in InitializeDevice() threw ArgumentException");
                     }
                 catch (InvalidOperationException)
                     {
-                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Instruments,
-                                                ExtendedLogEventArg.Action.NotSet,
+                    Fire_LogError(              ExtendedLogEventArg.LogCategory.Error,
+                                                ExtendedLogEventArg.Action.None,
                                                 String.Format(i18N.CannotConnect, m_connectSettings.ConnectionSpecification)
                                 );
                     throw new RCFatalException("CreateGCProxy() in InitializeDevice() threw InvalidOperationException");
@@ -310,8 +308,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                                     Environment.NewLine,
                                                     m_connectSettings.ConnectionSpecification
                                   );
-                    Fire_LogError(  ExtendedLogEventArg.LogCategory.Instruments,
-                                    ExtendedLogEventArg.Action.NotSet,
+                    Fire_LogError(  ExtendedLogEventArg.LogCategory.Error,
+                                    ExtendedLogEventArg.Action.None,
                                     message
                                   );
                 
@@ -366,7 +364,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                 // If the document cannot be parsed, or has no configuration part, this returns
                 // quietly. The earlier settings are left exactly as they were.
-                GCContextualMethod gcMethod = xmlConfigSettings.GetFromXml<GCContextualMethod>();
+                GCContextualMethod gcMethod = Utility.GetFromXml<GCContextualMethod>(xmlConfigSettings);
                 if (gcMethod == null || gcMethod.configuration == null)
                     {
                     tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "SetConfigSettings could not construct GC_Configuration from document.");
@@ -385,7 +383,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // its previous value.
                 m_KeyboardLocked    = gcMethod.configuration.KeyboardLockedSpecified ? gcMethod.configuration.KeyboardLocked : false;
                 m_NoPrepOnManual    = gcMethod.configuration.NoPrepOnManualSpecified ? gcMethod.configuration.NoPrepOnManual : false;
-                m_KeyboardLockedExtended    = gcMethod.configuration.KeyboardLockedExtendedSpecified ? gcMethod.configuration.KeyboardLockedExtended : KeyboardLockOptions.Nothing;
+                m_KeyboardLockedExtended    = gcMethod.configuration.KeyboardLockedExtendedSpecified ? gcMethod.configuration.KeyboardLockedExtended : KeyboardLockOptions.DURING_RUNS;
 
                 m_icfLicense        = gcMethod.configuration.ICFLicenseKey;
                 // The extra parameters are persisted even when no GC is connected yet.
@@ -535,8 +533,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 catch (ArgumentNullException ex)
                     {
                     tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "StartRun: CreateStartRequest threw ArgumentNullException; {0}", ex.Message);
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.NotSet,
-                                  ExtendedLogEventArg.Action.APACHE_BadConfiguration,
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                  ExtendedLogEventArg.Action.None,
                                   i18N.GCStartFailed
                                   );
                     return;
@@ -544,8 +542,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 catch (ArgumentException ex)
                     {
                     tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "StartRun: CreateStartRequest threw ArgumentException; {0}", ex.Message);
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.NotSet,
-                                  ExtendedLogEventArg.Action.APACHE_BadConfiguration,
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                  ExtendedLogEventArg.Action.None,
                                   i18N.GCStartFailed
                                   );
                     return;
@@ -679,8 +677,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                                                         , m_connectSettings.ConnectionSpecification
                                                                         , m_method.GetModelNumberFull()
                                                                         );
-                    Fire_LogError(  ExtendedLogEventArg.LogCategory.Communications,
-                                    ExtendedLogEventArg.Action.NotSet, 
+                    Fire_LogError(  ExtendedLogEventArg.LogCategory.Information,
+                                    ExtendedLogEventArg.Action.None, 
                                     message
                                   );
 
@@ -688,7 +686,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
 
                 // The state is reported as NotConnected even when there was never a proxy.
-                m_eConnectionState = EDeviceConnectionStates.NotConnected;
+                m_eConnectionState = EDeviceConnectionStates.Offline;
                 ConnectionStateHelper(m_eConnectionState);
                 }
             }
@@ -767,7 +765,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                 // A signal with no source module never has events, whatever its time events or
                 // zero setting say.
-                if (method.supplement.signal[idxSignal].P0 == SignalSourceModuleID.None)
+                if (method.supplement.signal[idxSignal].P0 == SignalSourceModuleID.NONE)
                     {
                     return false;
                     }

@@ -8,8 +8,6 @@ using System.Resources;
 using System.ServiceModel;
 using System.Threading;
 
-using Agilent.Analytical.GC7890.Framework;
-using Agilent.Analytical.GC7890.Framework.Trays;
 using Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.WS7890.Client;
@@ -19,16 +17,10 @@ using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
-using Agilent.RapidControl.Types.Configuration;
-using Agilent.RapidControl.Types.Device;
-using Agilent.RapidControl.Types.Sequence;
-using AIC = Agilent.Analytical.Common;
-using EMF = Agilent.Analytical.GC7890.GCModelToEMF;
 using Microsoft.Win32;
 using System.Windows.Forms;
 
 namespace Agilent.Analytical.GC7890.Driver {
-    using DriverDataEventArgs = Agilent.RapidControl.DataInterfaces.DriverDataEventArgs;
 
     public partial class GCController :
        IRCResourcesProvider
@@ -106,13 +98,13 @@ namespace Agilent.Analytical.GC7890.Driver {
                     if (downloadInfo.DownloadOnly)
                     {
                         throw new RCControlException(
-                            RCControlException.RCActions.UnavailableUntilUserIntervenes,
+                            RCControlException.RCActions.LogAndAbortSequence,
                             i18N.DownloadNotConnected);
                     }
                     else
                     {
                         throw new RCControlException(
-                            RCControlException.RCActions.AttemptReconnectAndReload,
+                            RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes,
                             i18N.DownloadNotConnected);
                     }
                 }
@@ -183,7 +175,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                             string.Format(
                                 "DownloadSettings: download not allowed while driver in {0} state", rsCurrentState));
                         throw new RCControlException(
-                            RCControlException.RCActions.AttemptReconnectAndReload,
+                            RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes,
                             i18N.DownloadBlocked);
 
                     // In the run-preparation and running states the method is still sent, but
@@ -215,7 +207,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                             string.Format(
                                 "DownloadSettings: download not allowed while driver in unhandled state ({0})", rsCurrentState));
                         throw new RCControlException(
-                            RCControlException.RCActions.AttemptReconnectAndReload,
+                            RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes,
                             i18N.DownloadBlocked);
                 }
 
@@ -233,7 +225,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                           Thread.CurrentThread.ManagedThreadId,
                                           "DownloadSettings() could not obtain ownership of GC; throwing RCControlException");
                         throw new RCControlException(
-                            RCControlException.RCActions.AttemptReconnectAndReload,
+                            RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes,
                             i18N.DownloadNotOwner);
                     }
                 }
@@ -276,7 +268,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                 "DownloadSettings() prevented download of a method incompatible with the GC configuration.");
                             ReportProgrammingError(string.Format(
                                 "DownloadSettings() prevented download of a method incompatible with the GC configuration."));
-                            throw new RCControlException(RCControlException.RCActions.UnavailableUntilUserIntervenes,
+                            throw new RCControlException(RCControlException.RCActions.LogAndAbortSequence,
                                 i18N.DownloadMethodIncompatible);
                         }
 
@@ -383,7 +375,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                 // When the first status reads READY it is read once more, and that second reading
                 // decides whether the user configuration is sent.
-                if (gcStatus != null && gcStatus.RunState == RunStateEnum.READY)
+                if (gcStatus != null && gcStatus.RunState == RunStateEnum.Idle)
                 {
                     gcStatus = GetSupportedStatus(out bGCPresent);
                     if (gcStatus == null)
@@ -392,7 +384,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                 if ( gcStatus != null )
                 {
-                    if (gcStatus.RunState != RunStateEnum.READY)
+                    if (gcStatus.RunState != RunStateEnum.Idle)
                         bGcReadyToDownloadSequence = false;
                 }
 
@@ -462,14 +454,14 @@ namespace Agilent.Analytical.GC7890.Driver {
                         ReportProgrammingError(
                             "Attempt to download method to GC failed.");
                         throw new RCControlException(
-                            RCControlException.RCActions.AttemptReopenAndReload,
+                            RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes,
                             i18N.DownloadSettingsFailed);
                     }
                 }
                 else
                 {
                     this.ReportProgrammingError("GC has active shutdown(s). Can not download the method.");
-                    throw new RCControlException(RCControlException.RCActions.AttemptReopenAndReload,
+                    throw new RCControlException(RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes,
                         i18N.DownloadSettingsFailed);
                 }
                 // The requested XML is saved first. The merged method saved later under the same
@@ -589,7 +581,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                             {
                                 // A source of none is handled like an empty slot for the stored
                                 // data, and its channel is closed below.
-                                if (asriSignal[iSignalIter].P0 == SignalSourceModuleID.none)
+                                if (asriSignal[iSignalIter].P0 == SignalSourceModuleID.NONE)
                                 {
                                     if (gccmFullFromGC.supplement.signalIsSaved.Length > iSignalIter)
                                         gccmFullFromGC.supplement.signalIsSaved[iSignalIter] = false;
@@ -614,7 +606,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                                     )
                                    )
                                 {
-                                    if (asriSignal[iSignalIter].P0 == SignalSourceModuleID.none)
+                                    if (asriSignal[iSignalIter].P0 == SignalSourceModuleID.NONE)
                                     {
                                         // If signal source info is empty, simply close the channel
                                         CloseDataChannel(iSignalIter, this.m_arMonitorChannels);
@@ -689,7 +681,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                         else
                             m_EzspLastCooledTraySetpoint = "OFF";
 
-                        if(m_method.method.GC.AuxThermalZone[0].Temperature != null && m_method.method.GC.AuxThermalZone[0].Temperature.State == OnOffState.ON)
+                        if(m_method.method.GC.AuxThermalZone[0].Temperature != null && m_method.method.GC.AuxThermalZone[0].Temperature.State == OnOffState.On)
                             m_EzspLastHeatedTraySetpoint = m_method.method.GC.AuxThermalZone[0].Temperature.InitialValue.ToString();
                         else
                             m_EzspLastHeatedTraySetpoint = "OFF";

@@ -5,15 +5,11 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using Agilent.Analytical.AgGCAlsSamplePrepIF;
 using Agilent.Analytical.JaldeZa;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.Analytical.GC7890.GCLists;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.SharedDrv;
-using Agilent.Analytical.UIShared.Licensing;
-using Agilent.Analytical.UIShared.UserCategories;
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
 using Agilent.Analytical.WS7890.Client;
 
 using IRCControlMethodUploadStatus = Agilent.RapidControl.ControlInterfaces.IRCControlMethodUploadStatus;
@@ -226,7 +222,7 @@ Agilent.RapidControl.AutoConfigControlInterfaces.IRCAutoConfigControlIF, Agilent
                 String msg = String.Format((data.Position == 0) ? i18N.FMT_SYRINGESIZE_FRONT : i18N.FMT_SYRINGESIZE_BACK,
                     Agilent.Analytical.UIShared.Units.VolumeUnits.FormatDisplay(injector.SyringeVolume, false),
                     Agilent.Analytical.UIShared.Units.VolumeUnits.FormatDisplay(data.SyringeInfo.Volume, true));
-                Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Hardware,
+                Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information,
                     Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None,
                     msg);
             }
@@ -247,7 +243,7 @@ new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, O
 
             if (!accessSucceeded) {
                 ReportProgrammingError("Attempt to upload user configuration from GC failed.");
-                Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Configuration, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, i18N.CTL_ConfigULFailed);
+                Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, i18N.CTL_ConfigULFailed);
                 return;
 
             } else {
@@ -441,7 +437,7 @@ new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, O
 
             //sanity
             //P0 => SignalSourceModuleID
-            if (SSI.P0 == SignalSourceModuleID.None)
+            if (SSI.P0 == SignalSourceModuleID.NONE)
                 return null;
 
             //make sure the signal is allowed
@@ -493,7 +489,7 @@ new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, O
                     ReportProgrammingError(@"InitializeDeviceForRun() returning false because of invalid state");
 
                     //new exception format
-                    throw new Agilent.RapidControl.Types.RCControlException(Agilent.RapidControl.Types.RCControlException.RCActions.ClassMask | Agilent.RapidControl.Types.RCControlException.RCActions.ClassData | Agilent.RapidControl.Types.RCControlException.RCActions.ExtInfoInvalidSequence,
+                    throw new Agilent.RapidControl.Types.RCControlException(Agilent.RapidControl.Types.RCControlException.RCActions.LogAndAbortSequence,
                         String.Format(i18N.InitForRunInvalidState, Agilent.Analytical.GC7890.Utility.GetModelNumberFull(m_method))
                     );
                 }
@@ -507,7 +503,7 @@ new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, O
                         //okay, we tried, failed - raise an exception.
                         tracer.TraceEvent(TraceEventType.Warning, Thread.CurrentThread.ManagedThreadId, "InitializeDeviceForRun: Unable to get ownership.");
                         //new exception format...
-                        throw new Agilent.RapidControl.Types.RCControlException(Agilent.RapidControl.Types.RCControlException.RCActions.ClassMask | Agilent.RapidControl.Types.RCControlException.RCActions.ClassData | Agilent.RapidControl.Types.RCControlException.RCActions.ExtInfoInvalidSequence,
+                        throw new Agilent.RapidControl.Types.RCControlException(Agilent.RapidControl.Types.RCControlException.RCActions.LogAndAbortSequence,
                             i18N.InitNotOwner
                         );
                     }
@@ -520,7 +516,7 @@ new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, O
 
                     //this is a workaround - some components check instrument mode and do not call IsInitializeForRun. (e.g ALS)
                     //this is a workaround - bug in FW not resetting the instrument mode.
-                    throw new Agilent.RapidControl.Types.RCControlException(Agilent.RapidControl.Types.RCControlException.RCActions.ClassMask | Agilent.RapidControl.Types.RCControlException.RCActions.ClassData | Agilent.RapidControl.Types.RCControlException.RCActions.ExtInfoInvalidSequence,
+                    throw new Agilent.RapidControl.Types.RCControlException(Agilent.RapidControl.Types.RCControlException.RCActions.LogAndAbortSequence,
                         String.Format(i18N.InitForRunInvalidState, Agilent.Analytical.GC7890.Utility.GetModelNumberFull(m_method))
                     );
                 }

@@ -6,12 +6,6 @@ using System.Runtime;
 using System.ServiceModel;
 using System.Threading;
 using System.Xml.Serialization;
-using Agilent.Analytical.DataChannels;
-using Agilent.Analytical.DataSystems.Api;
-using Agilent.Analytical.DataSystems.Models;
-using Agilent.Analytical.DataSystems.Providers;
-using Agilent.Analytical.AutomationEngine.Constants;
-using AgUnitsNaming;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
@@ -24,12 +18,8 @@ using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.Analytical.WS7890;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.Types;
-using ChannelFactory;
 using System.Timers;
-using Agilent.Analytical.ColumnDatabase;
 using Timer = System.Timers.Timer;
-using Agilent.Analytical.Xml;
-using Agilent.RapidControl.ErrorInformation;
 
 
         #pragma warning disable 1591
@@ -386,7 +376,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 WBPauseState = WBPauseStateEnum.None;
 
                                                 // log start key pressed
-                                                Fire_LogError(ExtendedLogEventArg.LogCategory.Instrument, ExtendedLogEventArg.Action.None, i18N.WorkBench_StartKey_Pressed);
+                                                Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.WorkBench_StartKey_Pressed);
                                                 EnqueueStateChangeTrigger(StateChangeTrigger.WBUnPaused);
                                                 break;
                                             case WBPauseStateEnum.PausedPending:
@@ -399,7 +389,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 WBPauseState = WBPauseStateEnum.Paused;
 
                                                 // log pause key pressed
-                                                Fire_LogError(ExtendedLogEventArg.LogCategory.Instrument, ExtendedLogEventArg.Action.None, i18N.WorkBench_PauseKey_Pressed);
+                                                Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.WorkBench_PauseKey_Pressed);
                                                 EnqueueStateChangeTrigger(StateChangeTrigger.WBPaused);
                                                 break;
                                         }
@@ -505,7 +495,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             switch (eThisAlsErrorAction)
                                             {
                                                 case SequenceAction.Abort:
-                                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Device, ExtendedLogEventArg.Action.None, str);                                                 
+                                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, str);                                                 
                                                     break;
                                                 // With recoverable errors on, a fault during the
                                                 // overlap is stored and raised as a pause before the
@@ -526,15 +516,15 @@ namespace Agilent.Analytical.GC7890.Driver
                                                                             else
                                                         {
                                                         Fire_LogError(
-                                                                ExtendedLogEventArg.LogCategory.System,
-                                                            ExtendedLogEventArg.Action.Pause, str, nErrorCode.ToString(),
+                                                                ExtendedLogEventArg.LogCategory.InteractionInformation,
+                                                            ExtendedLogEventArg.Action.PauseSequenceExecution, str, nErrorCode.ToString(),
                                                             new RecoverableErrorInformation() { ID = "ALS_ERROR", ErrorInteractionInformation = new ErrorInteractionInformation() { UserMessage = str, UserOptions = new [] { InteractiveErrorReaction.Abort, InteractiveErrorReaction.Skip, InteractiveErrorReaction.Retry } } }, 0, false);
                                                     }
                                                         
                                                     }
                                                     else
                                                     {
-                                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Device, ExtendedLogEventArg.Action.None, str);
+                                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, str);
                                                         // With recoverable errors off, the fault is only
                                                         // logged. The paused flags record it, including
                                                         // whether it came from a tray-only wait.
@@ -555,7 +545,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                     }
                                                     else
                                                     {
-                                                        Fire_LogError(ExtendedLogEventArg.LogCategory.User, ExtendedLogEventArg.Action.Skip_Run, string.Format(i18N.AlsErrorSkipLogString, str),
+                                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.AbortRun, string.Format(i18N.AlsErrorSkipLogString, str),
                                                             nErrorCode.ToString(),
                                                             new RecoverableErrorInformation() { ErrorInteractionInformation = null, ID = "ALS_ERROR" }, 0, false);
                                                     }
@@ -573,7 +563,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                     }
                                                     else
                                                     {
-                                                        Fire_LogError(ExtendedLogEventArg.LogCategory.User, ExtendedLogEventArg.Action.Abort, string.Format(i18N.AlsErrorAbortLogString,
+                                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.AbortSequence, string.Format(i18N.AlsErrorAbortLogString,
                                                                                                                 str));
                                                         EnqueueStateChangeTrigger(StateChangeTrigger.AlsError);
                                                     }
@@ -586,7 +576,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             // reported as a programming error and aborts the
                                             // sequence, whatever the policy.
                                             ReportProgrammingError("GetStatusFromInstrument: " + str);
-                                            Fire_LogError(ExtendedLogEventArg.LogCategory.User, ExtendedLogEventArg.Action.Abort, str);
+                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.AbortSequence, str);
                                             // Tell the sequence engine to abort the sequence
                                             EnqueueStateChangeTrigger(StateChangeTrigger.AlsError);
                                         }
@@ -672,7 +662,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                                           (uint)m_status.MSS.FailureCode));
                                         ReportProgrammingError("GetStatusFromInstrument: " + str);
 
-                                        Fire_LogError(ExtendedLogEventArg.LogCategory.User, ExtendedLogEventArg.Action.Abort, str);
+                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.AbortSequence, str);
                                         // Tell the sequence engine to abort the sequence
                                         EnqueueStateChangeTrigger(StateChangeTrigger.MssError);
                                     }

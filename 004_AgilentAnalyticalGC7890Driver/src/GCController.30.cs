@@ -6,24 +6,16 @@ using System.Diagnostics;
 
 //WCFInterfaces
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.Remoting.RemoteClientProxies;
 
 //RapidControl
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.ControlInterfaces;
-using Agilent.RapidControl.Path;
-using Agilent.RapidControl.Recovery;
 using Agilent.RapidControl.Types;
-using Agilent.RapidControl.Xml;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
-using Agilent.RapidControl.GlobalInfo;
-using Agilent.RapidControl.IFWrappers;
-using Agilent.RapidControl.SamplePrepCommon;
-using Agilent.RapidControl.Operations;
 using Agilent.RapidControl.SequenceInterfaces;
-using RC = Agilent.RapidControl.RCExceptions.Generated;
+using Agilent.Analytical.Als.SamplingDiagram;
 
 //7890GCDrv
 namespace Agilent.Analytical.GC7890.Driver
@@ -491,26 +483,26 @@ namespace Agilent.Analytical.GC7890.Driver
             // Delegate.Combine and Delegate.Remove return new delegates without locking, so
             // concurrent add and remove calls on one event can drop a subscriber. Removing a
             // handler that was never added leaves the list unchanged.
-            add { ao = (ConnectionStateEventHandler)Delegate.Combine(ao, value); }
-            remove { ao = (ConnectionStateEventHandler)Delegate.Remove(ao, value); }
+            add { m_evtConnectionState = (ConnectionStateEventHandler)Delegate.Combine(m_evtConnectionState, value); }
+            remove { m_evtConnectionState = (ConnectionStateEventHandler)Delegate.Remove(m_evtConnectionState, value); }
         }
 
         public event ErrorStateEventHandler SetDeviceErrorState
         {
-            add { ap = (ErrorStateEventHandler)Delegate.Combine(ap, value); }
-            remove { ap = (ErrorStateEventHandler)Delegate.Remove(ap, value); }
+            add { m_evtErrorState = (ErrorStateEventHandler)Delegate.Combine(m_evtErrorState, value); }
+            remove { m_evtErrorState = (ErrorStateEventHandler)Delegate.Remove(m_evtErrorState, value); }
         }
 
         public event ReadyStateEventHandler SetDeviceReadyState
         {
-            add { aq = (ReadyStateEventHandler)Delegate.Combine(aq, value); }
-            remove { aq = (ReadyStateEventHandler)Delegate.Remove(aq, value); }
+            add { m_evtReadyState = (ReadyStateEventHandler)Delegate.Combine(m_evtReadyState, value); }
+            remove { m_evtReadyState = (ReadyStateEventHandler)Delegate.Remove(m_evtReadyState, value); }
         }
 
         public event RunStateEventHandler SetDeviceRunState
         {
-            add { ar = (RunStateEventHandler)Delegate.Combine(ar, value); }
-            remove { ar = (RunStateEventHandler)Delegate.Remove(ar, value); }
+            add { m_evtRunState = (RunStateEventHandler)Delegate.Combine(m_evtRunState, value); }
+            remove { m_evtRunState = (RunStateEventHandler)Delegate.Remove(m_evtRunState, value); }
         }
         #endregion
 
@@ -546,14 +538,14 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                     switch (m_eConnectionState)
                     {
-                        case EDeviceConnectionStates.ConnectedAndOperational:
+                        case EDeviceConnectionStates.Online:
                             st.connectionState = Agilent.Analytical.WS7890.Client.ConnectionState.Connected;
                             // The live m_status object is shared, not copied, so the FailureCode
                             // written below changes the driver's own status object as well.
                             st.status = m_status; //Status via Interface, directly...
                             break;
 
-                        case EDeviceConnectionStates.Disconnected:
+                        case EDeviceConnectionStates.Offline:
                             st.connectionState = Agilent.Analytical.WS7890.Client.ConnectionState.Disconnected;
                             // Disconnected, Unavailable and unknown connection states send no
                             // status body; only connected and error states carry m_status.

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.ServiceModel;
 
 using Agilent.Analytical.GC7890;
-using Agilent.Analytical.GC7890.DataArchive;
 using Agilent.Analytical.GC7890.DataHelper;
 using Agilent.Analytical.GC7890.GCModel;
 
@@ -399,8 +398,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
 
                     // Communicate the error to the automation.
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.Permissive,
-                                  ExtendedLogEventArg.Action.Irrelevant,
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.InteractionInformation,
+                                  ExtendedLogEventArg.Action.None,
                                   pauseMessageUser,
                                   pauseMessageEn,
                                   new RecoverableErrorInformation() 
@@ -440,7 +439,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     ReportProgrammingError("DoPerformInjection() exiting because of invalid state");
                     // The literal is the signed form of the hex action code shown alongside it;
                     // unchecked permits the cast of the negative value to the enum.
-                    throw new RCControlException(unchecked((RCControlException.RCActions)-1979707391/*0x8b1d0001*/), i18N.StateInvalidForInjection);
+                    throw new RCControlException(unchecked((RCControlException.RCActions)(-1979707391)/*0x8b1d0001*/), i18N.StateInvalidForInjection);
                 }
 
                 // save the injection information
@@ -622,8 +621,8 @@ namespace Agilent.Analytical.GC7890.Driver
                     if (!m_EzspMethod.ProgramIsValid) 
                     {
                         tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, i18NEzsp.ErrorNoStepsInProgram);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Irrelevant, 
-                                      ExtendedLogEventArg.Action.PauseSequence, 
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, 
+                                      ExtendedLogEventArg.Action.PauseSequenceExecution, 
                                       i18NEzsp.ErrorNoStepsInProgram);
                         MakeStateTransition(RunState.InjIdle);
                         return;
@@ -673,8 +672,8 @@ namespace Agilent.Analytical.GC7890.Driver
                     else 
                     {
                         tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, i18NEzsp.ErrorMissingTrayOrTowers);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Irrelevant, 
-                                      ExtendedLogEventArg.Action.PauseSequence, 
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, 
+                                      ExtendedLogEventArg.Action.PauseSequenceExecution, 
                                       i18NEzsp.ErrorMissingTrayOrTowers);
                         MakeStateTransition(RunState.InjIdle);
                         return;
@@ -695,8 +694,8 @@ namespace Agilent.Analytical.GC7890.Driver
                     catch (NoPretreatSettingsException e) 
                     {
                         tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, e.Message);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Irrelevant, 
-                                      ExtendedLogEventArg.Action.PauseSequence, 
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, 
+                                      ExtendedLogEventArg.Action.PauseSequenceExecution, 
                                       e.Message);
 
                         // There's no point in continuing, so transition out.  No one is subscribed 
@@ -714,16 +713,16 @@ namespace Agilent.Analytical.GC7890.Driver
                             // Log reasons.
                             for (int i = 0; i < e.Reasons.Length; i++) 
                             {
-                                Fire_LogError(ExtendedLogEventArg.LogCategory.ErrorPermittingDeviceUse, 
-                                              ExtendedLogEventArg.Action.Irrelevant,
+                                Fire_LogError(ExtendedLogEventArg.LogCategory.Error, 
+                                              ExtendedLogEventArg.Action.None,
                                               e.Reasons[i]);
                                 tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, e.Reasons[i]);
                             }
                         }
 
                         // Log message.
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Irrelevant, 
-                                      ExtendedLogEventArg.Action.PauseSequence, 
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, 
+                                      ExtendedLogEventArg.Action.PauseSequenceExecution, 
                                       e.Message);
                         tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, e.Message);
 
@@ -734,8 +733,8 @@ namespace Agilent.Analytical.GC7890.Driver
                     } 
                     catch (Exception e) 
                     {
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Irrelevant,
-                                      ExtendedLogEventArg.Action.PauseSequence,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                                      ExtendedLogEventArg.Action.PauseSequenceExecution,
                                       e.Message);
                         tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, e.Message);
                         MakeStateTransition(RunState.InjIdle);

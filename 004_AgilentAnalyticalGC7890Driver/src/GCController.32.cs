@@ -375,6 +375,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					ControlRequestItem cri = Utility.GetFromXml<ControlRequestItem>(xmlDirectInfo.Substring(1));
 					switch (cri.Type)
 					{
+						case ControlRequestItemType.ODDContinueCommand:
 						case ControlRequestItemType.SetHardwareItemDouble:
 							string[] itemParam = cri.ParamsXml.Split(' ');
 							double flow = 0.0;
@@ -385,12 +386,14 @@ namespace Agilent.Analytical.GC7890.Driver
 							SetHardwareItemDouble(itemParam[0], flow);
 							break;
 
+						case ControlRequestItemType.SleepCmd:
 						case ControlRequestItemType.SleepMSVent:
 							Sleep();
 							break;
 
+						case ControlRequestItemType.WakeCmd:
 						case ControlRequestItemType.WakeMSVent:
-							WakeUp(bForceWakeup: true);
+							WakeUp(cancelSleepDeferred: true);
 							break;
 
 						case ControlRequestItemType.SyncClocks:

@@ -10,20 +10,14 @@ namespace Agilent.Analytical.GC7890.Driver
   using System.Text.RegularExpressions;
   using System.Threading;
   using System.Windows.Forms;
-  using AgGC7890Editors;
   using Agilent.Analytical.AutomationEngine.SamplePrep;
-  using Agilent.Analytical.GC7890.Diagnostic;
-  using Agilent.Analytical.GC7890.Driver.Config;
   using Agilent.Analytical.GC7890.Driver.EMFNameSpace;
-  using Agilent.Analytical.GC7890.Model;
   using Agilent.Analytical.WS7890.Client;
   using Agilent.RapidControl;
   using Agilent.RapidControl.AnalyticalResults;
   using Agilent.RapidControl.AutoConfigControlInterfaces;
   using Agilent.RapidControl.ControlInterfaces;
   using Agilent.RapidControl.DataInterfaces;
-  using Agilent.RapidControl.DriverInterfacesCommon;
-  using Agilent.RapidControl.DriverServices;
   using Agilent.RapidControl.DriverStorageInterfaces;
   using Agilent.RapidControl.ResourceInterfaces;
   using Agilent.RapidControl.SequenceInterfaces;
@@ -74,7 +68,7 @@ namespace Agilent.Analytical.GC7890.Driver
         ControlRequestItem req = Utility.GetFromXml<ControlRequestItem>(xmlRequest);
         if (req == null)
         {
-          this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId, "DoRequestResponse: Unable to get a ControlRequestItem from xmlRequest.");
+          tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId, "DoRequestResponse: Unable to get a ControlRequestItem from xmlRequest.");
           throw new RCFatalException("DoRequestResponse unable to parse the request");
         }
 
@@ -84,6 +78,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
           switch (req.Type)
           {
+            case ControlRequestItemType.GetAutoConfigInfo:
             case ControlRequestItemType.GetConfig:
 
               /* Only worry about connection info if we are not already connected */
@@ -110,13 +105,13 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
               }
 
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling GetConfig request");
               response.Type = ControlResponseItemType.GetConfig;
               response.Response = string.Empty;
               if (GetContextualMethod())
               {
-                this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "Successfully got configuration from GC");
                 // m_method is serialized under m_objLock, so it is not read while another thread
                 // replaces it.
@@ -126,19 +121,19 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
                 if (String.IsNullOrEmpty(xmlResponse))
                 {
-                  this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                  tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
                     "DoRequestResponse: GetEffectiveConfig succeeded, but xmlResponse is empty or null");
                 }
                 else
                 {
-                  this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                  tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                     "XML representation of config has {0} characters", xmlResponse.Length);
                 }
                 response.Response = xmlResponse;
               }
               else
               {
-                this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "DoRequestResponse: GetEffectiveConfig() failed.");
               }
 
@@ -155,7 +150,7 @@ namespace Agilent.Analytical.GC7890.Driver
               break;
 
             case ControlRequestItemType.GetMethod:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling GetMethod request");
               response.Type = ControlResponseItemType.GetMethod;
               string methodXml = string.Empty;
@@ -167,12 +162,12 @@ namespace Agilent.Analytical.GC7890.Driver
               }
               catch (System.InvalidOperationException x)
               {
-                this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "DoRequestResponse/GetMethod caught InvalidOperationException; \"{0}\"; returning empty response", x.Message);
               }
               catch (System.Exception x)
               {
-                this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "DoRequestResponse/GetMethod caught exception of type {0}; \"{1}\"", x.GetType().ToString(), x.Message);
                 throw;
               }
@@ -182,12 +177,12 @@ namespace Agilent.Analytical.GC7890.Driver
 
     #region DownloadSettingsOnly (DI 3613)
             case ControlRequestItemType.DownloadMethod:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling DownloadMethod request");
               response.Type = ControlResponseItemType.DownloadMethod;
               response.Response = string.Empty;
               string methodXml1 = req.ParamsXml;
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "XML representation of Method to download has {0} characters", methodXml1.Length);
               try
               {
@@ -195,9 +190,9 @@ namespace Agilent.Analytical.GC7890.Driver
               }
               catch (System.Exception x)
               {
-                this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "DoRequestResponse/DownloadMethod caught exception of type {0}; \"{1}\"", x.GetType().ToString(), x.Message);
-                MakeEventLogEntry(this.tracer, EventLogEntryType.Warning, "DoRequestResponse() download method failed: {0}", x.Message);
+                MakeEventLogEntry(tracer, EventLogEntryType.Warning, "DoRequestResponse() download method failed: {0}", x.Message);
                 RequestResponseError requestError = new RequestResponseError();
                 requestError.NumberSpecified = true;
                 // Error number 3 carries the control exception's own message. Error number 2
@@ -225,14 +220,14 @@ namespace Agilent.Analytical.GC7890.Driver
     #endregion
     #region DI 4127
             case ControlRequestItemType.SetColumnCalibration:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling SetColumnCalibration request");
               response.Type = ControlResponseItemType.SetColumnCalibration;
               response.Response = DoColumnCalibration(req.ParamsXml);
               break;
 
             case ControlRequestItemType.SetNPDAdjust:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling SetNPDAdjust request");
               response.Type = ControlResponseItemType.SetNPDAdjust;
               // ParamsXml must be a plain integer here. Convert.ToInt32 throws on any other text
@@ -241,21 +236,21 @@ namespace Agilent.Analytical.GC7890.Driver
               break;
 
             case ControlRequestItemType.SetColumnInformation:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling LockColumn request");
               response.Type = ControlResponseItemType.SetColumnInformation;
               response.Response = DoSetColumnInfo(req.ParamsXml);
               break;
 
             case ControlRequestItemType.SetLinerInformation:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling SetLiner request");
               response.Type = ControlResponseItemType.SetLinerInformation;
               response.Response = DoSetLinerInfo(req.ParamsXml);
               break;
 
             case ControlRequestItemType.SetSyringeInformation:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling SetSyringe request");
               response.Type = ControlResponseItemType.SetSyringeInformation;
               response.Response = DoSetSyringeInfo(req.ParamsXml);
@@ -263,7 +258,7 @@ namespace Agilent.Analytical.GC7890.Driver
     #endregion
     #region EMF processing (DI 4995)
             case ControlRequestItemType.GetDeviceStatus:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling GetStatus request");
               response.Type = ControlResponseItemType.GetDeviceStatus;
               response.Response = string.Empty;
@@ -271,7 +266,7 @@ namespace Agilent.Analytical.GC7890.Driver
               string statusXml;
               GetDeviceStatus(out statusXml);
               response.Response = statusXml;
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "XML representation of status has {0} characters", statusXml.Length);
               break;
     #endregion
@@ -283,8 +278,9 @@ namespace Agilent.Analytical.GC7890.Driver
               break;
     #endregion
              #region GC Hardware property request-response
+            case ControlRequestItemType.rqGeneric:   // ColumnCompItem's "GC.ColumnComp1/2", answered as InventoryColumnComp
             case ControlRequestItemType.GetHardwareItemString:
-              response.Type = ControlResponseItemType.GetHardwareItemString;
+              response.Type = req.Type == ControlRequestItemType.rqGeneric ? ControlResponseItemType.InventoryColumnComp : ControlResponseItemType.GetHardwareItemString;
               string valueString;
               GetHardwareItem(req.ParamsXml, out valueString);
               // The requested item id is echoed back together with its value, so the caller can
@@ -385,7 +381,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         // request.
                         foreach (EMF curEMF in fakeHolder.List)
                         {
-                          if (curEMF.Id.Type == _EMF_Type.COUNTER)
+                          if (curEMF.Id.Type == _EMF_Type.eCounterUInt)
                           {
                             if (curEMF.Value.IntValueSpecified)
                             {
@@ -437,7 +433,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     // holder is still returned.
                     if (null == allEMFs || allEMFs.Length == 0)
                     {
-                      this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                      tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
                         "GetEMF_Status query on instrument returned null or zero EMFs.");
                       emfResponse.InstrumentOnline = false;
                     }
@@ -699,10 +695,10 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
                 else
                 {
-                  Fire_LogError(ExtendedLogEventArg.LogCategory.EmfError,
+                  Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
                   ExtendedLogEventArg.Action.None,
                   i18N.EMF_WarningCannoSetBackupData_MonitorMode);
-                  this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                  tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "Cannot send down EMF backup data while connected in monitor mode.");
                 }
                 response.Type = ControlResponseItemType.SetEMF_Status;
@@ -760,10 +756,10 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
                 else
                 {
-                  Fire_LogError(ExtendedLogEventArg.LogCategory.EmfError,
+                  Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
                   ExtendedLogEventArg.Action.None,
                   i18N.EMF_WarningCannotSetImportedData_MonitorMode);
-                  this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                  tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "Cannot send down imported EMF data while connected in monitor mode.");
                 }
               }
@@ -789,10 +785,10 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
                 else
                 {
-                  Fire_LogError(ExtendedLogEventArg.LogCategory.EmfError,
+                  Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
                   ExtendedLogEventArg.Action.None,
                   i18N.EMF_WarningCannotSetDefaultValeus);
-                  this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
+                  tracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, System.Threading.Thread.CurrentThread.ManagedThreadId,
                   "Cannot set default EMF limits while connected in monitor mode.");
                 }
                 response.Type = ControlResponseItemType.SetDefaultThreshold;
@@ -824,7 +820,7 @@ namespace Agilent.Analytical.GC7890.Driver
                   {
                       foreach(string logEntry in logEntries)
                       {
-                          Fire_LogError(ExtendedLogEventArg.LogCategory.EmfWarning,
+                          Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
                           ExtendedLogEventArg.Action.None,
                           logEntry);
                       }
@@ -856,7 +852,7 @@ namespace Agilent.Analytical.GC7890.Driver
                   {
                       foreach(string logEntry in logEntries)
                       {
-                          Fire_LogError(ExtendedLogEventArg.LogCategory.EmfWarning,
+                          Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
                           ExtendedLogEventArg.Action.None,
                           logEntry);
                       }
@@ -1103,7 +1099,7 @@ namespace Agilent.Analytical.GC7890.Driver
               break;
               #endregion
             default:
-              this.tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
+              tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse called with unknown RequestType {0}", req.Type);
               // Unknown request types still produce a serialized response with type
               // UnknownResponse rather than an exception.

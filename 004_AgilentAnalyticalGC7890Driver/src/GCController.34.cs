@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890_B.Client;
 using Agilent.RapidControl;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
@@ -12,18 +11,10 @@ using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.ResourceInterfaces;
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.SecurityFramework;
 
-using Agilent.Analytical.GC7890.FlowView.Displays;
-using Agilent.Analytical.GC7890.TrendDisplay;
-using Agilent.Analytical.GC7890.Utility;
-using H2.GC.Driver7890.HReport;
-using ElectronicLogBook;
-using Agilent.Analytical.GC7890.Driver.Properties;
 
-using GCConsts = Agilent.Analytical.GC7890.GCConstants.Constants;
 using GCUtil = Agilent.Analytical.GC7890.Utility;
 
 namespace Agilent.Analytical.GC7890.Driver {
@@ -158,7 +149,7 @@ namespace Agilent.Analytical.GC7890.Driver {
             m_recoverableErrorPaused = false;
             // The same error ID is used here and in the abort path so both entries can be matched
             // to one recoverable error.
-            Fire_LogError(ExtendedLogEventArg.LogCategory.AdvancedInformation, ExtendedLogEventArg.Action.AutoRecoveryStarting, string.Format(i18N.AlsErrorSkipLogString, string.Empty), "ALS_ERROR", new RecoverableErrorInformation
+            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, string.Format(i18N.AlsErrorSkipLogString, string.Empty), "ALS_ERROR", new RecoverableErrorInformation
                 {
                     ID = "ALS_ERROR",
                     ErrorInteractionInformation = null
@@ -167,7 +158,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
         private void AbortRunBecauseOfAlsError()
         {
-            Fire_LogError(ExtendedLogEventArg.LogCategory.AdvancedInformation, ExtendedLogEventArg.Action.AutoRecoveryFinished, string.Format(i18N.AlsErrorAbortLogString, string.Empty), "ALS_ERROR", new RecoverableErrorInformation
+            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, string.Format(i18N.AlsErrorAbortLogString, string.Empty), "ALS_ERROR", new RecoverableErrorInformation
             {
                 ID = "ALS_ERROR",
                 ErrorInteractionInformation = null
@@ -215,7 +206,7 @@ namespace Agilent.Analytical.GC7890.Driver {
             {
                 // Unlike the other B-only calls, venting on another model throws and aborts the
                 // device.
-                throw new RCControlException(RCControlException.RCActions.RCActionAbortDevice, string.Format(i18N.AttemptingBFeatureOnAnA, "MSDVent"));
+                throw new RCControlException(RCControlException.RCActions.LogAndAbortSequence, string.Format(i18N.AttemptingBFeatureOnAnA, "MSDVent"));
             }
         }
 
@@ -289,7 +280,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                     //A manual wakeup aborts a sleeping_after
                     if (status.InstrumentMode != null && 
                         status.InstrumentMode.InstrumentMode == InstrumentModeType.SleepingAfter &&
-                        status.RunState == RunStateEnum.runStateInjectDelay)
+                        status.RunState == RunStateEnum.InjectionStarted)
                     {
                         // The stop is flagged as internal before the abort, so the abort is not
                         // treated as one requested from outside.
@@ -316,8 +307,8 @@ namespace Agilent.Analytical.GC7890.Driver {
             using (ScopeTracer tracer = new ScopeTracer(GCController.tracer, "TestRequestOK"))
             {
                 String mess = null;
-                ALSStatusRunState ALSRunState = ALSStatusRunState.alsStatusIdle;
-                RunStateEnum GCRunState = RunStateEnum.runStatePrerun;
+                ALSStatusRunState ALSRunState = ALSStatusRunState.Idle;
+                RunStateEnum GCRunState = RunStateEnum.PreRun;
                 // Both run states are copied under the lock so the checks below see one consistent
                 // snapshot even while status updates arrive.
                 lock (m_objLock)
@@ -334,11 +325,11 @@ namespace Agilent.Analytical.GC7890.Driver {
                     mess = i18N.FWDoesntSupportThis;
                 else if (m_stateDriverContained == null)
                     mess = i18N.DriverNotInititalized;
-                else if (m_stateDriverContained.RunState == RunState.NotConnected)
+                else if (m_stateDriverContained.RunState == RunState.InjUnknown)
                     mess = i18N.NotConnected;
                 else if ((m_stateDriverContained.RunState != RunState.InjIdle) ||
-                    (ALSRunState != ALSStatusRunState.alsStatusIdle) ||
-                    (GCRunState != RunStateEnum.runStateReady))
+                    (ALSRunState != ALSStatusRunState.Idle) ||
+                    (GCRunState != RunStateEnum.Idle))
                     mess = i18N.GCBusy;
                 else if (!RequestGCOwnership() || !m_bHasGCOwnership)
                     mess = i18N.CantOwnGC;               
@@ -420,7 +411,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                     // The column entry is logged whenever the call returns without a SOAP fault,
                     // even when the write reports failure; liner and syringe writes log only on
                     // success.
-                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.SystemActivityInfo, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.NotDefined, theEntry);
+                    Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, theEntry);
                 }
                 catch (System.Web.Services.Protocols.SoapException exSoap)
                 {
@@ -466,7 +457,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                     linerBarcode.AccessGC(data, "SetLinerInfo", out rc);
                     if (rc)
                     {
-                        Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.SystemActivityInfo, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.NotDefined, theEntry);
+                        Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, theEntry);
                         // Only the liner data held here is updated, without reloading the whole
                         // method.
                         UpdateLinerData(data);
@@ -510,7 +501,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                     syringeBarcode.AccessGC(data, "SetSyringeInfo", out rc);
                     if (rc)
                     {
-                        Fire_LogError( Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.SystemActivityInfo, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.NotDefined, theEntry);
+                        Fire_LogError( Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, theEntry);
                         // Only the syringe data held here is updated, without reloading the whole
                         // method.
                         UpdateSyringeData(data);

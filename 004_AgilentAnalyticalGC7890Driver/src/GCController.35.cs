@@ -1,26 +1,14 @@
 namespace Agilent.Analytical.GC7890.Driver
 {
-    using Agilent.Analytical.AutomationEngine.EzLabSampleProcessing;
     using Agilent.Analytical.AutomationEngine.SamplePrep;
-    using Agilent.Analytical.GC7890.Driver.LCGStates;
-    using Agilent.Analytical.Gerstel.Service;
-    using Agilent.Analytical.UI.Framework;
-    using Agilent.Analytical.UI.WSUtilServiceInterface;
-    using Agilent.Analytical.UI.WSUtilServiceInterface.WsConfigValidate;
     using Agilent.Analytical.WS7890.Client;
     using Agilent.RapidControl.AnalyticalResults;
     using Agilent.RapidControl.AutoConfigControlInterfaces;
     using Agilent.RapidControl.ControlInterfaces;
     using Agilent.RapidControl.DriverStorageInterfaces;
-    using Agilent.RapidControl.ErrorMessageHandler;
-    using Agilent.RapidControl.ITService;
-    using Agilent.RapidControl.Logging.Interfaces;
-    using Agilent.RapidControl.MethodFragmentIF;
     using Agilent.RapidControl.ResourceInterfaces;
     using Agilent.RapidControl.SequenceInterfaces;
     using Agilent.RapidControl.Types;
-    using Agilent.UIShared.ConfigValidation;
-    using Client;
     using System;
     using System.Diagnostics;
     using System.Diagnostics.Contracts;
@@ -701,7 +689,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
                 // A non-idle state is logged as a warning only, and the phase is not refused.
                 if (RunState.InjIdle != eRunState) {
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.Analytical, ExtendedLogEventArg.Action.Warning, i18N.PreSequenceStateError);
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, i18N.PreSequenceStateError);
                 }
             }
         }
@@ -847,9 +835,9 @@ namespace Agilent.Analytical.GC7890.Driver
             	EventHandler<EzspTrackedObjectChangeEventArgs> oldEvent;
                 EventHandler<EzspTrackedObjectChangeEventArgs> newEvent;
                 do {
-                    oldEvent = at;
+                    oldEvent = m_evtTrackedObjectChange;
                     newEvent = (EventHandler<EzspTrackedObjectChangeEventArgs>)Delegate.Combine(oldEvent, value);
-                } while (oldEvent != Interlocked.CompareExchange<EventHandler<EzspTrackedObjectChangeEventArgs>>(ref at, newEvent, oldEvent));
+                } while (oldEvent != Interlocked.CompareExchange<EventHandler<EzspTrackedObjectChangeEventArgs>>(ref m_evtTrackedObjectChange, newEvent, oldEvent));
             }
             // Removal uses the same retry loop. Removing a handler that was never added leaves the
             // delegate unchanged.
@@ -860,9 +848,9 @@ namespace Agilent.Analytical.GC7890.Driver
                 EventHandler<EzspTrackedObjectChangeEventArgs> newEvent;
                 do
                 {
-                    oldEvent = at;
+                    oldEvent = m_evtTrackedObjectChange;
                     newEvent = (EventHandler<EzspTrackedObjectChangeEventArgs>)Delegate.Remove(oldEvent, value);
-                } while (oldEvent != Interlocked.CompareExchange<EventHandler<EzspTrackedObjectChangeEventArgs>>(ref at, newEvent, oldEvent));
+                } while (oldEvent != Interlocked.CompareExchange<EventHandler<EzspTrackedObjectChangeEventArgs>>(ref m_evtTrackedObjectChange, newEvent, oldEvent));
             }
         }
 
@@ -870,7 +858,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             // The delegate is copied to a local first, so a concurrent removal between the null
             // check and the call cannot cause a null invocation.
-            EventHandler<EzspTrackedObjectChangeEventArgs> handler = at;
+            EventHandler<EzspTrackedObjectChangeEventArgs> handler = m_evtTrackedObjectChange;
             if (handler != null)
             {
                 handler(sender, eventArgs);

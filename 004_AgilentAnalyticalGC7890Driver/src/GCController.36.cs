@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Agilent.RapidControl.SDK.QRC;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Agilent.RapidControl;
@@ -18,10 +17,7 @@ using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.ColumnDB;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 
-using Agilent.Analytical.GC7890.SDK;
-using Agilent.Analytical.GC7890.UI;
 using System.ServiceModel;
-using Agilent.Analytical.GC7890.UI.Controls.EMFAutoShaping;
 using Agilent.Analytical.GC7890.Driver.EMFNameSpace;
 
 namespace Agilent.Analytical.GC7890.Driver
@@ -105,7 +101,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 //for display/logging/data acq control purposes
                 foreach (IRCInjectorType injType in info.Injectors)
                 {
-                    IRCInjectionDescription nextInjection = injType.NextInjection;
+                    IRCInjectionType nextInjection = injType.NextInjection;
                     if (nextInjection != null)
                     {
                         // Only the copy is changed: the next injection replaces the reported
@@ -129,13 +125,13 @@ namespace Agilent.Analytical.GC7890.Driver
             // nothing changes.
             if (location == null || string.IsNullOrEmpty(location.Location) || string.IsNullOrEmpty(location.InjectorTypeID))
             {
-                Fire_LogError(Types.ExtendedLogEventArg.LogCategory.lcError, Types.ExtendedLogEventArg.Action.actNone, string.Format(i18N.Pretreat_ChangeInjectionLocationInvalid));
+                Fire_LogError(Types.ExtendedLogEventArg.LogCategory.Error, Types.ExtendedLogEventArg.Action.None, string.Format(i18N.Pretreat_ChangeInjectionLocationInvalid));
                 return;
             }
             
             if (m_runInfo == null || m_runInfo.RequestForGC == null)
             {
-                Fire_LogError(Types.ExtendedLogEventArg.LogCategory.lcError, Types.ExtendedLogEventArg.Action.actNone, string.Format(i18N.Pretreat_ChangeInjectionLocationNullRuninfo, location.Location));
+                Fire_LogError(Types.ExtendedLogEventArg.LogCategory.Error, Types.ExtendedLogEventArg.Action.None, string.Format(i18N.Pretreat_ChangeInjectionLocationNullRuninfo, location.Location));
                 return;
             }
             //Location could be like "20" or " 20" or "20 " or " 20 ".
@@ -162,7 +158,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 old = (int)m_runInfo.RequestForGC.SampleSource[0].Item;
                                 // The element name is set together with the value, so the source
                                 // is read as a tray position from now on.
-                                m_runInfo.RequestForGC.SampleSource[0].ItemElementName = ItemChoiceType2.TrayPosition;
+                                m_runInfo.RequestForGC.SampleSource[0].ItemElementName = ItemChoiceType2.TrayLocation;
                                 m_runInfo.RequestForGC.SampleSource[0].Item = nLocation;
                                 fLocationUpdated = true;
                             }
@@ -171,20 +167,20 @@ namespace Agilent.Analytical.GC7890.Driver
                             if (m_runInfo.RequestForGC.SampleSource[1] != null)
                             {
                                 old = (int)m_runInfo.RequestForGC.SampleSource[1].Item;
-                                m_runInfo.RequestForGC.SampleSource[1].ItemElementName = ItemChoiceType2.TrayPosition;
+                                m_runInfo.RequestForGC.SampleSource[1].ItemElementName = ItemChoiceType2.TrayLocation;
                                 m_runInfo.RequestForGC.SampleSource[1].Item = nLocation;
                                 fLocationUpdated = true;
                             }
                             break;
                         default:
-                            Fire_LogError(Types.ExtendedLogEventArg.LogCategory.lcError, Types.ExtendedLogEventArg.Action.actNone, string.Format(i18N.Pretreat_ChangeInjectionLocationInvalid));
+                            Fire_LogError(Types.ExtendedLogEventArg.LogCategory.Error, Types.ExtendedLogEventArg.Action.None, string.Format(i18N.Pretreat_ChangeInjectionLocationInvalid));
                             break;
                     }
                 }
             }
             else
             {
-                Fire_LogError(Types.ExtendedLogEventArg.LogCategory.lcError, Types.ExtendedLogEventArg.Action.actNone, string.Format(i18N.Pretreat_ChangeInjectionLocationInvalid));
+                Fire_LogError(Types.ExtendedLogEventArg.LogCategory.Error, Types.ExtendedLogEventArg.Action.None, string.Format(i18N.Pretreat_ChangeInjectionLocationInvalid));
             }
 
             // The log message is built outside the lock, and only after a real change.
@@ -199,11 +195,11 @@ namespace Agilent.Analytical.GC7890.Driver
                 // without an old position is logged.
                 if (old == 0)
                 {
-                    Fire_LogError(Types.ExtendedLogEventArg.LogCategory.lcInformational, Types.ExtendedLogEventArg.Action.actNone, string.Format(i18N.Pretreat_ChangeInjectionLocationSimple, txtSampleSource, i18N.Pretreat_TrayLocation, nLocation));
+                    Fire_LogError(Types.ExtendedLogEventArg.LogCategory.Information, Types.ExtendedLogEventArg.Action.None, string.Format(i18N.Pretreat_ChangeInjectionLocationSimple, txtSampleSource, i18N.Pretreat_TrayLocation, nLocation));
                 }
                 else
                 {
-                    Fire_LogError(Types.ExtendedLogEventArg.LogCategory.lcInformational, Types.ExtendedLogEventArg.Action.actNone, string.Format(i18N.Pretreat_ChangeInjectionLocation, txtSampleSource, i18N.Pretreat_TrayLocation, old, i18N.Pretreat_TrayLocation, nLocation));
+                    Fire_LogError(Types.ExtendedLogEventArg.LogCategory.Information, Types.ExtendedLogEventArg.Action.None, string.Format(i18N.Pretreat_ChangeInjectionLocation, txtSampleSource, i18N.Pretreat_TrayLocation, old, i18N.Pretreat_TrayLocation, nLocation));
                 }
             }
         }
@@ -238,7 +234,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             // The handler is copied into a local first, so a subscriber removed between the check
             // and the call cannot cause a null call.
-            RequestDriverDataEventHandler handler = ai;
+            RequestDriverDataEventHandler handler = m_requestDriverData;
 
             if (handler != null)
             {
@@ -256,7 +252,7 @@ namespace Agilent.Analytical.GC7890.Driver
         public void OnStoreDriverData(string ID, IRCDriverDataOptions options, IRCDriverData data, int nCookie)
         {
             // Same local copy as for the request handler, against unsubscribing in between.
-            StoreDriverDataEventHandler handler = aj;
+            StoreDriverDataEventHandler handler = m_storeDriverData;
 
             if (handler != null)
             {
@@ -273,7 +269,7 @@ namespace Agilent.Analytical.GC7890.Driver
         public void OnUnlockDriverData(string ID, IRCDriverDataOptions options, int nCookie)
         {
             // Same local copy as for the request handler, against unsubscribing in between.
-            UnlockDriverDataEventHandler handler = ak;
+            UnlockDriverDataEventHandler handler = m_unlockDriverData;
 
             if (handler != null)
             {
@@ -364,7 +360,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     // Only counters that passed their maximum threshold are
                                     // reported; null entries and other threshold types are
                                     // skipped.
-                                    if (trippedEmf != null && trippedEmf.EMF != null && trippedEmf.ThresholdType == _ThresholdType.Max)
+                                    if (trippedEmf != null && trippedEmf.EMF != null && trippedEmf.ThresholdType == _ThresholdType.FailureThreshold)
                                     {
                                         // The key joins device and counter IDs with an underscore,
                                         // for example device "Front" and counter "Injections" give
@@ -744,7 +740,7 @@ namespace Agilent.Analytical.GC7890.Driver
         private string ReadValueFromDriverDataStorage(string key)
         {
             IRCDriverData driverData = new DriverDataHelper();
-            IRCDriverDataOptions driverDataOptions = new DriverDataOptionsHelper(EDriverDataMode.Read, EDriverDataScope.Driver);
+            IRCDriverDataOptions driverDataOptions = new DriverDataOptionsHelper(EDriverDataMode.Read, EDriverDataScope.InstrumentLocal);
 
             // A cookie of -1 is passed in; a handler may replace it through the ref parameter.
             int cookie = -1;
@@ -826,8 +822,8 @@ namespace Agilent.Analytical.GC7890.Driver
         // Occurs when the driver wants to make a request of the driver manager.
         public event DriverRequestEventHandler driverRequest
         {
-            add { au += value; }
-            remove { au -= value; }
+            add { m_evtAutoConfigDriverRequest += value; }
+            remove { m_evtAutoConfigDriverRequest -= value; }
         }
     }
 }

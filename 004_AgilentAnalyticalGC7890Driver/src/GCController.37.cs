@@ -17,8 +17,8 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             // Subscribers are held in a backing delegate, so handlers added through this interface
             // and through the base interface share one list.
-            add { av += value; }
-            remove { av -= value; }
+            add { m_evtStateInfoChanged += value; }
+            remove { m_evtStateInfoChanged -= value; }
         }
 
         #endregion
@@ -31,11 +31,11 @@ namespace Agilent.Analytical.GC7890.Driver
             var strNotReady = Agilent.Analytical.GC7890.u18N.UNKNOWN;
             switch(stateOld.ReadyState)
             {
-                case Agilent.RapidControl.Types.EDeviceReadyStates.ready:
+                case Agilent.RapidControl.Types.EDeviceReadyStates.Ready:
                     strNotReady = Agilent.Analytical.GC7890.u18N.READY;
                     break;
 
-                case Agilent.RapidControl.Types.EDeviceReadyStates.notReady:
+                case Agilent.RapidControl.Types.EDeviceReadyStates.NotReady:
                     // m_status and m_method are read under the same lock as the states. Both must
                     // be present for a detailed report, otherwise the text stays UNKNOWN.
                     lock (m_objLock)
@@ -57,7 +57,7 @@ namespace Agilent.Analytical.GC7890.Driver
                              ErrorInfo =
                              new[]
                                  {
-                                     (stateOld.ErrorState == Agilent.RapidControl.Types.EDeviceErrorStates.error)
+                                     (stateOld.ErrorState == Agilent.RapidControl.Types.EDeviceErrorStates.Error)
                                          ? "Error"
                                          : string.Empty
                                  },
@@ -75,16 +75,16 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             switch (connectState)
             {
-                case RapidControl.Types.EDeviceConnectionStates.onlineMonitor:
+                case RapidControl.Types.EDeviceConnectionStates.Monitor:
                     return i18N.ST_OnlineMonitor;
                 
-                case RapidControl.Types.EDeviceConnectionStates.notInitialized:
+                case RapidControl.Types.EDeviceConnectionStates.NotInitialized:
                     return i18N.DriverNotInititalized;
                 
-                case RapidControl.Types.EDeviceConnectionStates.offline:
+                case RapidControl.Types.EDeviceConnectionStates.Offline:
                     return Agilent.Analytical.GC7890.u18N.OFFLINE;
 
-                case RapidControl.Types.EDeviceConnectionStates.onlineOwner:
+                case RapidControl.Types.EDeviceConnectionStates.Online:
                     return i18N.ST_OnlineOwner;
                 
                 default:
@@ -143,7 +143,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
         private void OnStateInfoChanged()
         {
-            Agilent.RapidControl.ControlInterfaces.StateInfoChangedEventHandler stateInfoChanged = av;
+            Agilent.RapidControl.ControlInterfaces.StateInfoChangedEventHandler stateInfoChanged = m_evtStateInfoChanged;
         }
 
         #region IRCDriverAdvanced2
@@ -179,8 +179,8 @@ namespace Agilent.Analytical.GC7890.Driver
 
         public event Agilent.RapidControl.Types.ControlLogError2EventHandler LogError2
         {
-            add { aw += value; }
-            remove { aw -= value; }
+            add { m_evtLogError2 += value; }
+            remove { m_evtLogError2 -= value; }
         }
 
         #endregion
@@ -201,8 +201,8 @@ namespace Agilent.Analytical.GC7890.Driver
 
         public event Agilent.RapidControl.Types.SampleContainerDeviceChangedHandler SampleContainerDeviceChanged
         {
-            add { ax += value; }
-            remove { ax -= value; }
+            add { m_evtSampleContainerDeviceChanged += value; }
+            remove { m_evtSampleContainerDeviceChanged -= value; }
         }
 
         #endregion
@@ -469,11 +469,11 @@ namespace Agilent.Analytical.GC7890.Driver
 
         #region GCEventHost Nested Type
 
-        private class GCEventHost : Agilent.Analytical.WS7890.Client.IGCEvent
+        private class GCEventHost : Agilent.Analytical.GC7890.Driver.IGCEvent
         {
             internal static GCController controller;
 
-            public void OnEvent( Agilent.Analytical.WS7890.Client.OnEvent request )
+            public void OnEvent( Agilent.Analytical.GC7890.Driver.OnEvent request )
             {
                 // prevent badly timed access of freed object
                 if (controller == null || controller.m_notifier == null)

@@ -7,13 +7,8 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Serialization;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.Analytical.ColumnDB.Interface;
 using Agilent.Analytical.GC7890.Editors;
-using Agilent.Analytical.Samples.MethodParam;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890.Service;
-using Agilent.Auto.DBClass;
-using Agilent.Auto.DBItem;
 using Agilent.RapidControl;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
@@ -25,7 +20,6 @@ using Agilent.RapidControl.KeyValueInterfaces;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
-using GcApi;
 using GCE = Agilent.Analytical.GC7890.Editors;
 
 namespace Agilent.Analytical.GC7890.Driver
@@ -112,7 +106,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
 				// Copies the event to a local before the null test, so a handler removed on
 				// another thread between the test and the call cannot cause a null invocation.
-				handler = this.AccessorExceptionOccurred;
+				handler = this.m_evtAccessorExceptionOccurred;
 				if (handler != null)
 				{
 					GCAccessorExceptionEventArgs e = new GCAccessorExceptionEventArgs(exc, bCausesDisconnect);

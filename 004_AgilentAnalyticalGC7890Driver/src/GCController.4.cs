@@ -2,10 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using Agilent.Analytical.WS7890.Client;
-using RC = Agilent.RapidControl.Types.ReadyStatus;
 using Agilent.RapidControl.Types;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Version = Agilent.Analytical.WS7890.Client.Version;
 using System.Configuration;
 using System.Configuration.Install;
 using System.ComponentModel;
@@ -457,8 +455,8 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
         {
             // Raises the event only when a handler is attached; with none, the status change is
             // silently dropped.
-            if (null != ah)
-                ah(this, e);
+            if (null != m_evtGCStatusChange)
+                m_evtGCStatusChange(this, e);
         }
 
         /// <summary>
@@ -511,13 +509,13 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                 //  We'll change the 'R'un sub-state of the GC only for certain changes in the
                 //  mode...
                 //
-                if (e.OldGCMode != e.NewGCMode && e.NewGCState == RunStateEnum.RUNNING
-                        && e.OldGCState == RunStateEnum.RUNNING)
+                if (e.OldGCMode != e.NewGCMode && e.NewGCState == RunStateEnum.Run
+                        && e.OldGCState == RunStateEnum.Run)
                 {
                     switch (e.NewGCMode)
                     {
                         case InstrumentModeType.OnlineRun:
-                            SetRunState(EDeviceRunStates.DataRunning);
+                            SetRunState(EDeviceRunStates.Run);
                             break;
                         case InstrumentModeType.OfflineRun:
                         case InstrumentModeType.OmniRun:
@@ -525,7 +523,7 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                         case InstrumentModeType.ConditionallyRunning:
                         case InstrumentModeType.Error:
                         default:
-                            SetRunState(EDeviceRunStates.PreRunning);
+                            SetRunState(EDeviceRunStates.PreRun);
                             break;
                     }
                 }
@@ -585,7 +583,7 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
         /// <param name="trigger">The trigger to evaluate.</param>
         /// <param name="objMoreInfo">An object with more information about
         /// the trigger being evaluated.</param>
-        private void EnqueueStateChangeTrigger(StateChangeTrigger trigger, object objMoreInfo)
+        private void EnqueueStateChangeTrigger(StateChangeTrigger trigger, object objMoreInfo = null)
         {
             m_sctqTriggerQueue.AddItem(new StateChangeTriggerInfo(trigger, objMoreInfo));
         }
@@ -678,7 +676,7 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                         // owning; m_bHasGCOwnership is set afterwards, so the check still sees the
                         // old value.
                         if (null != m_stateDriverContained && !m_bHasGCOwnership)
-                            SetConnectionState(EDeviceConnectionStates.Connected);
+                            SetConnectionState(EDeviceConnectionStates.Online);
                     }
                     m_bHasGCOwnership = true;
                 }
@@ -699,8 +697,8 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                                 "Setting m_evtTriedToConnect failed.");
                     }
 
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.Excursion,
-                           ExtendedLogEventArg.Action.suspended,strBigMessage);
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
+                           ExtendedLogEventArg.Action.PauseSequenceExecution,strBigMessage);
                 }
             }
             return true;
@@ -793,8 +791,8 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                 {
                     MakeEventLogEntry(tracer, EventLogEntryType.Warning,
                             "CheckGCFirmwareVersion was called, but no firmware version was reported");
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.System,
-                           ExtendedLogEventArg.Action.aborted, i18N.CTL_FirmwareVersionNull);
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                           ExtendedLogEventArg.Action.AbortSequence, i18N.CTL_FirmwareVersionNull);
                     return;
                 }
 
@@ -858,14 +856,14 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                 if (!bReportedValid)
                 {
                     string strMessage = String.Format(i18N.CTL_FirmwareVersionUnknown, strReportedVersion, GCSupportedFirmwareVersionString);
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.System,
-                           ExtendedLogEventArg.Action.aborted, strMessage);
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                           ExtendedLogEventArg.Action.AbortSequence, strMessage);
                 } 
                 else if (!bIsEqualOrGreater)
                 {
                     string strMessage = String.Format(i18N.CTL_FirmwareVersionOld, strReportedVersion, GCSupportedFirmwareVersionString);
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.System,
-                           ExtendedLogEventArg.Action.aborted, strMessage);
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                           ExtendedLogEventArg.Action.AbortSequence, strMessage);
                 }
             }
         }

@@ -19,11 +19,7 @@ namespace Agilent.Analytical.GC7890.Driver
     using System.ServiceModel;
     using Agilent.RapidControl;
     using System.Configuration;
-    using Agilent.Analytical.WS7890.Client.Interfaces;
-    using Agilent.Analytical.GC7890.ALS;
     using Agilent.Analytical.GC7890;
-    using Agilent.Analytical.GC7890.InstrumentControl;
-    using Agilent.Analytical.Utilities;
     using System.ComponentModel;
 
 	/// <summary>
@@ -109,7 +105,7 @@ namespace Agilent.Analytical.GC7890.Driver
                             // unblock InitializeDevice() to let it know we've tried.  
                             m_evtTriedToConnect.Set();
                             ReportProgrammingError("Failed to get identification from device at {0}", m_connectSettings.ConnectionSpecification);
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Device, ExtendedLogEventArg.Action.Information,
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None,
                                     string.Format(i18N.NoIdentFromDevice, m_connectSettings.ConnectionSpecification, Utility.GetModelNumberFull(m_method)));
                             bIdentificationError = true;
                         }
@@ -158,7 +154,7 @@ namespace Agilent.Analytical.GC7890.Driver
                             m_evtTriedToConnect.Set();
                             ReportProgrammingError("RepeatedlyTryConnect: cannot connect to instrument at {0} with model \"{1}\".",
                                         m_connectSettings.ConnectionSpecification, id.ModelID);
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Device, ExtendedLogEventArg.Action.Information,
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None,
                                 string.Format(i18N.ModelIDNotSupported, id.ModelID, m_connectSettings.ConnectionSpecification));
                             bSupportModelError = true;
                         }
@@ -245,7 +241,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         m_nTimeOffsetForPlot = Math.Max(m_nTimeOffsetForPlot, status.StartTime.TotalMicroseconds);
                     }
 
-                    SetErrorState(EDeviceErrorStates.NoErrors);
+                    SetErrorState(EDeviceErrorStates.NoError);
 
                     // Start the proxy thread hosting us, and then start the state thread
                     try
@@ -256,7 +252,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
                     catch (RCFatalException rcfe)
                     {
-                        this.Fire_LogError(ExtendedLogEventArg.LogCategory.Device, ExtendedLogEventArg.Action.Information, rcfe.ToString());
+                        this.Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None, rcfe.ToString());
                         m_evtTriedToConnect.Set(); // unblock in case anyone cares
                         return;
                     }
@@ -304,7 +300,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                     // connection successful - notify State Machine
                     SetConnectionState((m_bHasGCOwnership) ?
-                        EDeviceConnectionStates.ConnectedOwner : EDeviceConnectionStates.ConnectedNotOwner);
+                        EDeviceConnectionStates.Online : EDeviceConnectionStates.Monitor);
                     // The connection state is set before the Connect trigger is queued, so the
                     // state machine sees the new ownership when it handles the trigger.
                     EnqueueStateChangeTrigger(StateChangeTrigger.Connect, null);
@@ -341,7 +337,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 string strMessage = string.Format(i18N.CTL_Connected, m_connectSettings.ConnectionSpecification,
                     Utility.GetModelNumberFull(m_method));
                 m_notifier.AddItem(this, EDeviceNotification.StateData);
-                Fire_LogError(ExtendedLogEventArg.LogCategory.Communication, ExtendedLogEventArg.Action.Information, strMessage);
+                Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, strMessage);
             }
 
         }
@@ -554,7 +550,7 @@ namespace Agilent.Analytical.GC7890.Driver
             }
             string strMessage = string.Format(i18N.CTL_LostConnection, m_connectSettings.ConnectionSpecification,
                 Utility.GetModelNumberFull(m_method));
-            Fire_LogError(ExtendedLogEventArg.LogCategory.DriverState, ExtendedLogEventArg.Action.Locked, strMessage);
+            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None, strMessage);
 
             MakeStateTransition(RunState.InjUnknown);
         }
@@ -755,8 +751,8 @@ namespace Agilent.Analytical.GC7890.Driver
                     string msg = string.Format(i18N.BarcodeMismatchStop, sActual, sExpected);
                     LogErrorInfo lei = new LogErrorInfo()
                     {
-                        Category = ExtendedLogEventArg.LogCategory.DriverState,
-                        Reaction = ExtendedLogEventArg.Action.Stop,
+                        Category = ExtendedLogEventArg.LogCategory.Error,
+                        Reaction = ExtendedLogEventArg.Action.AbortRun,
                         Message = msg
                     };
                     lock (m_objLock) { m_lstPendingErrors.Add(lei); }
@@ -774,8 +770,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             string msg = string.Format(i18N.BarcodeMismatchContinue, bcResult.ActualBarcode, bcResult.ExpectedBarcode);
                             LogErrorInfo lei = new LogErrorInfo()
                             {
-                                Category = ExtendedLogEventArg.LogCategory.Device,
-                                Reaction = ExtendedLogEventArg.Action.Information,
+                                Category = ExtendedLogEventArg.LogCategory.Warning,
+                                Reaction = ExtendedLogEventArg.Action.None,
                                 Message = msg
                             };
                             lock (m_objLock)

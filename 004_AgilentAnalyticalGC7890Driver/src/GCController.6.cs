@@ -7,21 +7,13 @@ using System.Text;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.ControlInterfaces;
-using Agilent.RapidControl.HardwareSpy.DriverDataContracts;
-using Agilent.Analytical.DriverMeta;
-using Agilent.Analytical.Resource.Attributes;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.SequenceInterfaces;
-using Agilent.RapidControl.SequenceDataModels;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Automation=Agilent.Analytical.AutomationEngine;
 using Agilent.RapidControl.DriverStorageInterfaces;
-using Agilent.RapidControl.AnalyticalResults.SequenceDataModels;
-using Agilent.LibraryCommon.DataModels;
 using Agilent.RapidControl.AnalyticalResults;
-using Agilent.ChemStation.Common.Services;
-using Agilent.ChemStation.Common.Eventing;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -70,7 +62,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 req.MultipositionValvePositionSpecified = false;
                 StartRequestSampleSource immed = new StartRequestSampleSource();
                 immed.Item = 0; // zero start time = immediate
-                immed.ItemElementName = ItemChoiceType2.StartTime;
+                immed.ItemElementName = ItemChoiceType2.Immediate;
                 // The same immediate-start source object is shared by all three slots; the GC's
                 // start request is sent with three sample sources, each with start time zero.
                 req.SampleSource = new StartRequestSampleSource[3] { immed, immed, immed };
@@ -121,7 +113,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 if (!success)
                 {
                     ReportProgrammingError("Attempt to get run log from GC failed.");
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.Message, ExtendedLogEventArg.Action.None, i18N.RunLogError);
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.RunLogError);
                     return aryRetVal;
                 }
 
@@ -214,7 +206,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     string[,] aryRunLog = GetRunLog();
                     if (null != aryRunLog)
                     {
-                        Fire_LogErrors(ExtendedLogEventArg.LogCategory.Message, ExtendedLogEventArg.Action.None, aryRunLog);
+                        Fire_LogErrors(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, aryRunLog);
                     }
                     break;
                 default:
@@ -255,16 +247,16 @@ namespace Agilent.Analytical.GC7890.Driver
                 lock (m_objLock)
                 {
                     // The config value is read under m_objLock so a concurrent config download
-                    // cannot change it mid-decision. Allow and NoResponse unlock; every other
+                    // cannot change it mid-decision. NEVER and DURING_RUNS unlock; every other
                     // option, including values added later, locks the keyboard.
                     switch (m_KeyboardLockedExtended)
                     {
-                        case KeyboardLockOptions.Allow:
-                        case KeyboardLockOptions.NoResponse:
-                            enumLockOption = KeyboardLockModeEnum.unlock;
+                        case KeyboardLockOptions.NEVER:
+                        case KeyboardLockOptions.DURING_RUNS:
+                            enumLockOption = KeyboardLockModeEnum.Unlocked;
                             break;
                         default:
-                            enumLockOption = KeyboardLockModeEnum.lockout;
+                            enumLockOption = KeyboardLockModeEnum.Locked;
                             break;
                     }
                 }
@@ -352,7 +344,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     if (!success)
                     {
                         ReportProgrammingError("EvaluateInjIdleState() for DLSettings: PrepareGC() failed.");
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.GCManager, ExtendedLogEventArg.Action.Load,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None,
                             i18N.GCPrepareFailed);
                         return false;
                     }
@@ -379,7 +371,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         }
                         // A Disconnected state is kept as is; any other state is reset to
                         // WaitingToConnect before retrying.
-                        if (EDeviceConnectionStates.Disconnected != eCS)
+                        if (EDeviceConnectionStates.Offline != eCS)
                         {
                             SetConnectionState(EDeviceConnectionStates.WaitingToConnect);
                         }
@@ -435,8 +427,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                         MakeEventLogEntry(tracer, EventLogEntryType.Warning,
                                             "Connecting with GC in pre-run state; forcing an idle state.");
                                         Fire_LogError(
-                                            ExtendedLogEventArg.LogCategory.GCManager,
-                                            ExtendedLogEventArg.Action.Load,
+                                            ExtendedLogEventArg.LogCategory.Information,
+                                            ExtendedLogEventArg.Action.None,
                                             i18N.ForceIdle);
                                         AbortRunAtGC();
                                         forcedIdle = true;
@@ -512,7 +504,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     case StateChangeTrigger.EnterState:
                         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId,
                             "Entering InjIdleWait state");
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Message, ExtendedLogEventArg.Action.None,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None,
                             i18N.CTL_WaitingForIdle);
                         break;
                     case StateChangeTrigger.Disconnect:

@@ -1,33 +1,16 @@
-using Agilent.Analytical.AlsLib;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.Analytical.GC7890.Editors;
-using Agilent.Analytical.GC7890.Utilities;
-using Agilent.Analytical.GC7890.Utility;
-using Agilent.Analytical.GC7890.WS;
-using Agilent.Analytical.GC7890.WS.Model;
-using Agilent.Analytical.SamplePrep;
-using Agilent.Analytical.Storage.DB.Runtime;
-using Agilent.Analytical.UIFramework;
-using Agilent.Analytical.WS7890.ACAM;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.WS7890.Service;
-using Agilent.DataAccess;
 using Agilent.RapidControl.ControlInterfaces;
-using Agilent.RapidControl.DatabaseInterfaces;
 using Agilent.RapidControl.DataInterfaces;
-using Agilent.RapidControl.Device;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.Types;
-using GCDB;
-using GCDB.Common;
-using GCDB.COW;
 using System;
 using System.Configuration.Install;
 using System.Diagnostics;
 using System.Security.Policy;
 using System.Threading;
-using DAS = Agilent.Analytical.GC7890.WS.Model.DataAccessServiceClient;
 
 
 
@@ -107,8 +90,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             StartRequest oStartRequest = objMoreInfo as StartRequest;
                             if (oStartRequest == null)
                             {
-                                Fire_LogError(ExtendedLogEventArg.LogCategory.Internal_,
-                                    ExtendedLogEventArg.Action.ProgrammingError, i18N.StartRequestDefective);
+                                Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                    ExtendedLogEventArg.Action.None, i18N.StartRequestDefective);
                                 // This is caught just below and only traced, so a defective
                                 // StartRequest leaves the state at InjIdle. Fire_LogError must
                                 // come first so the user-facing log still records it.
@@ -123,11 +106,11 @@ namespace Agilent.Analytical.GC7890.Driver
                             {
                                 switch (m_KeyboardLockedExtended)
                                 {
-                                    case KeyboardLockOptions.Unlocked:
+                                    case KeyboardLockOptions.NEVER:
                                         eMode = KeyboardLockModeEnum.Unlocked;
                                         break;
-                                    case KeyboardLockOptions.None:
-                                    case KeyboardLockOptions.Locked:
+                                    case KeyboardLockOptions.DURING_RUNS:
+                                    case KeyboardLockOptions.ALWAYS:
                                     default:
                                         eMode = KeyboardLockModeEnum.Locked;
                                         break;
@@ -186,8 +169,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             }
                             else
                             {
-                                Fire_LogError(ExtendedLogEventArg.LogCategory.AnalyzerCommunication,
-                                    ExtendedLogEventArg.Action.InstrumentInitialization, i18N.GCStartFailed);
+                                Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                    ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
                                 tracer.TraceEvent(System.Diagnostics.TraceEventType.Error, 
                                     System.Threading.Thread.CurrentThread.ManagedThreadId, "EvaluateInjIdleState(): StartGCRun() failed.");
                             }
@@ -223,11 +206,11 @@ namespace Agilent.Analytical.GC7890.Driver
                             {
                                 switch (m_KeyboardLockedExtended)
                                 {
-                                    case KeyboardLockOptions.Unlocked:
+                                    case KeyboardLockOptions.NEVER:
                                         eMode = KeyboardLockModeEnum.Unlocked;
                                         break;
-                                    case KeyboardLockOptions.None:
-                                    case KeyboardLockOptions.Locked:
+                                    case KeyboardLockOptions.DURING_RUNS:
+                                    case KeyboardLockOptions.ALWAYS:
                                     default:
                                         eMode = KeyboardLockModeEnum.Locked;
                                         break;
@@ -285,7 +268,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     "EvaluateInjIdleState() with GCStatusChange trigger: objMoreInfo either null or not a StatusChangeInfo object");
                             }
 
-                            if (sci.NewGCState == RunStateEnum.Running)
+                            if (sci.NewGCState == RunStateEnum.Run)
                             {
                                 // Should not enter a Running state only after StartRequest on a
                                 // Non-Autosampler or an Autosampler .It should enter a running state as a result of a Start bitmap
@@ -307,8 +290,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                         tracer.TraceEvent(TraceEventType.Error,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 gce.EnglishMessage);
-                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Driver,
-                                                ExtendedLogEventArg.Action.ProgrammingError,
+                                        Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                                ExtendedLogEventArg.Action.None,
                                                 gce.Message);
                                         // If the run subscriptions cannot be started, this leaves
                                         // the switch and the state stays at InjIdle. The error
@@ -427,7 +410,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     "EvaluateInjIdleState() with GCStatusChange trigger: objMoreInfo either null or not a StatusChangeInfo object");
                             }
 
-                            if (sci.NewGCState == RunStateEnum.Running)
+                            if (sci.NewGCState == RunStateEnum.Run)
                             {
                                 // Unlike the InjIdle path, a failure to start subscriptions here
                                 // is only logged. Execution falls through to SetRogueStartRunInfo
@@ -442,8 +425,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                     tracer.TraceEvent(TraceEventType.Error,
                                             Thread.CurrentThread.ManagedThreadId,
                                             gce.EnglishMessage);
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.AnalyzerCommunication,
-                                            ExtendedLogEventArg.Action.InstrumentInitialization,
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                            ExtendedLogEventArg.Action.None,
                                             gce.Message);
                                 }
                                 /// If rogue start then there is an edge case in which 
@@ -509,8 +492,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                 }
                                 else
                                 {
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.AnalyzerCommunication,
-                                        ExtendedLogEventArg.Action.ProgrammingError,  i18N.GCStartFailed);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                        ExtendedLogEventArg.Action.None,  i18N.GCStartFailed);
                                 }
                             }
                             else if (eCategory != RunCategory.External)
@@ -533,8 +516,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                     // external start pending
                                     ReportProgrammingError(
                                         "EvaluatePreparingState: A NextInjection exists in an InjectionInfo for an external start.");
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.AnalyzerCommunication,
-                                        ExtendedLogEventArg.Action.ProgrammingError, i18N.ExternalOverlap);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                        ExtendedLogEventArg.Action.None, i18N.ExternalOverlap);
                                 }
                                 else
                                 {

@@ -1,17 +1,11 @@
 using System;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.RapidControl.ApplicationInterfaces;
 using Agilent.RapidControl.AutoConfigControlInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.ControlInterfaces;
-using Agilent.RapidControl.CustomParameters;
 using Agilent.RapidControl.DriverStorageInterfaces;
-using Agilent.RapidControl.Helpers;
-using Agilent.RapidControl.Helpers.iOStorage;
-using Agilent.RapidControl.Helpers.iOStorage.AnalyticalHolders;
 using Agilent.RapidControl.ResourceInterfaces;
 using Agilent.RapidControl.SequenceInterfaces;
-using Agilent.RapidControl.UIInterfaces;
 using Agilent.RapidControl.Types;
 using System.IO;
 using System.ServiceModel;
@@ -22,9 +16,6 @@ using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.Analytical.GC7890;
 using System.Diagnostics;
 using System.Threading;
-using Agilent.Analytical.GC7890.GCPreAssurths;
-using Agilent.Analytical.GC7890.PreTreatments;
-using Agilent.Analytical.GC7890.AnalyticalResults;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -84,8 +75,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             if (numSamples >= 1) // more than one tray source could be specified
                             {
                                 // only trays (#6) and vials (#7) can be used for a pretreatment
-                                if (ItemChoiceType2.Tray == localStartReq.SampleSource[0].ItemElementName ||
-                                    ItemChoiceType2.VialLocation == localStartReq.SampleSource[0].ItemElementName)
+                                if (ItemChoiceType2.TrayLocation == localStartReq.SampleSource[0].ItemElementName ||
+                                    ItemChoiceType2.TurretLocation == localStartReq.SampleSource[0].ItemElementName)
                                 {
                                     if (localStartReq.SampleSource[0].Item != null)
                                     {
@@ -97,8 +88,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             }
                             if (numSamples >= 2) 
                             {
-                                if (ItemChoiceType2.Tray == localStartReq.SampleSource[1].ItemElementName ||
-                                    ItemChoiceType2.VialLocation == localStartReq.SampleSource[1].ItemElementName)
+                                if (ItemChoiceType2.TrayLocation == localStartReq.SampleSource[1].ItemElementName ||
+                                    ItemChoiceType2.TurretLocation == localStartReq.SampleSource[1].ItemElementName)
                                 {
                                     if (localStartReq.SampleSource[1].Item != null)
                                     {
@@ -129,14 +120,14 @@ namespace Agilent.Analytical.GC7890.Driver
                             user_msg = string.Format(i18N.Pretreat_StartingPretreatment, sampleSource);
 
                             tracePretreat.TraceEvent(TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, user_msg);
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Status, ExtendedLogEventArg.Action.Nothing, user_msg);
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, user_msg);
                         }
                         // A command is sent on entry only when no tower is busy; a busy tower
                         // means the sampler is already running something, so the pretreatment is
                         // aborted instead of overlapping commands.
-                        if (pretreatStatus.Back.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
-                            pretreatStatus.Front.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
-                            pretreatStatus.Tray.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY)
+                        if (pretreatStatus.Back.PrepState != AlsPrepStateEnum.Busy &&
+                            pretreatStatus.Front.PrepState != AlsPrepStateEnum.Busy &&
+                            pretreatStatus.Tray.PrepState != AlsPrepStateEnum.Busy)
                         {
                             var samplerCmd = GetNextSamplerCommand();
                             // No command left, or a user stop, both end here; a null first command
@@ -152,7 +143,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     user_msg = ex.Message;
 
                                     tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Problem, ExtendedLogEventArg.Action.Abort, user_msg);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, user_msg);
                                     AbortPretreatment();
                                 }
                                 catch (System.NullReferenceException nullex)
@@ -169,7 +160,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 {
                                     user_msg = i18N.Pretreat_PretreatmentCompleted;
                                     tracePretreat.TraceEvent(TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Status, ExtendedLogEventArg.Action.Nothing, user_msg);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, user_msg);
                                     lock (m_objLock)
                                     {
                                         // Clearing the abort flag before the transition marks this
@@ -182,7 +173,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 {
                                     user_msg = i18N.Pretreat_PretreatmentCompleted;
                                     tracePretreat.TraceEvent(TraceEventType.Warning, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Status, ExtendedLogEventArg.Action.Nothing, user_msg);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, user_msg);
                                     // The stop case still aborts rather than transitioning to
                                     // PretreatDone, so a stop before the first command is handled
                                     // as an abort.
@@ -193,7 +184,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         else
                         {
                             user_msg = i18N.Pretreat_ALSBusy;
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Problem, ExtendedLogEventArg.Action.Abort, user_msg);
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, user_msg);
                             tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, user_msg);
                             AbortPretreatment();
                         }
@@ -228,9 +219,9 @@ namespace Agilent.Analytical.GC7890.Driver
                                     // without sending the stored command.
                                     if (pretreatStatus.UserStop)
                                     {
-                                        if (pretreatStatus.Front.PrepState == AlsPrepStateEnum.ALS_PREP_BUSY ||
-                                            pretreatStatus.Back.PrepState == AlsPrepStateEnum.ALS_PREP_BUSY ||
-                                            pretreatStatus.Tray.PrepState == AlsPrepStateEnum.ALS_PREP_BUSY)
+                                        if (pretreatStatus.Front.PrepState == AlsPrepStateEnum.Busy ||
+                                            pretreatStatus.Back.PrepState == AlsPrepStateEnum.Busy ||
+                                            pretreatStatus.Tray.PrepState == AlsPrepStateEnum.Busy)
                                         {
                                             // The sampler is still busy executing
                                             StopAls();
@@ -241,9 +232,9 @@ namespace Agilent.Analytical.GC7890.Driver
                                         }
                                     }
                                     // Only resend the failed command when the sampler is not busy
-                                    else if (pretreatStatus.Back.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
-                                             pretreatStatus.Front.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
-                                             pretreatStatus.Tray.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY)
+                                    else if (pretreatStatus.Back.PrepState != AlsPrepStateEnum.Busy &&
+                                             pretreatStatus.Front.PrepState != AlsPrepStateEnum.Busy &&
+                                             pretreatStatus.Tray.PrepState != AlsPrepStateEnum.Busy)
                                     {
                                         // Clearing the tripped flag before the resend makes the
                                         // next PretreatStateChange wait for a counter change
@@ -264,7 +255,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             user_msg = ex.Message;
 
                                             tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Problem, ExtendedLogEventArg.Action.Abort, user_msg);
+                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, user_msg);
                                             AbortPretreatment();
                                         }
                                         catch (System.NullReferenceException nullex)
@@ -389,9 +380,9 @@ namespace Agilent.Analytical.GC7890.Driver
                             // stop and a later callback with idle towers ends the pretreatment.
                             if (pretreatStatus.UserStop)
                             {
-                                if (pretreatStatus.Front.PrepState == AlsPrepStateEnum.ALS_PREP_BUSY ||
-                                    pretreatStatus.Back.PrepState == AlsPrepStateEnum.ALS_PREP_BUSY ||
-                                    pretreatStatus.Tray.PrepState == AlsPrepStateEnum.ALS_PREP_BUSY)
+                                if (pretreatStatus.Front.PrepState == AlsPrepStateEnum.Busy ||
+                                    pretreatStatus.Back.PrepState == AlsPrepStateEnum.Busy ||
+                                    pretreatStatus.Tray.PrepState == AlsPrepStateEnum.Busy)
                                 {
                                     // The sampler is still busy executing
                                     StopAls();
@@ -404,9 +395,9 @@ namespace Agilent.Analytical.GC7890.Driver
                             // This check works most of the time, we need to check the state 
                             // and the opCounter to make sure the command finished, AND completed execution
                             // at least once when we receive a state change callback.
-                            else if (pretreatStatus.Back.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
-                                     pretreatStatus.Front.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
-                                     pretreatStatus.Tray.PrepState != AlsPrepStateEnum.ALS_PREP_BUSY &&
+                            else if (pretreatStatus.Back.PrepState != AlsPrepStateEnum.Busy &&
+                                     pretreatStatus.Front.PrepState != AlsPrepStateEnum.Busy &&
+                                     pretreatStatus.Tray.PrepState != AlsPrepStateEnum.Busy &&
                                      opCounterChanged)
                             {
                                 string failed = "";
@@ -471,7 +462,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                     user_msg = string.Format(i18N.Pretreat_CommandFailed,
                                         AlsCommandChannels.Display(localChannel), failed);
                                     tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Problem, ExtendedLogEventArg.Action.Abort, user_msg);
+                                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, user_msg);
                                     AbortPretreatment();
                                 }
                                 else
@@ -500,7 +491,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                                 user_msg = ex.Message;
 
                                                 tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                                Fire_LogError(ExtendedLogEventArg.LogCategory.Problem, ExtendedLogEventArg.Action.Abort, user_msg);
+                                                Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, user_msg);
                                                 AbortPretreatment();
                                             }
                                             catch (System.NullReferenceException nullex)
@@ -513,7 +504,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                         {
                                             user_msg = i18N.Pretreat_PretreatmentCompleted;
                                             tracePretreat.TraceEvent(TraceEventType.Information, Thread.CurrentThread.ManagedThreadId, user_msg);
-                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Status, ExtendedLogEventArg.Action.Nothing, user_msg);
+                                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, user_msg);
                                             lock (m_objLock)
                                             {
                                                 m_PretreatAbortRun = false;
@@ -536,7 +527,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     {
                         user_msg = i18N.Pretreat_UserStopped;
                         tracePretreat.TraceEvent(TraceEventType.Warning, Thread.CurrentThread.ManagedThreadId, user_msg);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.Nothing, user_msg);
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, user_msg);
 
                         AbortPretreatment();
                         break;
@@ -584,7 +575,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         {
                             user_msg = i18N.Pretreat_UserStopped;
                             tracePretreat.TraceEvent(TraceEventType.Warning, Thread.CurrentThread.ManagedThreadId, user_msg);
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.Nothing, user_msg);
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, user_msg);
 
                             AbortPretreatment();
                             break;
@@ -657,7 +648,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         {
                             user_msg = i18N.Pretreat_UserStopped;
                             tracePretreat.TraceEvent(TraceEventType.Warning, Thread.CurrentThread.ManagedThreadId, user_msg);
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.Nothing, user_msg);
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, user_msg);
 
                             AbortPretreatment();
                             break;

@@ -77,10 +77,10 @@ namespace Agilent.Analytical.GC7890.Driver
                         if ((m_EzspMethod != null) && (!m_EzspMethod.ReserveResourcesForRunIfNotReserved(out errtext)))
                         {
                             // Pass the reason along for the run error.
-                            Fire_LogErrors(ExtendedLogEventArg.LogCategory.Method, ExtendedLogEventArg.Action.Run, errtext);
+                            Fire_LogErrors(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, errtext);
 
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Method,
-                                ExtendedLogEventArg.Action.Run,
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                                ExtendedLogEventArg.Action.None,
                                 i18NEzsp.ErrorInsufficientResources);
 
                             // Without the resources the run cannot proceed. The return skips every
@@ -236,8 +236,8 @@ namespace Agilent.Analytical.GC7890.Driver
                         strMessage = i18N.Pretreat_Initialized;
                         tracePretreat.TraceEvent(TraceEventType.Information,
                             Thread.CurrentThread.ManagedThreadId, strMessage);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Action,
-                            ExtendedLogEventArg.Action.Run, strMessage);
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                            ExtendedLogEventArg.Action.None, strMessage);
 
                         // We don't really have to wait for ALS to be idle, but this makes
                         // debugging and solving problems much easier.
@@ -251,8 +251,8 @@ namespace Agilent.Analytical.GC7890.Driver
                         strMessage = i18N.Pretreat_UserStopped;
                         tracePretreat.TraceEvent(TraceEventType.Warning,
                             Thread.CurrentThread.ManagedThreadId, strMessage);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Method,
-                            ExtendedLogEventArg.Action.Run, strMessage);
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                            ExtendedLogEventArg.Action.None, strMessage);
 
                         AbortPretreatment();
                         break;
@@ -320,17 +320,17 @@ namespace Agilent.Analytical.GC7890.Driver
                             switch (cmdChannel)
                             {
                                 case CommandChannel.Front:
-                                    frontOpCounter = m_status.ALS.FrontPrepStatus.PrepOpCounter;
+                                    frontOpCounter = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
                                     lastFrontOpCounter = m_PreviousFrontOpCounter;
                                     prepState = m_status.ALS.FrontPrepStatus.PrepState;
                                     break;
                                 case CommandChannel.Back:
-                                    backOpCounter = m_status.ALS.BackPrepStatus.PrepOpCounter;
+                                    backOpCounter = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
                                     lastBackOpCounter = m_PreviousBackOpCounter;
                                     prepState = m_status.ALS.BackPrepStatus.PrepState;
                                     break;
                                 case CommandChannel.Tray:
-                                    trayOpCounter = m_status.ALS.TrayPrepStatus.PrepOpCounter;
+                                    trayOpCounter = (ulong)m_status.ALS.TrayPrepStatus.PrepOpCounter;
                                     lastTrayOpCounter = m_PreviousTrayOpCounter;
                                     prepState = m_status.ALS.TrayPrepStatus.PrepState;
                                     break;
@@ -454,8 +454,8 @@ namespace Agilent.Analytical.GC7890.Driver
                         string strMessage1 = i18N.Pretreat_UserStopped;
                         tracePretreat.TraceEvent(TraceEventType.Warning,
                             Thread.CurrentThread.ManagedThreadId, strMessage1);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Method,
-                            ExtendedLogEventArg.Action.Run, strMessage1);
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                            ExtendedLogEventArg.Action.None, strMessage1);
 
                         AbortPretreatment();
                         break;

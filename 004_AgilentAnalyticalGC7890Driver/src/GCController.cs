@@ -102,7 +102,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 		private const string LastKnownEMFStatus = "LastKnownEMFStatus";
 		private const string LastKnownEMFStatusTimeStamp = "LastKnownEMFStatusTimeStamp";
 		private const string LastKnownPrimaryEMFData = "PrimaryEMFData";
-		public static i18NEnum<CommandChannel> AlsCommandChannels;
+		public static i18NEnum<CommandChannel> AlsCommandChannels = new i18NEnum<CommandChannel>(i18N.ResourceManager);
 		private static char[] ListDelimiter = new[] { ',' };
 		private static char[] IdDelimiter = new[] { '~' };
 
@@ -195,7 +195,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 		/// </summary>
 		private bool m_bHasGCOwnership;
 
-		private KeyboardLockOptions m_KeyboardLockedExtended = KeyboardLockOptions.eAllowedDefaultBehaviour;
+		private KeyboardLockOptions m_KeyboardLockedExtended = KeyboardLockOptions.DURING_RUNS;
 
 		private string m_icfLicense;
 
@@ -294,7 +294,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 		private RunInformation m_PretreatRunInfo;
 		private bool m_PretreatOpCounterTripped;
 
-		private CommandChannel m_CommandChannel = CommandChannel.eFrontInlet;
+		private CommandChannel m_CommandChannel = CommandChannel.Front;
 
 		private bool m_FrontUsed = false;
 		private bool m_BackUsed = false;
@@ -346,7 +346,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 		private bool m_bAbortedWhileDownloadSettings;
 
 		private bool[] m_ReportDiagnosticDataonChannel = new[] { false, false, false, false };
-		private IRCRecoverableErrorBehavior[] m_recoverableErrorBehavior = new[] { IRCRecoverableErrorBehavior.PauseAlways, IRCRecoverableErrorBehavior.PauseAlways };
+		private IRCRecoverableErrorBehavior[] m_recoverableErrorBehavior = new IRCRecoverableErrorBehavior[0];
 
 		private IRCInjectionInfo m_CtrlInjtInf_CurrentInjectionInfo;
 
@@ -419,9 +419,9 @@ namespace Agilent.Analytical.GC7890.Driver {
 
 			CalibrationConditions calcon = ColumnConfig.MakeCalibrationConditions(instr, info);
 
-			return Agilent.Analytical.GC7890.FlowEngine.ColumnHoldup(calcon.InletP,
+			return Agilent.Analytical.UIShared.FlowEngine.ColumnHoldup(calcon.InletP,
 				calcon.OutletIsVacuum ? calcon.OutletP - Agilent.Analytical.UIShared.FlowEngine.PNTP : calcon.OutletP,
-				calcon.Temperature, info, Agilent.Analytical.GC7890.FlowEngine.UIWSGas(calcon.Gas));
+				calcon.Temperature, info.NominalLength, info.NominalDiameter, info.FilmThickness, calcon.Gas);
 		}
 		private RCResourceResultString MakeStringResult(string value) {
 			return new RCResourceResultString(null, value);
@@ -638,14 +638,14 @@ namespace Agilent.Analytical.GC7890.Driver {
 					if (emf.Id == null || emf.Value == null) return result;
 
 					switch (emf.Id.Type) {
-						case _EMF_Type.Int: {
+						case _EMF_Type.eCounterUInt: {
 								if (!emf.Value.IntValueSpecified) return result;
 								RCResourceResultDouble rrrd = new RCResourceResultDouble(ID, emf.Value.IntValue, "Injections");
 								value = rrrd;
 								result = RCResourceResult.eOK;
 							}
 							break;
-						case _EMF_Type.Date: {
+						case _EMF_Type.eAbsoluteTime: {
 								if (!emf.Value.IntValueSpecified) return result;
 								// Date counters are returned as the raw integer with the unit
 								// "Sec. since 1970", and are not converted to a date.
@@ -654,7 +654,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 								result = RCResourceResult.eOK;
 							}
 							break;
-						case _EMF_Type.TimeHours: {
+						case _EMF_Type.eDuration: {
 								if (!emf.Value.IntValueSpecified) return result;
 								RCResourceResultDouble rrrd = new RCResourceResultDouble(ID, emf.Value.IntValue, "Seconds");
 								value = rrrd;

@@ -62,20 +62,20 @@ namespace Agilent.Analytical.GC7890.Driver {
 								m_PretreatDoneFailed = true;
 							}
 							switch (frontPrepStatus) {
-							case AlsPrepStateEnum.kNoDevice:
+							case AlsPrepStateEnum.NoDevice:
 								finalizeErrSt = String.Format(i18N.Pretreat_FinalizationFailedNoDevice,
 									AlsCommandChannels.Display(cmdChannel));
 								tracePretreat.TraceEvent(TraceEventType.Error,
 									Thread.CurrentThread.ManagedThreadId,
 									finalizeErrSt);
 								Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-									ExtendedLogEventArg.Action.MakeState,
+									ExtendedLogEventArg.Action.None,
 									finalizeErrSt);
 								// not calling Enable_StartSampleRun_If_CommonConditionsAreGood
 								// because there will be no status changes if the device is missing
 								MakeStateTransition(RunState.PretreatDone);
 								break;
-							case AlsPrepStateEnum.kPrepBusy:
+							case AlsPrepStateEnum.Busy:
 								string tmsg = String.Format("{0} state: {1}", cmdChannel.ToString(),
 									frontPrepStatus.ToString());
 								tracePretreat.TraceEvent(TraceEventType.Verbose,
@@ -100,7 +100,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 											Thread.CurrentThread.ManagedThreadId,
 											msg);
 										Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-											ExtendedLogEventArg.Action.MakeState, msg);
+											ExtendedLogEventArg.Action.None, msg);
 										MakeStateTransition(RunState.PretreatDone);
 									}
 								}
@@ -119,7 +119,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 								// not calling Enable_StartSampleRun_If_CommonConditionsAreGood
 								// because there will be no status change if the finalize completed
 								break;
-							case AlsPrepStateEnum.kPrepError:
+							case AlsPrepStateEnum.Error:
 								finalizeErrSt = String.Format(
 									i18N.Pretreat_FinalizationFailedStateUnknown,
 									AlsCommandChannels.Display(cmdChannel),
@@ -128,14 +128,14 @@ namespace Agilent.Analytical.GC7890.Driver {
 									Thread.CurrentThread.ManagedThreadId,
 									finalizeErrSt);
 								Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-									ExtendedLogEventArg.Action.MakeState,
+									ExtendedLogEventArg.Action.None,
 									finalizeErrSt);
 								MakeStateTransition(RunState.PretreatDone);
 								break;
 							// Idle means the autosampler has not yet reached the prepping state,
 							// so nothing happens here and the state waits for a later
 							// PretreatStateChange.
-							case AlsPrepStateEnum.kPrepIdle:
+							case AlsPrepStateEnum.Idle:
 								string tmsg1 = String.Format("{0} state: {1}", cmdChannel.ToString(),
 									frontPrepStatus.ToString());
 								tracePretreat.TraceEvent(TraceEventType.Verbose,
@@ -153,20 +153,20 @@ namespace Agilent.Analytical.GC7890.Driver {
 								m_PretreatDoneFailed = true;
 							}
 							switch (backPrepStatus) {
-							case AlsPrepStateEnum.kNoDevice:
+							case AlsPrepStateEnum.NoDevice:
 								finalizeErrSt = String.Format(i18N.Pretreat_FinalizationFailedNoDevice,
 									AlsCommandChannels.Display(cmdChannel));
 								tracePretreat.TraceEvent(TraceEventType.Warning,
 									Thread.CurrentThread.ManagedThreadId,
 									finalizeErrSt);
 								Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-									ExtendedLogEventArg.Action.MakeState,
+									ExtendedLogEventArg.Action.None,
 									finalizeErrSt);
 								// not calling Enable_StartSampleRun_If_CommonConditionsAreGood
 								// because there will be no status changes if the device is missing
 								MakeStateTransition(RunState.PretreatDone);
 								break;
-							case AlsPrepStateEnum.kPrepBusy:
+							case AlsPrepStateEnum.Busy:
 								string tmsg = String.Format("{0} state: {1}",
 									cmdChannel.ToString(), backPrepStatus.ToString());
 								tracePretreat.TraceEvent(TraceEventType.Verbose,
@@ -193,7 +193,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 											Thread.CurrentThread.ManagedThreadId,
 											msg);
 										Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-											ExtendedLogEventArg.Action.MakeState, msg);
+											ExtendedLogEventArg.Action.None, msg);
 									}
 								}
 								else {
@@ -214,7 +214,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 								// not calling Enable_StartSampleRun_If_CommonConditionsAreGood
 								// because there will be no status change if the finalize completed
 								break;
-							case AlsPrepStateEnum.kPrepError:
+							case AlsPrepStateEnum.Error:
 								finalizeErrSt =
 									String.Format(
 										i18N.Pretreat_FinalizationFailedStateUnknown,
@@ -224,13 +224,13 @@ namespace Agilent.Analytical.GC7890.Driver {
 									Thread.CurrentThread.ManagedThreadId,
 									finalizeErrSt);
 								Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-									ExtendedLogEventArg.Action.MakeState,
+									ExtendedLogEventArg.Action.None,
 									finalizeErrSt);
 								MakeStateTransition(RunState.PretreatDone);
 								break;
 							// No transition happens here; a later PretreatStateChange that reports
 							// busy or an error will finish this state.
-							case AlsPrepStateEnum.kPrepIdle:
+							case AlsPrepStateEnum.Idle:
 								string tmsg1 = String.Format("{0} state: {1}", cmdChannel.ToString(),
 									backPrepStatus.ToString());
 								tracePretreat.TraceEvent(TraceEventType.Verbose,
@@ -259,7 +259,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 						Thread.CurrentThread.ManagedThreadId,
 						msg);
 					Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-						ExtendedLogEventArg.Action.MakeState,
+						ExtendedLogEventArg.Action.None,
 						msg);
 					break;
 
@@ -304,7 +304,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 						Thread.CurrentThread.ManagedThreadId,
 						err_st);
 					Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
-						ExtendedLogEventArg.Action.Abort,
+						ExtendedLogEventArg.Action.AbortSequence,
 						err_st);
 
 					RunStateEnum gcRunState;
@@ -343,7 +343,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 						Thread.CurrentThread.ManagedThreadId,
 						err_st);
 					Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
-						ExtendedLogEventArg.Action.MakeState,
+						ExtendedLogEventArg.Action.None,
 						err_st);
 					break;
 
@@ -482,7 +482,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 					else {
 						// Pretreatment of the next sample starts only when the autosampler reports
 						// idle; any other state re-enters the injection wait.
-						if (alsState == ALSStatusRunState.idle) {
+						if (alsState == ALSStatusRunState.Idle) {
 							// adjust runinfo for pretreatment
 							RunInformation pretreatRunInfo = AdvanceRunInformation(nowRunInfo);
 							lock (m_objLock) {
@@ -493,8 +493,8 @@ namespace Agilent.Analytical.GC7890.Driver {
 							tracePretreat.TraceEvent(TraceEventType.Information,
 								Thread.CurrentThread.ManagedThreadId,
 								msg);
-							Fire_LogError(ExtendedLogEventArg.LogCategory.Info,
-								ExtendedLogEventArg.Action.MakeState, msg);
+							Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+								ExtendedLogEventArg.Action.None, msg);
 							tracePretreat.TraceEvent(TraceEventType.Verbose,
 								Thread.CurrentThread.ManagedThreadId,
 								String.Format(
@@ -618,8 +618,8 @@ namespace Agilent.Analytical.GC7890.Driver {
 						tracePretreat.TraceEvent(TraceEventType.Information,
 							Thread.CurrentThread.ManagedThreadId,
 							msg);
-						Fire_LogError(ExtendedLogEventArg.LogCategory.Info,
-							ExtendedLogEventArg.Action.MakeState,
+						Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+							ExtendedLogEventArg.Action.None,
 							msg);
 
 						MakeStateTransition(RunState.PretreatInit);

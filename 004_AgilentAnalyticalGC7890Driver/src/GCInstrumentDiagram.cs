@@ -7,7 +7,7 @@ using Agilent.RapidControl.InterfaceAccess;
 using Agilent.RapidControl.GenericInterfaces;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.RapidControl.KeyValueInterfaces;
-using Agilent.Analytical.GC7890.GCModel.MethodEditor;
+using static Agilent.Analytical.GC7890.Editors.MethodEditor;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.RapidControl.ResourceInterfaces;
 using System.Resources;
@@ -144,7 +144,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			// No editor request is sent while a button is being dragged.
 			if(this.m_movingControl!=null) return;
 			String target = "OpenMethodUI";
-			Agilent.Analytical.GC7890.GCModel.MethodEditor.EditorTabs tabName;
+			Agilent.Analytical.GC7890.Editors.MethodEditor.EditorTabs tabName;
 
 			// Matches on the designer Name, so renaming a button drops it to the default case. An
 			// undefined enum value prints as its number, so the default case sends "-1".

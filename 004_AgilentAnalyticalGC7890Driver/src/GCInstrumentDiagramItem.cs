@@ -2,8 +2,6 @@ using Agilent.RapidControl.InterfaceAccess;
 using Agilent.RapidControl.GenericInterfaces;
 using Agilent.RapidControl;
 using Agilent.Analytical.WS7890.Client;
-using ME 	= Agilent.Analytical.GC7890.GCModel.MethodEditor;
-using EDITOR_TABS 	= Agilent.Analytical.GC7890.GCModel.MethodEditor.EditorTabs;
 namespace Agilent.Analytical.GC7890.Driver
 {
 	/// <summary>

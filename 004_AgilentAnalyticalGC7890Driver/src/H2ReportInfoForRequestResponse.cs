@@ -1,5 +1,4 @@
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Common.Trace;
 using System;
 
 namespace Agilent.Analytical.GC7890.Driver

@@ -1,6 +1,5 @@
 namespace Agilent.Analytical.GC7890.Driver
 {
-    using Agilent.Analytical.GC7890.Diagnostics.ErrorLogger;
     using Agilent.Analytical.WS7890.Client;
     using System;
     using System.CodeDom.Compiler;

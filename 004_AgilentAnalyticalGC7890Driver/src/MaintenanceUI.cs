@@ -12,14 +12,12 @@ using System.Windows.Forms;
 using Agilent.RapidControl;
 using Agilent.RapidControl.GenericInterfaces;
 using Agilent.RapidControl.Types;
-using Agilent.Analytical.GC78xx.DataObjects;
-using Agilent.Analytical.Utility;
 
 using Agilent.Analytical.GC7890.Driver.EMFNameSpace;
 
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.GCLists;
-using Agilent.Analytical.Model.GCProperties;
+using Agilent.Analytical.Als.SamplingDiagram;
 
 
 namespace Agilent.Analytical.GC7890.Driver
@@ -148,7 +146,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     break;
 
 
-                case ControlResponseItemType.EMFGetEMFStatus:
+                case ControlResponseItemType.GetEMF_Status:
                     // Update the formatted EMF instance if it exists
                     m_LastEMFStatusResponse = xmlResponse;
                     if (m_frmtedDisplay != null)
@@ -175,7 +173,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         m_frmtedDisplay = null;
 
                         ControlResponseItem statusResp = Utility.GetFromXml<ControlResponseItem>(serializedEMFStatus);
-                        if (statusResp.Type == ControlResponseItemType.EMFGetEMFStatus)
+                        if (statusResp.Type == ControlResponseItemType.GetEMF_Status)
                         {
                             EMFCommandResponse resp = Utility.GetFromXml<EMFCommandResponse>(statusResp.Response);
                             if (resp != null && resp.Response != null)
@@ -194,11 +192,11 @@ namespace Agilent.Analytical.GC7890.Driver
                     txtNPDResponse.AppendText(string.Format("{1} - {2}{0}", Environment.NewLine, DateTime.Now, respItem.Response));
                     break;
 
-                case ControlResponseItemType.H2ReportRequest:
+                case ControlResponseItemType.HydrogenRequestData:
                     H2ReportInfoForRequestResponse info = Utility.GetFromXml<H2ReportInfoForRequestResponse>(respItem.Response);
                     string status = string.Empty;
                     if (m_status != null && m_status.GcStatusEx != null && m_status.GcStatusEx.status != null && m_status.GcStatusEx.status.HydrogenSensor != null)
-                        status = HydrogenSensorStatus.Display(m_status.GcStatusEx.status.HydrogenSensor.SensorState);
+                        status = GCLists.HydrogenSensorStatus.Display(m_status.GcStatusEx.status.HydrogenSensor.SensorState);
 
                     SafeSetH2SensorUI(info.SensorInfo);
 
@@ -208,7 +206,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                     break;
 
-                case ControlResponseItemType.NewH2SensorInfo:
+                case ControlResponseItemType.HydrogenSetup:      // the controller answers the sensor-info request as HydrogenSetup
                     HydrogenSensorInfo newh2 = Utility.GetFromXml<HydrogenSensorInfo>(respItem.Response);
                     SetH2SensorUI(newh2);
                     break;
@@ -358,7 +356,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                         if (code != MaintenanceLogEntriesEnum.NoChange && entry != null && entry.TimeSpecified)
                         {
-                            uint data = entry.Time;
+                            uint data = (uint)entry.Time;
                             DateTime time = new DateTime(1970, 1, 1) + new TimeSpan(0, 0, (int)data);
                             //Add time Zone offset
                             time = time + new TimeSpan(0, EMFUtilityClass.TimeZoneOffset, 0);
@@ -490,7 +488,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 throw;
             }
         }
-        string[] positionName = new string[2] { i18N.FRONT, i18N.BACK };
+        string[] positionName = new string[2] { u18N.FRONT, u18N.BACK };
         private void btnNPDOffset_Click(object sender, EventArgs e)
         {
             int clickedInstance =
@@ -644,7 +642,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 m_reportName = dlg.Name;
                 ControlRequestItem rItem = new ControlRequestItem();
-                rItem.Type = ControlRequestItemType.H2ReportRequest;
+                rItem.Type = ControlRequestItemType.HydrogenRequestData;
                 HydrogenSensorInfo info = new HydrogenSensorInfo();
                 info.AutoCalibration = chkAutoCalibration.Checked;
                 info.BottleExpirationDate = txtBottleExpDate.Text;
@@ -660,7 +658,7 @@ namespace Agilent.Analytical.GC7890.Driver
         private void btnSetHydrogenSensorInfo_Click(object sender, EventArgs e)
         {
             ControlRequestItem rItem = new ControlRequestItem();
-            rItem.Type = ControlRequestItemType.NewH2SensorInfo;
+            rItem.Type = ControlRequestItemType.HydrogenSetup;   // the controller's name for the new sensor info
             HydrogenSensorInfo info = new HydrogenSensorInfo();
             info.AutoCalibration = chkAutoCalibration.Checked;
             info.BottleExpirationDate = txtBottleExpDate.Text;
@@ -673,7 +671,7 @@ namespace Agilent.Analytical.GC7890.Driver
         private void btnCalibrateHydrogenSensor_Click(object sender, EventArgs e)
         {
             ControlRequestItem rItem = new ControlRequestItem();
-            rItem.Type = ControlRequestItemType.H2Calibrate;
+            rItem.Type = ControlRequestItemType.CalibrateHydrogenSensor;   // the name DoDirectControl handles
             string xml = Utility.PutToXml(rItem);
             OnDirectControl('!' + xml);
         }

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using i18N = Agilent.Analytical.GC7890.u18N;
+using u18N = Agilent.Analytical.GC7890.u18N;
 
 namespace Agilent.Analytical.GC7890.Driver
  {
@@ -28,29 +28,6 @@ namespace Agilent.Analytical.GC7890.Driver
    // HEATER_TUBE               PRESSURE_VENT               STATUS_STRING_UNAVAILABLE											
    // HEATER_VIALBASE           PRESSURE_VIAL               NO_TRAYTYPE_ACQUIRED									    
    // HEATER_XLINE              UNUSED                      BARCODE_READER_NOT_INITIALIZED
-   enum MSS_TD_SYS_FAILURE_MODE
-    {
-     /// <summary>
-     /// The system field is only 2 bits wide, so the value 4 or 8 can never be extracted from it.
-     /// </summary>
-     GOOD      = 0,
-     TD_SYS_NOT_FUNCTIONAL         = 1,
-  	 TD_SYS_LOSE_COMMUNICATION     = 2,
-	 TD_SYS_LEAK                   = 4,
-	 TD_SYS_NOCONNECTION_2_GC      = 8
-    };
-   enum MSS_TD_EPC_FAILURE_MODE
-    {
-	 TD_EPC_NOMINAL                = 0,
-	 TD_EPC_SHUTDOWN               = 1,
-	 TD_EPC_NOT_FUNCTIONAL         = 2
-    };
-   enum MSS_TD_HTR_FAILURE_MODE
-    {
-     TD_HTR_NOMINAL                = 0,
-     TD_HTR_SHUTDOWN               = 1,
-     TD_HTR_SENSOR_OPEN            = 2
-    };
    #endregion From MSS_TcpIp_Error_Bits.h
 
    /// <summary>
@@ -61,8 +38,7 @@ namespace Agilent.Analytical.GC7890.Driver
     {
      StringBuilder sb = new StringBuilder();
 
-     // Each field is shifted down to 0-3. For example, 0x3000 gives a system value of 3, which
-     // matches no case and adds nothing.
+     // Each field is shifted down to 0-3. For example, 0x3000 gives a system value of 3.
      UInt32 sy = (errNumber & EM_Sys) >> 12;
      UInt32 p3 = (errNumber & EM_P3) >> 10;
      UInt32 p2 = (errNumber & EM_P2) >> 8;
@@ -75,9 +51,9 @@ namespace Agilent.Analytical.GC7890.Driver
       {
        switch((MSS_TD_SYS_FAILURE_MODE)sy)
         {
-         case MSS_TD_SYS_FAILURE_MODE.TD_SYS_LOSE_COMMUNICATION: sb.AppendLine(i18N.MssError_TS_LostComm); break;
-         case MSS_TD_SYS_FAILURE_MODE.TD_SYS_LEAK: sb.AppendLine(i18N.MssError_TS_Leak); break;
-         case MSS_TD_SYS_FAILURE_MODE.TD_SYS_NOCONNECTION_2_GC: sb.AppendLine(i18N.MssError_TS_NoConnection); break;
+         case MSS_TD_SYS_FAILURE_MODE.TD_SYS_LOSE_COMMUNICATION: sb.AppendLine(u18N.MssError_TS_LostComm); break;
+         case MSS_TD_SYS_FAILURE_MODE.TD_SYS_LEAK: sb.AppendLine(u18N.MssError_TS_Leak); break;
+         case MSS_TD_SYS_FAILURE_MODE.TD_SYS_NOCONNECTION_2_GC: sb.AppendLine(u18N.MssError_TS_NoConnection); break;
          default: break;  
         }
       }
@@ -85,8 +61,8 @@ namespace Agilent.Analytical.GC7890.Driver
      // Value 3 in any 2-bit field is skipped as undefined.
      if (p3 != 0) if (p3 < 3) switch ((MSS_TD_EPC_FAILURE_MODE)p3)
       {
-       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_SHUTDOWN: sb.AppendLine(i18N.MssError_TE_Carrier_SD); break;
-       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_NOT_FUNCTIONAL: sb.AppendLine(i18N.MssError_TE_Carrier_NF); break;
+       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_SHUTDOWN: sb.AppendLine(u18N.MssError_TE_Carrier_SD); break;
+       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_NOT_FUNCTIONAL: sb.AppendLine(u18N.MssError_TE_Carrier_NF); break;
        default: break;
       }
 
@@ -100,22 +76,22 @@ namespace Agilent.Analytical.GC7890.Driver
 
      if (p1 != 0) if (p1 < 3) switch ((MSS_TD_EPC_FAILURE_MODE)p1)
       {
-       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_SHUTDOWN: sb.AppendLine(i18N.MssError_TE_Samp_SD); break;
-       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_NOT_FUNCTIONAL: sb.AppendLine(i18N.MssError_TE_Samp_NF); break;
+       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_SHUTDOWN: sb.AppendLine(u18N.MssError_TE_Samp_SD); break;
+       case MSS_TD_EPC_FAILURE_MODE.TD_EPC_NOT_FUNCTIONAL: sb.AppendLine(u18N.MssError_TE_Samp_NF); break;
        default: break;
       }
 
      if (h3 != 0) if (h3 < 3) switch ((MSS_TD_HTR_FAILURE_MODE)h3)
       {
-       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SHUTDOWN: sb.AppendLine(i18N.MssError_TH_Tube_SD); break;
-       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SENSOR_OPEN: sb.AppendLine(i18N.MssError_TH_Tube_SO); break;
+       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SHUTDOWN: sb.AppendLine(u18N.MssError_TH_Tube_SD); break;
+       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SENSOR_OPEN: sb.AppendLine(u18N.MssError_TH_Tube_SO); break;
        default: break;
       }
 
      if (h2 != 0) if (h2 < 3) switch ((MSS_TD_HTR_FAILURE_MODE)h2)
       {
-       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SHUTDOWN: sb.AppendLine(i18N.MssError_TH_VB_SD); break;
-       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SENSOR_OPEN: sb.AppendLine(i18N.MssError_TH_VB_SO); break;
+       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SHUTDOWN: sb.AppendLine(u18N.MssError_TH_VB_SD); break;
+       case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SENSOR_OPEN: sb.AppendLine(u18N.MssError_TH_VB_SO); break;
        default: break;
       }
 
@@ -123,8 +99,8 @@ namespace Agilent.Analytical.GC7890.Driver
       if (h1 < 3)
        switch ((MSS_TD_HTR_FAILURE_MODE)h1)
         {
-         case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SHUTDOWN: sb.AppendLine(i18N.MssError_TH_XL_SD); break;
-         case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SENSOR_OPEN: sb.AppendLine(i18N.MssError_TH_XL_SO); break;
+         case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SHUTDOWN: sb.AppendLine(u18N.MssError_TH_XL_SD); break;
+         case MSS_TD_HTR_FAILURE_MODE.TD_HTR_SENSOR_OPEN: sb.AppendLine(u18N.MssError_TH_XL_SO); break;
          default: break;
         }
 

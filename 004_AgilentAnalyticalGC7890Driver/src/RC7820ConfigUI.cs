@@ -3,10 +3,8 @@ using System.Diagnostics;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Agilent.UI.Controls;
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.GCInjector;
 
 namespace Agilent.Analytical.GC7890.Driver
 {

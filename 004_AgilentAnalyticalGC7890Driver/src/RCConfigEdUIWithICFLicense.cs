@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Agilent.Analytical.GC7890.Editors;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 
 namespace Agilent.Analytical.GC7890.Driver

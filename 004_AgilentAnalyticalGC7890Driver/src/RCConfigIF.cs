@@ -13,8 +13,6 @@ using System.Globalization;
 
 using Agilent.RapidControl;
 using Agilent.RapidControl.Types;
-using Agilent.RapidControl.Services;
-using Agilent.RapidControl.FluidAccess;
 
 using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890;
@@ -415,9 +413,9 @@ namespace Agilent.Analytical.GC7890.Driver
 
             GCContextualMethod oldContextualMethod = Utility.GetFromXml<GCContextualMethod>(xmlOldSettings);
             GCContextualMethod newContextualMethod = Utility.GetFromXml<GCContextualMethod>(xmlNewSettings);
-            IEnumerable<AuditTrailEntryType> atEntries =
-                AuditTrailEntryType.CompareSectionTypes(FormatConfigSettingsXML(oldContextualMethod), FormatConfigSettingsXML(newContextualMethod), false, null);
-            return Utility.PutToNonWSDLXml(new ArrayOfAuditTrailEntryType() { AuditTrailEntryType = atEntries.ToArray() });
+            IEnumerable<GCModel.AuditTrail.AuditTrailEntryType> atEntries =
+                GCModel.AuditTrail.AuditTrailEntryType.CompareSectionTypes(FormatConfigSettingsXML(oldContextualMethod), FormatConfigSettingsXML(newContextualMethod), false, null);
+            return Utility.PutToNonWSDLXml(new GCModel.AuditTrail.ArrayOfAuditTrailEntryType() { AuditTrailEntryType = atEntries.ToArray() });
         }
         #endregion
 
@@ -429,12 +427,12 @@ namespace Agilent.Analytical.GC7890.Driver
 
             GCContextualMethod oldContextualMethod = Utility.GetFromXml<GCContextualMethod>(xmlOldSettings);
             GCContextualMethod newContextualMethod = Utility.GetFromXml<GCContextualMethod>(xmlNewSettings);
-            IEnumerable<AuditTrailEntryType> atEntries =
-                AuditTrailEntryType.CompareSectionTypes(FormatConfigSettingsXML(oldContextualMethod),
+            IEnumerable<GCModel.AuditTrail.AuditTrailEntryType> atEntries =
+                GCModel.AuditTrail.AuditTrailEntryType.CompareSectionTypes(FormatConfigSettingsXML(oldContextualMethod),
                 FormatConfigSettingsXML(newContextualMethod),
                 false, null);
             StringBuilder sb = new StringBuilder();
-            foreach (AuditTrailEntryType atEntry in atEntries)
+            foreach (GCModel.AuditTrail.AuditTrailEntryType atEntry in atEntries)
             {
                 sb.AppendLine(atEntry.AuditTrailText);
             }
@@ -631,7 +629,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                     if (returnValues != null && returnValues[0] != null)
                     {
-                        bReturnValue = (returnValues[0].ReturnValue == EDriverRequestReturnValue.ID_YES);
+                        bReturnValue = (returnValues[0].ReturnValue == EDriverRequestReturnValue.eSuccess);
                     }
                 }
             }
@@ -654,19 +652,19 @@ namespace Agilent.Analytical.GC7890.Driver
         public virtual void GetSequenceProcessingMode(out ESequenceProcessModes eSupportedModes, out ESequenceProcessModes eDefaultMode, out bool bSupportNormalMode)
         {
             tsRC.TraceEvent(TraceEventType.Information, 1, "IRCConfigIFSequenceProcessModes.GetSequenceProcessingMode");
-            eSupportedModes = ESequenceProcessModes.SEQPROC_SPP;  // Bitmask
-            eDefaultMode = ESequenceProcessModes.SEQPROC_SILENT;
+            eSupportedModes = ESequenceProcessModes.eNextSampleOverlap;  // Bitmask
+            eDefaultMode = ESequenceProcessModes.eFullSequenceDownload;
             bSupportNormalMode = true;
 
             try
             {
                 if (!m_gcConfig.configuration.GCConfiguration.Fixed.ALS.Tray.Present)
                 {
-                    eSupportedModes = ESequenceProcessModes.SEQPROC_SILENT;
+                    eSupportedModes = ESequenceProcessModes.eFullSequenceDownload;
                 }
                 if (m_gcConfig.configuration.GCConfiguration.Fixed.MSS != null)
                 {
-                    eSupportedModes = ESequenceProcessModes.SEQPROC_SPP;
+                    eSupportedModes = ESequenceProcessModes.eNextSampleOverlap;
                 }
             }
             catch (NullReferenceException Ex)
@@ -814,13 +812,13 @@ namespace Agilent.Analytical.GC7890.Driver
                 case PowerScheduleType.Daily:
                     sb.AppendLine(FormatPowerOptionDay(dayArray[0], false));
                     break;
-                case PowerScheduleType.WeekdaysAndWeekend:
+                case PowerScheduleType.Workweek:
                     sb.AppendLine(i18N.ScheduleWeekdays);
                     sb.AppendLine(FormatPowerOptionDay(dayArray[1], false));
                     sb.AppendLine(i18N.ScheduleWeekend);
                     sb.AppendLine(FormatPowerOptionDay(dayArray[0], false));
                     break;
-                case PowerScheduleType.Weekdays:
+                case PowerScheduleType.Weekly:
                     sb.AppendLine(i18N.ScheduleWeekdays);
                     sb.AppendLine(FormatPowerOptionDay(dayArray[1], false));
                     break;

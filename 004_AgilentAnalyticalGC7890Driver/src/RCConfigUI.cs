@@ -1645,7 +1645,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					// The query ID is sent as its integer value in text form.
 					string strItemName = ((int)qiItem).ToString();
 
-					temp(new string[] { strItemName }, out aReturnRequests);
+					temp(new string[] { strItemName }, ref aReturnRequests);
 
 					// True only when the first returned request exists, reports Ok and carries the
 					// value true. In every other case the result is false.
@@ -1656,7 +1656,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					{
 						IRCDriverRequestBoolean Request = aReturnRequests[0] as IRCDriverRequestBoolean;
 
-						bReturnValue = (Request.ReturnValue == EDriverRequestReturnValue.kRequestReturnValueOk);
+						bReturnValue = (Request.ReturnValue == EDriverRequestReturnValue.eSuccess);
 
 						if (bReturnValue)
 						{
@@ -1691,7 +1691,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			RequestDriverDataEventHandler handler = this.RequestDriverData;
 			// With no subscriber, data and cookie keep the values the caller passed in.
 			if (handler != null)
-				handler(ID, options, out data, out cookie);
+				handler(ID, options, ref data, ref cookie);
 		}
 
 		[CLSCompliant(false)]
@@ -1725,7 +1725,7 @@ namespace Agilent.Analytical.GC7890.Driver
 		public void WriteValue(string key, string value)
 		{
 			IRCDriverData driverData = (IRCDriverData)new DriverDataHelper();
-			IRCDriverDataOptions options = (IRCDriverDataOptions)(new DriverDataOptionsHelper(EDriverDataMode.kModeReadWrite, EDriverDataScope.kScopeUser));
+			IRCDriverDataOptions options = (IRCDriverDataOptions)(new DriverDataOptionsHelper(EDriverDataMode.ReadWrite, EDriverDataScope.UserLocal));
 
 			int cookie = -1;
 
@@ -1744,7 +1744,7 @@ namespace Agilent.Analytical.GC7890.Driver
 		public string ReadValue(string key)
 		{
 			IRCDriverData driverData = (IRCDriverData)new DriverDataHelper();
-			IRCDriverDataOptions options = (IRCDriverDataOptions)(new DriverDataOptionsHelper(EDriverDataMode.kModeRead, EDriverDataScope.kScopeUser));
+			IRCDriverDataOptions options = (IRCDriverDataOptions)(new DriverDataOptionsHelper(EDriverDataMode.Read, EDriverDataScope.UserLocal));
 
 			int cookie = -1;
 

@@ -11,8 +11,6 @@ using Agilent.Analytical.GC7890.Driver;
 using Agilent.Analytical.WS7890.Client;
 using System.IO;
 using System.Diagnostics.CodeAnalysis;
-using Agilent.Analytical.GC7890.Monitor;
-using Agilent.CommonFrameworks.ScrollingMonitor;
 using System.Windows.Forms.Design;
 using Microsoft.Win32;
 using System.Windows.Forms;
@@ -35,7 +33,7 @@ namespace Agilent.Analytical.GC7890.Driver
         List< IRCGenericItemBase > m_genericItems = null;
         GCContextualMethod m_gcConfig = null;
         TetraItem m_Tetra = null;
-        IRCGenericIFCommonControl m_Maintenance_Screen = null;
+        GenericMaintenanceItem m_Maintenance_Screen = null;
 #endregion
         /// <summary>
         /// Gets all of the generic IRCGenericItemBase items.
@@ -316,7 +314,7 @@ namespace Agilent.Analytical.GC7890.Driver
             IRCDriverData driverData = new DriverDataHelper();
             // The scope is across instances, so every instance of this driver sees the same value;
             // the mode is the enum's default value.
-            IRCDriverDataOptions options = new DriverDataOptionsHelper(default(EDriverDataMode), EDriverDataScope.eDriverDataAcrossInstances);
+            IRCDriverDataOptions options = new DriverDataOptionsHelper(default(EDriverDataMode), EDriverDataScope.Global);
             int cookie = -1;
 
             // No store or unlock follows; the value is only read.
@@ -593,7 +591,7 @@ namespace Agilent.Analytical.GC7890.Driver
             IRCDriverData driverData = new DriverDataHelper();
             // Overwrite mode across instances; request, store and unlock run in that order, with
             // the cookie from the request passed through to the other two.
-            IRCDriverDataOptions options = new DriverDataOptionsHelper(EDriverDataMode.eDriverDataOverwrite, EDriverDataScope.eDriverDataAcrossInstances);
+            IRCDriverDataOptions options = new DriverDataOptionsHelper(EDriverDataMode.ReadWrite, EDriverDataScope.Global);
             int cookie = -1;
 
             OnRequestDriverData(key, options, ref driverData, ref cookie);

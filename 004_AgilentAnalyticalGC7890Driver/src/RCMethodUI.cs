@@ -14,15 +14,13 @@ using Agilent.Analytical.WS7890.Client;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.GC7890.Editors;
 using Agilent.Analytical.UIShared;
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
 using Agilent.RapidControl;
-using Agilent.RapidControl.IF;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.DataInterfaces;
-using Agilent.RapidControl.DriverStorageTypes;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.UI.MethodInterfaces;
-using Agilent.RapidControl.UI.Common;
+using Agilent.Analytical.Als.SamplingDiagram;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -1746,7 +1744,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				IRCDriverRequestBoolean theDriverRequest = reqs[0] as IRCDriverRequestBoolean;
 				if (theDriverRequest == null)
 					return defaultReturn;
-				if (theDriverRequest.ReturnValue != EDriverRequestReturnValue.OK)
+				if (theDriverRequest.ReturnValue != EDriverRequestReturnValue.eSuccess)
 					return defaultReturn;
 				return theDriverRequest.RequestValue;
 			}

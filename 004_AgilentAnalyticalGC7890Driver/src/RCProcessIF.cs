@@ -1,22 +1,14 @@
-using Agilent.Analytical.AcquisitionDevices.ReceiverCore;
 using Agilent.Analytical.Als.InjectorProgramming;
 using Agilent.Analytical.AutomationEngine.SamplePrep;
 using Agilent.Analytical.GC7890.DataHelper;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.GC7890.GCModel.Commands;
 using Agilent.Analytical.GC7890.GCModel.Reporting;
-using Agilent.Analytical.GC7890.GCModel.Results;
-using Agilent.Analytical.GC7890.GCResults;
-using Agilent.Analytical.GC7890.Utility;
-using Agilent.Analytical.GC7890.Utility.Unit_Test;
-using Agilent.Analytical.Instruments.GC;
-using Agilent.Analytical.UIShared.ConfigurationTypes;
+using Agilent.Analytical.UIShared;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.RapidControl;
 using Agilent.RapidControl.AnalyticalResults;
 using Agilent.RapidControl.DataInterfaces;
 using Agilent.RapidControl.DriverStorageInterfaces;
-using Agilent.RapidControl.ErrorInterfaces;
 using Agilent.RapidControl.KeyValueIdentificationInterfaces;
 using Agilent.RapidControl.KeyValueInterfaces;
 using Agilent.RapidControl.ProcessInterfaces;
@@ -165,7 +157,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 case RIType.eINTEGER:
                     {
-                        var ri = new RCResourceResultInt(ID);
+                        var ri = new RCResourceResultInt(ID, 0);
                         value = ri;
                         int outItem;
                         GetDriverItemInt(driverID, out outItem);
@@ -185,7 +177,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
                     else
                     {
-                        var rs = new RCResourceResultString(ID);
+                        var rs = new RCResourceResultString(ID, null);
                         value = rs;
                         string outItem;
                         GetDriverItem(ID, out outItem);
@@ -198,7 +190,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 case RIType.eNONE:
                 default:
                     {
-                        var rd = new RCResourceResultDouble(ID);
+                        var rd = new RCResourceResultDouble(ID, 0.0);
                         value = rd;
                         double outItem = double.NaN;
 
@@ -1926,7 +1918,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 if (cfg.FrontInjector.Present || cfg.BackInjector.Present)
                 {
                     if (m_theGC.ContextualMethod.supplement.overlappedInjectionMode !=
-                       MethodSupplement.OverlappedInjectionMode.None)
+                       MethodSupplement.OverlappedInjectionMode.noOverlap)
                     {
                         result = true;
                     }
@@ -1937,7 +1929,7 @@ namespace Agilent.Analytical.GC7890.Driver
             if (gcModel.MSS != null)
             {
                 if (m_theGC.ContextualMethod.supplement.overlappedInjectionMode !=
-                   MethodSupplement.OverlappedInjectionMode.None)
+                   MethodSupplement.OverlappedInjectionMode.noOverlap)
                 {
                     result = true;
                     tsRC.TraceEvent(TraceEventType.Information, 1,
@@ -2292,7 +2284,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     ev(new string[] { id }, ref dr);
                     if (dr != null && dr[0] != null)
                     {
-                        bReturnValue = (dr[0].ReturnValue == EDriverRequestReturnValue.eOK);
+                        bReturnValue = (dr[0].ReturnValue == EDriverRequestReturnValue.eSuccess);
                     }
                 }
             }
@@ -2314,7 +2306,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 if (EasySamplePrepLicenseInfo.IsEasySamplePrepInstalled)
                 {
                     IRCDriverData data = new DriverDataHelper();
-                    IRCDriverDataOptions options = new DriverDataOptionsHelper(EDriverDataMode.eRead, EDriverDataScope.eInstrument);
+                    IRCDriverDataOptions options = new DriverDataOptionsHelper(EDriverDataMode.Read, EDriverDataScope.InstrumentLocal);
                     int cookie = -1;
                     OnRequestDriverData(EasySamplePrepLicenseInfo.EasySamplePrepLicense, options, ref data, ref cookie);
                     if (data != null &&

@@ -487,7 +487,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 evt(new string[] { id }, ref req);
                 if (req != null && req[0] != null)
                 {
-                    bReturnValue = (req[0].ReturnValue == EDriverRequestReturnValue.Affirmative);
+                    bReturnValue = (req[0].ReturnValue == EDriverRequestReturnValue.eSuccess);
                 }
             }
             finally
@@ -546,8 +546,8 @@ namespace Agilent.Analytical.GC7890.Driver
             IRCDriverData driverData = new DriverDataHelper();
             IRCDriverDataOptions driverDataOptions =
                 new DriverDataOptionsHelper(
-                EDriverDataMode.ePool,
-                EDriverDataScope.eShared);
+                EDriverDataMode.Read,
+                EDriverDataScope.Global);
             int nCookie = -1;
             OnRequestDriverData(key, driverDataOptions, ref driverData, ref nCookie);
             if (driverData.DriverData != null)

@@ -16,6 +16,7 @@ using Agilent.RapidControl;
 using Agilent.RapidControl.DriverStorageInterfaces;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.UI.StatusInterfaces;
+using Agilent.Analytical.Als.SamplingDiagram;
 
 namespace Agilent.Analytical.GC7890.Driver
 {
@@ -737,7 +738,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                     switch (m_status.MSS.WorkingState)
                     {
-                        case WS7890.Client.MSSRunStateEnum.IdleState:
+                        case WS7890.Client.MSSRunStateEnum.Idle:
                             retVal.AppendLine(i18N.ST_MSSRunState + ":  " + u18N.IDLE);
                             break;
                         case WS7890.Client.MSSRunStateEnum.LeakDetection:
@@ -1562,12 +1563,12 @@ namespace Agilent.Analytical.GC7890.Driver
                     retVal = "{0:F4} {1}";
                     break;
 
-                case Units.EPressureUnits.Kpa:
+                case Units.EPressureUnits.kPa:
                     units = u18N.KPA;
                     retVal = "{0:F2} {1}";
                     break;
 
-                case Units.EPressureUnits.Psi:
+                case Units.EPressureUnits.psi:
                 default:
                     units = u18N.PSI;
                     // In psi, values above 99.999 drop to two decimals: 150.1234 gives "150.12"

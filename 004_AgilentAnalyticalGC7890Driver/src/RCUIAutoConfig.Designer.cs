@@ -89,7 +89,7 @@ namespace Agilent.Analytical.GC7890.Driver
             this.licenseInputICF.HeadingFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
             resources.ApplyResources(this.licenseInputICF, "licenseInputICF");
             this.licenseInputICF.LicenseFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.licenseInputICF.LicenseKey = null;
+            this.licenseInputICF.License = null;
             this.licenseInputICF.Name = "licenseInputICF";
             this.licenseInputICF.ValidProductIds = new short[] {
         ((short)(7300)),

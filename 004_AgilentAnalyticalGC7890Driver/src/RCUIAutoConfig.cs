@@ -80,21 +80,21 @@ namespace Agilent.Analytical.GC7890.Driver
 
         WS7890.Client.KeyboardLockOptions GetSelectedKeyboardLock()
         {
-            var ret = WS7890.Client.KeyboardLockOptions.LockOnRun;
+            var ret = WS7890.Client.KeyboardLockOptions.DURING_RUNS;
             // No selection (-1) or any other index falls back to LockOnRun.
             switch (cmbKeyboardLock.SelectedIndex)
             {
                 case 0:
-                    ret = WS7890.Client.KeyboardLockOptions.LockOnRun;
+                    ret = WS7890.Client.KeyboardLockOptions.DURING_RUNS;
                     break;
                 case 1:
-                    ret = WS7890.Client.KeyboardLockOptions.LockAlways;
+                    ret = WS7890.Client.KeyboardLockOptions.ALWAYS;
                     break;
                 case 2:
-                    ret = WS7890.Client.KeyboardLockOptions.LockNever;
+                    ret = WS7890.Client.KeyboardLockOptions.NEVER;
                     break;
                 default:
-                    ret = WS7890.Client.KeyboardLockOptions.LockOnRun;
+                    ret = WS7890.Client.KeyboardLockOptions.DURING_RUNS;
                     break;
             }
             return ret;

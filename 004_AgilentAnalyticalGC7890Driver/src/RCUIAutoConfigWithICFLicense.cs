@@ -5,13 +5,7 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
-using Agilent.Analytical.Common.ColumnSupport;
-using Agilent.Analytical.Common.DB.ColumnSupport;
-using Agilent.Analytical.Common.DB.GCParams;
-using Agilent.Analytical.GC7890.Columns;
-using Agilent.Analytical.GC7890.GCParams;
 using Agilent.Analytical.WS7890.Client;
-using Agilent.Analytical.GC7890.Editors;
 
 namespace Agilent.Analytical.GC7890.Driver
 {

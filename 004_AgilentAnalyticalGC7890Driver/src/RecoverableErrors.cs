@@ -99,8 +99,8 @@ namespace Agilent.Analytical.GC7890.Driver
                         ALS_ERROR_ID,
                         u18N.RECOVERABLE_ERROR_ALS_ERROR,
                         u18N.RECOVERABLE_ERROR_DESC_ALS_ERROR,
-                        ConfigurableErrorReaction.Show_Error_Dialog,
-                        new ConfigurableErrorReaction[] { ConfigurableErrorReaction.Ignore, ConfigurableErrorReaction.Show_Error_Dialog, default(ConfigurableErrorReaction) }
+                        ConfigurableErrorReaction.Interactive,
+                        new ConfigurableErrorReaction[] { ConfigurableErrorReaction.Ignore, ConfigurableErrorReaction.Interactive, default(ConfigurableErrorReaction) }
                         ));
                 }
             }

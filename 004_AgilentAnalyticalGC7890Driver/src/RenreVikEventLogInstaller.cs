@@ -21,14 +21,11 @@ namespace Agilent.Analytical.GC7890.Driver
 
         public override void Install(IDictionary savedState)
         {
-            base.Install(savedState);
-
-            // The EventLogInstaller is added after base.Install has run, so that child installer
-            // is not itself installed by this call.
             myEventLogInstaller = new EventLogInstaller();
             myEventLogInstaller.Source = GCController.EventSourceName;
 
             Installers.Add(myEventLogInstaller);
+            base.Install(savedState);
         }
     }
 }

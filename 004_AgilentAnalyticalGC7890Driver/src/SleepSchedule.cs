@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.Analytical.WS7890.Client;
 using Agilent.RapidControl.Types;
-using Agilent.UIShared.Ctrl;
 
 namespace Agilent.Analytical.GC7890.Driver
 {

@@ -11,6 +11,7 @@ namespace Agilent.Analytical.GC7890.Driver
     using Agilent.Analytical.GC7890.Driver.EMFNameSpace;
     using Agilent.Analytical.GC7890.GCLists;
     using Agilent.RapidControl.Types;
+    using Agilent.RapidControl.ControlInterfaces;
 
     #endregion Using Directives
 
@@ -379,10 +380,10 @@ namespace Agilent.Analytical.GC7890.Driver
 
                             tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "Sending config change notification {0} after {1:F3} seconds", eNotification, ts.TotalSeconds);
                             m_watchElapsed.Reset(); m_watchElapsed.Start();
-                            // Configuration XML is only fetched for InstrumentConfigChange; every
+                            // Configuration XML is only fetched for DeviceNotificationConfigurationChanged; every
                             // other notification is sent with an empty data string.
                             string xData = String.Empty;
-                            if (eNotification == EDeviceNotification.InstrumentConfigChange)
+                            if (eNotification == EDeviceNotification.DeviceNotificationConfigurationChanged)
                                 if (objNotifyEntry.StateOwner != null)
                                     objNotifyEntry.StateOwner.GetConfigSettings(out xData);
                             objNotifyEntry.StateOwner.Fire_DeviceNotification(eNotification, xData);
@@ -419,34 +420,34 @@ namespace Agilent.Analytical.GC7890.Driver
             switch (msg)
             {
                 case EventLogMessages.GCInSleep:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.SleepEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.SleepEvent);
                     break;
                 case EventLogMessages.GCInWake:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.WakeEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.WakeEvent);
                     break;
                 case EventLogMessages.GCInDeferSleep:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.SleepDeferredEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.SleepDeferredEvent);
                     break;
                 case EventLogMessages.GCInAbortSleep:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.SleepCanceledEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.SleepCanceledEvent);
                     break;
                 case EventLogMessages.GCPreSleepConditioningRunEvent:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.LoadConditioningMethod);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.LoadConditioningMethod);
                     break;
                 case EventLogMessages.GCConditioningRunStartedEvent:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.ConditioningRunStarted);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.ConditioningRunStarted);
                     break;
                 case EventLogMessages.GCInMSVentEvent:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.MSVentEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.MSVentEvent);
                     break;
                 case EventLogMessages.GCInAbortMSVentEvent:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.MSVentCanceledEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.MSVentCanceledEvent);
                     break;
                 case EventLogMessages.GCInMSShutdownEvent:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.Warning, i18N.MSShutdownEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None, i18N.MSShutdownEvent);
                     break;
                 case EventLogMessages.GCInAbortMSShutdownEvent:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.MSShutdownCanceledEvent);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.MSShutdownCanceledEvent);
                     break;
                 // Parm1 is the device id and is also passed as the first argument to getEMFName.
                 // Parm2 is passed as the second argument.
@@ -455,7 +456,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         int mid = ev.EventSimpleNotification.Parm1;
                         string deviceID = EMFUtilityClass.getDeviceName(mid.ToString(), string.Empty) + " " + EMFUtilityClass.getEMFName(ev.EventSimpleNotification.Parm1.ToString(), ev.EventSimpleNotification.Parm2.ToString(), string.Empty);
                         string sMsg = string.Format(i18N.EMF_ServiceDueCrossedLogMessage, deviceID);
-                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, sMsg);
+                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, sMsg);
                         break;
                     }
                 case EventLogMessages.GCWarningCrossedEvent:
@@ -463,7 +464,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         int mid = ev.EventSimpleNotification.Parm1;
                         string deviceID = EMFUtilityClass.getDeviceName(mid.ToString(), string.Empty) + " " + EMFUtilityClass.getEMFName(ev.EventSimpleNotification.Parm1.ToString(), ev.EventSimpleNotification.Parm2.ToString(), string.Empty);
                         string sMsg = string.Format(i18N.EMF_WarningCrossedLogMessage, deviceID);
-                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, sMsg);
+                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, sMsg);
                         break;
                     }
                 case EventLogMessages.GCResetEvent:
@@ -471,38 +472,38 @@ namespace Agilent.Analytical.GC7890.Driver
                         int mid = ev.EventSimpleNotification.Parm1;
                         string deviceID = EMFUtilityClass.getDeviceName(mid.ToString(), string.Empty) + " " + EMFUtilityClass.getEMFName(ev.EventSimpleNotification.Parm1.ToString(), ev.EventSimpleNotification.Parm2.ToString(), string.Empty);
                         string sMsg = string.Format(i18N.EMF_ResetLogMessage, deviceID);
-                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, sMsg);
+                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, sMsg);
                         break;
                     }
                 case EventLogMessages.DetectorH2SensorCalStart:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorCalibrationStarted);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorCalibrationStarted);
                     break;
                 case EventLogMessages.DetectorH2SensorCalComplete:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorCalibrationComplete);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorCalibrationComplete);
                     break;
                 case EventLogMessages.DetectorH2SensorCalAborted:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorCalibrationAborted);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorCalibrationAborted);
                     break;
                 case EventLogMessages.DetectorH2SensorCalFailed:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorCalibrationFailed);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorCalibrationFailed);
                     break;
                 case EventLogMessages.DetectorH2SensorTestStart:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorTestStarted);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorTestStarted);
                     break;
                 case EventLogMessages.DetectorH2SensorTestStop:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorTestStopped);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorTestStopped);
                     break;
                 case EventLogMessages.DetectorH2SensorTestFailed:
-                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.Read, i18N.HydrogenSensorTestFailed);
+                    owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, i18N.HydrogenSensorTestFailed);
                     break;
                 default:
                     // Names ending in "SD" are logged as warnings whatever the eventing level.
                     // Other unlisted events are logged as checkpoints only when s_eventing is 2,
                     // and are ignored otherwise.
                     if (msg.ToString().EndsWith("SD"))                                                                                                              // alerts from the EMF service end with "SD" and are shown as errors
-                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.Read, EventLogMessageIds.Display(msg));
+                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Warning, ExtendedLogEventArg.Action.None, EventLogMessageIds.Display(msg));
                     else if (GCController.s_eventing == 2)                                                                                                          // extended checkpoint log only
-                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Checkpoint, ExtendedLogEventArg.Action.Read, EventLogMessageIds.Display(msg));
+                        owner.Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, EventLogMessageIds.Display(msg));
                     break;
             }
         }

@@ -58,9 +58,9 @@ namespace Agilent.Analytical.GC7890.Driver
                 switch (Id)
                 {
                     case StatusId.FrontInlet:
-                        return i18N.INLET;
+                        return u18N.INLET;
                     case StatusId.ThermalAux:
-                        return i18N.HEATERS;
+                        return u18N.HEATERS;
                     default:
                         return StatusIdName.Display(Id);
                 }

@@ -1,6 +1,5 @@
 using System;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.RapidControl.Core;
 using Agilent.RapidControl.GenericInterfaces;
 using Agilent.RapidControl.Types;
 using Microsoft.Win32;
@@ -160,9 +159,7 @@ namespace Agilent.Analytical.GC7890.Driver
 										IPBModelConfigurationComponentConfigurationPart[] parts = inlet.Parts;
 										// Array.Resize gives back a new array, so it must be
 										// written back to inlet.Parts before the last slot is
-										// filled. Each launch adds another liner entry to the same
-										// component, because gcIpb comes from a new
-										// GasChromatograph built on the shared m_gcConfig.
+										// filled.
 										Array.Resize(ref parts, origCount);
 										inlet.Parts = parts;
 										inlet.Parts[origCount - 1] = linerPart;
@@ -298,13 +295,13 @@ namespace Agilent.Analytical.GC7890.Driver
 						if (m_gcConfig.configuration.Headspace != null)
 						{
 							if (m_gcConfig.configuration.Headspace.Front != null &&
-								m_gcConfig.configuration.Headspace.Front.Type != HeadspaceType.NONE)
+								m_gcConfig.configuration.Headspace.Front.Type != HeadspaceType.None)
 							{
 								hspipb = new IPBModelConfiguration();
 								FillInHSInfo(hspipb, m_gcConfig.configuration.Headspace.Front);
 							}
 							if (m_gcConfig.configuration.Headspace.Back != null &&
-								m_gcConfig.configuration.Headspace.Back.Type != HeadspaceType.NONE)
+								m_gcConfig.configuration.Headspace.Back.Type != HeadspaceType.None)
 							{
 								hsbipb = new IPBModelConfiguration();
 								FillInHSInfo(hsbipb, m_gcConfig.configuration.Headspace.Back);
@@ -658,133 +655,6 @@ namespace Agilent.Analytical.GC7890.Driver
 			// Starts from the highest known version until a real version is set;
 			// IsVersionInitialized stays false until something else sets it.
 			this.m_strVersionDate = GC7890.Utility.HighestKnownWsdlVersion;
-		}
-	}
-
-	public class EzspStatusExWrapper
-	{
-		private StatusEx statusExField;
-		private string resourceManagerStatusField;
-		private string currentCommandField;
-		private string currentLowLevelCommandField;
-		private string lastHeaterSetpointField;
-		private string lastHeatedTraySetpointField;
-		private string lastCooledTraySetpointField;
-
-
-		///<remarks/>
-		[System.Xml.Serialization.XmlElementAttribute()]
-		public StatusEx GcStatusEx
-		{
-			get
-			{
-				return this.statusExField;
-			}
-			set
-			{
-				this.statusExField = value;
-			}
-		}
-
-		///<remarks/>
-		[System.Xml.Serialization.XmlElementAttribute()]
-		public string EzspResourceManagerStatus
-		{
-			get
-			{
-				return this.resourceManagerStatusField;
-			}
-			set
-			{
-				this.resourceManagerStatusField = value;
-			}
-		}
-
-		///<remarks/>
-		[System.Xml.Serialization.XmlAttributeAttribute()]
-		public string CurrentLowLevelCommand
-		{
-			get
-			{
-				return this.currentLowLevelCommandField;
-			}
-			set
-			{
-				this.currentLowLevelCommandField = value;
-			}
-		}
-
-		///<remarks/>
-		[System.Xml.Serialization.XmlAttributeAttribute()]
-		public string CurrentCommand
-		{
-			get
-			{
-				return this.currentCommandField;
-			}
-			set
-			{
-				this.currentCommandField = value;
-			}
-		}
-
-		///<remarks/>
-		[System.Xml.Serialization.XmlAttributeAttribute()]
-		public string LastHeaterSetpoint
-		{
-			get
-			{
-				return this.lastHeaterSetpointField;
-			}
-			set
-			{
-				this.lastHeaterSetpointField = value;
-			}
-		}
-
-		///<remarks/>
-		[System.Xml.Serialization.XmlAttributeAttribute()]
-		public string LastHeatedTraySetpoint
-		{
-			get
-			{
-				return this.lastHeatedTraySetpointField;
-			}
-			set
-			{
-				this.lastHeatedTraySetpointField = value;
-			}
-		}
-
-		[System.Xml.Serialization.XmlAttributeAttribute()]
-		public string LastCooledTraySetpoint
-		{
-			get
-			{
-				return this.lastCooledTraySetpointField;
-			}
-			set
-			{
-				this.lastCooledTraySetpointField = value;
-			}
-		}
-
-		public EzspStatusExWrapper(){}
-
-		/// <summary>
-		/// The constructor parameters are in a different order from the assignments; statusEx comes
-		/// first.
-		/// </summary>
-		public EzspStatusExWrapper(StatusEx statusEx, string resourceStatus, string currentCommand, string currentLowLevelCommand,
-								   string lastHeaterSetpoint, string lastHeatedTraySetpont, string lastCooledTraySetpoint)
-		{
-			this.resourceManagerStatusField = resourceStatus;
-			this.statusExField = statusEx;
-			this.currentCommandField = currentCommand;
-			this.currentLowLevelCommandField = currentLowLevelCommand;
-			this.lastHeaterSetpointField = lastHeaterSetpoint;
-			this.lastHeatedTraySetpointField = lastHeatedTraySetpont;
-			this.lastCooledTraySetpointField = lastCooledTraySetpoint;
 		}
 	}
 

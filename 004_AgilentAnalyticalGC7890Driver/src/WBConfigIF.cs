@@ -21,10 +21,10 @@ namespace Agilent.Analytical.GC7890.Driver
 			out bool bSupportNormalMode)
 		{
 			// This is the mechanism to allow the Normal mode check box.
-			eSupportedModes = Agilent.RapidControl.ConfigInterfaces.ESequenceProcessModes.eSequenceNormal;
+			eSupportedModes = Agilent.RapidControl.ConfigInterfaces.ESequenceProcessModes.eNormalSequence;
 			// Normal is both the only supported mode and the default, so there is nothing else to
 			// select.
-			eDefaultMode =Agilent.RapidControl.ConfigInterfaces.ESequenceProcessModes.eSequenceNormal;
+			eDefaultMode =Agilent.RapidControl.ConfigInterfaces.ESequenceProcessModes.eNormalSequence;
 			bSupportNormalMode = false;
 		}
 	}

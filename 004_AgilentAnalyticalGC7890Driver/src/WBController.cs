@@ -9,30 +9,22 @@ using System.Diagnostics;
 using Agilent.RapidControl;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl.DataInterfaces;
+using Agilent.RapidControl.ControlInterfaces;
 
 using Agilent.RapidControl.SequenceInterfaces;
 using Agilent.RapidControl.AnalyticalResults;
-using Agilent.RapidControl.DataInput;
 
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.GC7890.GCModel;
-using Agilent.Analytical.GC7890.GCModel.WBModel;
 using Agilent.Analytical.GC7890.Driver;
 
-using Agilent.Analytical.MethodServer;
-using Agilent.Analytical.Enums;
 
 using Agilent.Analytical.WS7890.Client;
 
-using Agilent.Analytical.Messages;
 
 using Agilent.Analytical.AutomationEngine.SamplePrep;
-using Agilent.RapidControl.DriverControllers.Implementation;
-using Agilent.RapidControl.DriverControllers.Interfaces;
-using Agilent.RapidControl.EMF;
 using System.Windows.Forms;
 
-using Agilent.Analytical.GC7890.Editors;
 
 namespace Agilent.Analytical.GC7890.Driver {
     /// <summary>
@@ -108,8 +100,8 @@ namespace Agilent.Analytical.GC7890.Driver {
             // We submit this in case it finds something weird in older method binaries.
             Agilent.Analytical.GC7890.GCModel.GasChromatograph.EInconsistency InConsistent = base.CallIsConsistent(xmlMethod, theClonedConfigLive, ref dummy);
             if (InConsistent == Agilent.Analytical.GC7890.GCModel.GasChromatograph.EInconsistency.EI_Diff_Configuration) {
-                this.Fire_LogError(ExtendedLogEventArg.LogCategory.LCC_Information,
-                                        ExtendedLogEventArg.Action.ACT_Unspecified,
+                this.Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                                        ExtendedLogEventArg.Action.None,
                                         i18N.WorkBench_InConsistentMethod_Warning);
             }
 
@@ -180,7 +172,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                 // Reports ready without querying the instrument; later calls in the same batch or
                 // row defer to the base readiness check.
                 methodDownloadedForThisRun = true;
-                return EDeviceReadyForInjection.RFI_Ready;
+                return EDeviceReadyForInjection.Ready;
             } else {
                 return base.IsDeviceReadyForInjection();
             }

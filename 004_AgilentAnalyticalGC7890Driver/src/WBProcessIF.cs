@@ -3,7 +3,6 @@ namespace Agilent.Analytical.GC7890.Driver
     using System;
     using System.Windows.Forms;
     using Agilent.Analytical.WS7890.Client;
-    using Agilent.UIShared;
     using Agilent.Analytical.GC7890.GCModel;
     using Agilent.RapidControl.ProcessInterfaces;
     using Agilent.RapidControl.SequenceInterfaces;

@@ -4,18 +4,14 @@ using Agilent.RapidControl.GenericInterfaces;
 using Agilent.RapidControl.Types;
 using Agilent.RapidControl;
 using Agilent.RapidControl.InterfaceAccess;
-using Agilent.Analytical.GC7890.Config;
 using System.IO.Compression;
-using Agilent.CrossLab.ColumnDB;
 using WS = Agilent.Analytical.WS7890.Client;
 
 using Agilent.Analytical.UIShared;
 
-using Agilent.Analytical.GC7890.Driver.ConfigurationService;
 
 using System.Configuration.Install;
-using Agilent.CrossLab.ColumnDB.Main;
-using Agilent.ConfigurationDataAccess.Parser;
+using Agilent.Analytical.Als.SamplingDiagram;
 
 namespace Agilent.Analytical.GC7890.Driver
 {

@@ -252,7 +252,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             if (context != null && context.configuration != null && context.configuration.GCConfiguration != null)
             {
-                bool bMethodInhibited = context.configuration.GCConfiguration.Fixed;
+                bool bMethodInhibited = context.configuration.GCConfiguration.Fixed != null;
             }
 
             if (settings == null)

@@ -2,13 +2,12 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 
-using Agilent.Analytical.UIShared.Units;
+using static Agilent.Analytical.UIShared.Units;
 using GC_ColumnInfo = Agilent.Analytical.WS7890.Client.GC_ColumnInfo;
 using ColumnDescription = Agilent.Analytical.ColumnDB.ColumnDescription;
 using GCContextualMethod = Agilent.Analytical.WS7890.Client.GCContextualMethod;
 using GCMethod = Agilent.Analytical.WS7890.Client.Method;
 using Agilent.Analytical.WS7890.Client;
-using i18N = Agilent.Analytical.GC7890Driver.Resources.i18N;
 using Agilent.Analytical.GC7890.GCModel;
 using Agilent.RapidControl.Types;
 
@@ -88,7 +87,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                     // "NotInEnum" serves as the marker for a value that is absent from storage
                     // throughout this method.
-                    string storage = (string)settings.GetValue(SignalStorageData, "NotInEnum", typeof(string));
+                    string storage = (string)settings.GetValue<string>(SignalStorageData, "NotInEnum");
                     for (int i = 0; i < NumberChromTraces; i++)
                     {
                         // The stored blob is deserialized again on every pass, but any pass that
@@ -176,7 +175,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                         (SignalSourceSignalID)
                                         Enum.Parse(localSignal.P2.GetType(), localValue);
                                     key = stKeyStub + SignalStorageSuffixP3;
-                                    localSignal.P3 = (uint)settings.GetInt32(key, 0);
+                                    localSignal.P3 = settings.GetInt32(key, 0);
                                     key = stKeyStub + SignalStorageSuffixAcquire;
                                     bAcquire = settings.GetBoolean(key, false);
                                 }
@@ -471,7 +470,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 if (!bGotMethod)
                 {
                     ReportProgrammingError("Attempt to upload method from GC failed.");
-                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.Off,
+                    Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.None,
                                   i18N.MethodUploadFailed);
                     return null;
                 }

@@ -131,6 +131,21 @@ namespace Agilent.Analytical.GC7890
             return PutToXml(a) == PutToXml(b);
         }
 
+        /// <summary>True when both objects give the same XML; differences lists each differing line as "line: a / b".</summary>
+        public static bool AreEqual(object a, object b, out string differences)
+        {
+            string[] la = PutToXml(a).Split('\n'), lb = PutToXml(b).Split('\n');
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < Math.Max(la.Length, lb.Length); i++)
+            {
+                string x = i < la.Length ? la[i].Trim() : "-", y = i < lb.Length ? lb[i].Trim() : "-";
+                if (x != y)
+                    sb.AppendLine(string.Format("{0}: {1} / {2}", i + 1, x, y));
+            }
+            differences = sb.ToString();
+            return differences.Length == 0;
+        }
+
         public static bool ApproximatelyEqual(double a, double b)
         {
             return Math.Abs(a - b) <= 1e-9 * Math.Max(1.0, Math.Max(Math.Abs(a), Math.Abs(b)));

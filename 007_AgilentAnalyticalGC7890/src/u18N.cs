@@ -840,6 +840,16 @@ namespace Agilent.Analytical.GC7890 {
             get { return ResourceManager.GetString("RECOVERABLE_ERROR_GC_STOP", resourceCulture); }
         }
 
+        /// <summary>Resource Conservation</summary>
+        public static string RESOURCE_CONSERVATION {
+            get { return ResourceManager.GetString("RESOURCE_CONSERVATION", resourceCulture); }
+        }
+
+        /// <summary>Set when the GC sleeps and wakes to save gas and power while it is not in use.</summary>
+        public static string RESOURCE_CONSERVATION_TEXT {
+            get { return ResourceManager.GetString("RESOURCE_CONSERVATION_TEXT", resourceCulture); }
+        }
+
         /// <summary>Run Time</summary>
         public static string RUN_TIME {
             get { return ResourceManager.GetString("RUN_TIME", resourceCulture); }

@@ -23,8 +23,8 @@ namespace Agilent.Analytical.Als.InjectorProgramming
 
     public interface ISamplerCommand
     {
-        /// <summary>Full command text, e.g. "WAIT 5".</summary>
-        string Command { get; }
+        /// <summary>Full command text, e.g. "WAIT 5"; may be rewritten before the command is sent.</summary>
+        string Command { get; set; }
         /// <summary>First word of the command in upper case.</summary>
         string VerbName { get; }
         CommandChannel CommandChannel { get; }
@@ -38,7 +38,7 @@ namespace Agilent.Analytical.Als.InjectorProgramming
     public class SamplerCommand : ISamplerCommand
     {
         public SamplerCommand(CommandChannel channel, string command) { CommandChannel = channel; Command = (command ?? "").Trim(); }
-        public string Command { get; private set; }
+        public string Command { get; set; }
         public string VerbName { get { int i = Command.IndexOf(' '); return (i < 0 ? Command : Command.Substring(0, i)).ToUpperInvariant(); } }
         public CommandChannel CommandChannel { get; }
         public string Response { get; set; }

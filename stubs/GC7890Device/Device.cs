@@ -28,6 +28,8 @@ namespace GC7890Device
         public const int EventRunStateChanged = 7001, EventReadinessChanged = 7002;
 
         public string Model = "7890B", Firmware = "B.02.02", Serial = "SIM0001", WsdlVersion = "2013-11-06";
+        // --als: a sampler is fitted (front tower with a 16-vial turret, a 150-vial tray with a barcode reader)
+        public bool Als;
 
         sealed class Run { public long Start, End; public double Minutes; public RampControl Oven; }
 
@@ -67,6 +69,8 @@ namespace GC7890Device
         HeadspaceConfiguration m_headspace = new HeadspaceConfiguration();
         MSDConfiguration m_msd = new MSDConfiguration();
         string m_injectionSource, m_lastBarcode = "";
+        long m_barcodeDone = -1;   // a barcode read is under way until then: InProgress for BarcodeVial, Busy for ReadBarcode
+        BarcodeStatusEnum m_barcodeReading = BarcodeStatusEnum.InProgress;
         readonly Dictionary<string, string> m_alsPrep = new Dictionary<string, string>();
         int m_context;
         // subscribers
@@ -93,6 +97,17 @@ namespace GC7890Device
             }
         }
 
+        int m_alsFault;
+
+        /// <summary>A hardware happening read from stdin: "als-fault N" (the sampler reports failure code N; 0 clears it).</summary>
+        public void Happen(string line)
+        {
+            var w = (line ?? "").Split(' ');
+            int n;
+            if (w.Length == 2 && w[0] == "als-fault" && int.TryParse(w[1], out n)) lock (L) m_alsFault = n;
+            Program.Log("happening: {0}", line);
+        }
+
         void H<T>(string op, Func<T, object> f) { m_h[op] = a => f(a is T ? (T)a : default(T)); }
         void Note(string fmt, params object[] a) { m_note = string.Format(fmt, a); }
 
@@ -113,7 +128,12 @@ namespace GC7890Device
             H<GetConnectionContextRequest>("GetConnectionContext", _ => Serial + ":" + (++m_context) + ":" + DateTime.UtcNow.Ticks);
             H<object>("GetEffectiveConfiguration", _ => new GC_Configuration
             {
-                Fixed = new GC_ConfigurationFixed { FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware } },
+                // a hydrogen sensor is fitted: its info and calibration are answered below
+                Fixed = new GC_ConfigurationFixed { FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware },
+                    HydrogenSensorPresent = true, HydrogenSensorPresentSpecified = true, ALS = !Als ? null : new GC_ConfigurationFixedALS {
+                    Controller = new GC_ConfigurationFixedALSController { Present = true, Model = "G4514A" },
+                    FrontInjector = new ALSInjectorInfo { Present = true, Model = "G4513A", SyringeVolume = 10, TurretMaxSamples = 16, CompatibleWithTray = true },
+                    BackInjector = new ALSInjectorInfo(), Tray = new GC_ConfigurationFixedALSTray { Present = true, Model = "G4514A", Positions = 150, BCRPresent = true } } },
                 Variable = m_userConfig
             });
             H<object>("GetUserConfiguration", _ => m_userConfig);
@@ -240,8 +260,8 @@ namespace GC7890Device
             H<object>("PrepareSamples", _ => null);
             H<object>("MSSPrepareSamples", _ => null);
             H<ContinueInjectionRequest>("ContinueInjection", _ => null);
-            H<BarcodeVialRequest>("BarcodeVial", r => { m_lastBarcode = r == null ? "" : "VIAL" + r.VialNumber.ToString("D3"); return null; });
-            H<ReadBarcodeRequest>("ReadBarcode", _ => m_lastBarcode);
+            H<BarcodeVialRequest>("BarcodeVial", r => { m_lastBarcode = r == null ? "" : "VIAL" + r.VialNumber.ToString("D3"); m_barcodeDone = Now + 1500000; m_barcodeReading = BarcodeStatusEnum.InProgress; return null; });
+            H<ReadBarcodeRequest>("ReadBarcode", _ => { m_barcodeDone = Now + 1500000; m_barcodeReading = BarcodeStatusEnum.Busy; return m_lastBarcode; });
             H<string>("GenericOp", s => { throw new Fault("GenericOp: no generic operations on the stand-in"); });
 
             // subscriptions
@@ -365,7 +385,7 @@ namespace GC7890Device
             var last = m_history.LastOrDefault();
             return new Status
             {
-                InstrumentMode = new InstrumentModeStatus { InstrumentMode = m_sleeping ? InstrumentModeType.Sleep : InstrumentModeType.Normal, SleepHold = m_sleepHold },
+                InstrumentMode = new InstrumentModeStatus { InstrumentMode = m_sleeping ? InstrumentModeType.Sleeping : InstrumentModeType.Normal, SleepHold = m_sleepHold },   // Sleeping = asleep (the driver reads Sleep as a deferred sleep)
                 Readiness = ComputeReadiness(),
                 RunState = m_rs,
                 HostReady = m_hostReady,
@@ -376,6 +396,10 @@ namespace GC7890Device
                 CumulativeRuns = m_runs,
                 CumulativeUptime = (uint)(Now / 1000000),
                 InstrumentClock = new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset },
+                // no sampler tower is fitted: the ALS part reports idle (the driver reads it on connect and before runs)
+                ALS = new StatusALS { RunState = ALSStatusRunState.Idle, FailureCode = m_alsFault, FrontInjectorPresent = Als, TrayPresent = Als, BCRPresent = Als,
+                    // a read takes 1.5 s, then the reader holds the last vial's label (GoodRead)
+                    BarcodeStatus = m_barcodeDone < 0 ? BarcodeStatusEnum.Idle : Now < m_barcodeDone ? m_barcodeReading : BarcodeStatusEnum.GoodRead, Barcode = m_lastBarcode },
             };
         }
 

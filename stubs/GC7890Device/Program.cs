@@ -44,10 +44,11 @@ namespace GC7890Device
                     case "--firmware": dev.Firmware = args[++i]; break;
                     case "--serial": dev.Serial = args[++i]; break;
                     case "--exit-on-stdin-eof": stdinEof = true; break;
+                    case "--als": dev.Als = true; break;
                     default:
                         if (!int.TryParse(args[i], out port) || port < 1 || port > 65535)
                         {
-                            Console.Error.WriteLine("usage: GC7890Device.exe [PORT=9110] [--model M] [--firmware A.01.07] [--serial S] [--exit-on-stdin-eof]");
+                            Console.Error.WriteLine("usage: GC7890Device.exe [PORT=9110] [--model M] [--firmware A.01.07] [--serial S] [--als] [--exit-on-stdin-eof]");
                             return 2;
                         }
                         break;
@@ -62,7 +63,8 @@ namespace GC7890Device
                 port, dev.Model, dev.Firmware, dev.Serial, endpoint.AnsweredCount);
             var done = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
-            if (stdinEof) new Thread(() => { while (Console.In.ReadLine() != null) { } done.Set(); }) { IsBackground = true }.Start();
+            // stdin lines are hardware happenings that no SOAP call causes (Device.Happen), e.g. "als-fault 12"
+            if (stdinEof) new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) dev.Happen(l); done.Set(); }) { IsBackground = true }.Start();
             new Thread(() =>
             {
                 while (listener.IsListening)

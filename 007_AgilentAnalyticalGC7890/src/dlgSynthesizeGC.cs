@@ -1,0 +1,69 @@
+using System.Windows.Forms;
+using Agilent.Analytical.WS7890.Client;
+
+namespace Agilent.Analytical.GC7890
+{
+    /// <summary>
+    /// Makes up a GC configuration without an instrument: the user ticks the parts the GC has
+    /// (split/splitless inlets, flame ionization detectors, injectors) and gets a contextual method
+    /// whose fixed configuration holds them.
+    /// </summary>
+    public class dlgSynthesizeGC : Form
+    {
+        private readonly CheckedListBox m_parts = new CheckedListBox() { Dock = DockStyle.Fill, CheckOnClick = true };
+
+        private dlgSynthesizeGC()
+        {
+            Text = "Synthesize GC";
+            m_parts.Items.AddRange(new object[] { u18N.FRONT_INLET, u18N.BACK_INLET, u18N.FRONT_DETECTOR, u18N.BACK_DETECTOR, u18N.FRONT_INJ, u18N.BACK_INJ });
+            for (int i = 0; i < m_parts.Items.Count; i++)
+                m_parts.SetItemChecked(i, i % 2 == 0);
+            FlowLayoutPanel buttons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+            Button ok = new Button() { Text = "OK", DialogResult = DialogResult.OK };
+            Button cancel = new Button() { Text = u18N.CANCEL, DialogResult = DialogResult.Cancel };
+            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            Controls.Add(m_parts);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        /// <summary>The made-up GC, or null when the user cancels.</summary>
+        public static GCContextualMethod SynthesizeGC()
+        {
+            using (dlgSynthesizeGC dlg = new dlgSynthesizeGC())
+            {
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return null;
+                GCContextualMethod gc = new GCContextualMethod();
+                gc.configuration.GCConfiguration = new GC_Configuration()
+                {
+                    Fixed = new GC_ConfigurationFixed()
+                    {
+                        Inlet = new GC_ConfigurationFixedInlet[] { dlg.Inlet(0), dlg.Inlet(1) },
+                        Detector = new GC_ConfigurationFixedDetector[] { dlg.Detector(2), dlg.Detector(3) },
+                        ALS = new GC_ConfigurationFixedALS() { FrontInjector = dlg.Injector(4), BackInjector = dlg.Injector(5), Tray = new GC_ConfigurationFixedALSTray() },
+                    },
+                    Variable = new VariableConfiguration(),
+                };
+                return gc;
+            }
+        }
+
+        private GC_ConfigurationFixedInlet Inlet(int item)
+        {
+            return new GC_ConfigurationFixedInlet() { ConfiguredForGC = m_parts.GetItemChecked(item), TypeID = DeviceTypeID.Inlet_7890_SS };
+        }
+
+        private GC_ConfigurationFixedDetector Detector(int item)
+        {
+            return new GC_ConfigurationFixedDetector() { Signal = new PoP_DeviceInfo[] { new PoP_DeviceInfo() { ConfiguredForGC = m_parts.GetItemChecked(item), TypeID = DeviceTypeID.Detector_FID } } };
+        }
+
+        private ALSInjectorInfo Injector(int item)
+        {
+            return new ALSInjectorInfo() { Present = m_parts.GetItemChecked(item) };
+        }
+    }
+}
