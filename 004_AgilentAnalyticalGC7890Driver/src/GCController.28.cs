@@ -246,7 +246,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                 var result = CallIsConsistent(xmlMethod, gcConfigurationLive, ref strIsConsistent, bIsConsistentStrict);
                 switch (result)
                 {
-                    case GasChromatograph.EInconsistency.Passed:
+                    case GasChromatograph.EInconsistency.Consistent:
                         break;
 
                     default:
@@ -696,7 +696,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                 // A method that passed only through one of the allowances is still loaded, but an
                 // instrument error notice is raised.
-                if (result != GasChromatograph.EInconsistency.Passed)
+                if (result != GasChromatograph.EInconsistency.Consistent)
                 {
                     // notify that there may be issues with the methods that have been downloaded
                     this.m_notifier.AddItem(this, EDeviceNotification.INSTRUMENTERROR);

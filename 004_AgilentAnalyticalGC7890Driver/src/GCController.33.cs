@@ -448,6 +448,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
               break;
 
+            case ControlRequestItemType.eReadEMF:   // GetResourceProperty's "EMF.<device>.<counter>" read
             case ControlRequestItemType.GetEMF:
 
               // EMF requests are served only for a 7890B configuration. Other models get a

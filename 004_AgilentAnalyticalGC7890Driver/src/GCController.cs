@@ -104,7 +104,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 		private const string LastKnownPrimaryEMFData = "PrimaryEMFData";
 		public static i18NEnum<CommandChannel> AlsCommandChannels = new i18NEnum<CommandChannel>(i18N.ResourceManager);
 		private static char[] ListDelimiter = new[] { ',' };
-		private static char[] IdDelimiter = new[] { '~' };
+		private static char[] IdDelimiter = new[] { '.' };       // item ids are dotted: "GC.SN", "gc.columncomp"
 
 		bool m_WaitingOnSandwich = false;
 		private ServiceHost m_serviceHost;

@@ -84,7 +84,8 @@ namespace Agilent.Analytical.GC7890.Driver
 
         /// <summary>
         /// Collects the active TCP connections together with the listeners. Listeners are stored
-        /// with a null remote endpoint.
+        /// with a null remote endpoint. A pair listed twice (Mono can list a listener twice) is
+        /// kept once.
         /// </summary>
         public static SortedList<EndPointPair, object> GetActiveTcpPairs()
         {
@@ -98,11 +99,11 @@ namespace Agilent.Analytical.GC7890.Driver
 
             // iterate through each one of them and find if exist any connection match with specified socket............
             foreach (TcpConnectionInformation TcpInfo in TcpInfoArray)
-                slTmp.Add(new EndPointPair(TcpInfo.LocalEndPoint, TcpInfo.RemoteEndPoint), null);
+                slTmp[new EndPointPair(TcpInfo.LocalEndPoint, TcpInfo.RemoteEndPoint)] = null;
 
             // now add the active listeners to the table
             foreach (IPEndPoint epTmp in epArrListeners)
-                slTmp.Add(new EndPointPair(epTmp, null), null);
+                slTmp[new EndPointPair(epTmp, null)] = null;
 
             return (slTmp);
 

@@ -39,7 +39,13 @@ namespace GC7890Device
         string m_note = "";
 
         // identity, configuration, method
-        VariableConfiguration m_userConfig = new VariableConfiguration();
+        // the fitted hardware: one inlet, one column, one detector, one auxiliary heater and the oven (the driver merges
+        // a downloaded configuration with this one position by position)
+        VariableConfiguration m_userConfig = new VariableConfiguration
+        {
+            Inlet = new[] { new GC_InletInfo() }, Column = new[] { new GC_ColumnInfo() }, Detector = new[] { new VariableConfigurationDetector() },
+            AuxHeater = new[] { new HeaterVariableInfo() }, Oven = new VariableConfigurationOven(),
+        };
         Method m_method = DefaultMethod();
         readonly Dictionary<string, MethodPlusType> m_methodPlus = new Dictionary<string, MethodPlusType>();
         // lease, readiness, run clock

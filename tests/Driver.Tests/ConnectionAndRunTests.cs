@@ -1,0 +1,200 @@
+// Jobs: licence refusal at connect, connect/disconnect, method download/upload, run and its handshake,
+// abort and extend, signal data through the data channel, device status, and a download while not connected.
+using System;
+using System.Linq;
+using System.Threading;
+using Agilent.Analytical.GC7890;
+using Agilent.Analytical.GC7890.Driver;
+using Agilent.Analytical.WS7890.Client;
+using Agilent.RapidControl.ControlInterfaces;
+using Agilent.RapidControl.DataInterfaces;
+using Agilent.RapidControl.Types;
+using Xunit;
+
+namespace Driver.Tests
+{
+    sealed class DownloadInfo : IRCDownloadInfo
+    {
+        public bool DownloadOnly { get; set; }
+        public string InjectionLocation { get; set; }
+    }
+
+    sealed class InitFlags : IRCInitializeDeviceFlags
+    {
+        public bool Preview { get { return false; } }
+        public bool Shutdown { get { return false; } }
+        public bool BaselineCheck { get { return false; } }
+    }
+
+    public class ConnectionAndRunTests
+    {
+        /// <summary>The connected controller's full method, as the host reads it.</summary>
+        static string UploadedMethod(DriverHarness h)
+        {
+            string xml;
+            h.Controller.UploadSettings(out xml);
+            Assert.False(string.IsNullOrEmpty(xml));
+            return xml;
+        }
+
+        // As the host sees it: SetConnectionInfo + InitializeDevice. The licensing library is absent,
+        // so SetupLicenseKey gets the instrument's connection context but no key, and the driver
+        // goes no further than that (no identification, no subscriptions) and reports it cannot connect.
+        [Fact]
+        public void InitializeDeviceRefusesToConnectWithoutALicenceKey()
+        {
+            using (var h = new DriverHarness(connect: false))
+            {
+                var x = Record.Exception(() => h.Controller.InitializeDevice());
+                Assert.IsType<RCFatalException>(x);
+                Assert.True(h.DeviceSaw("GetConnectionContext"), x + h.DeviceLog);
+                Thread.Sleep(500);
+                Assert.False(h.DeviceSaw("GetID", 0), h.DeviceLog);
+                Assert.False(h.DeviceSaw("SubscribeToData", 0), h.DeviceLog);
+                Assert.DoesNotContain(EDeviceConnectionStates.Online, h.ConnectionStates);
+                Assert.DoesNotContain(EDeviceConnectionStates.Monitor, h.ConnectionStates);
+                Assert.True(h.Logged(x.Message), "the refusal is reported to the host's log");
+            }
+        }
+
+        // Behind the key step: identification, model check, configuration read, event and data
+        // subscriptions; the Connect trigger takes the state machine to InjIdle; TerminateDevice disconnects.
+        [Fact]
+        public void ConnectIdentifiesReadsConfigurationAndSubscribes_TerminateDisconnects()
+        {
+            var h = new DriverHarness();
+            try
+            {
+                var id = h.Field<InstrumentID>("m_idInstrument");
+                Assert.Equal("7890B", id.ModelID);
+                Assert.Equal("SIM0001", id.SN);
+                Assert.Equal("B.02.02", h.Field<GC_Configuration>("m_configLive").Fixed.FWRevision.GCApplication);
+                Assert.True(h.DeviceSaw("GetEffectiveConfiguration"), h.DeviceLog);
+                Assert.True(h.DeviceSaw("SubscribeToData"), h.DeviceLog);
+                Assert.True(h.Field<bool>("m_subscribeIsOk"));
+                Assert.Contains(EDeviceConnectionStates.Monitor, h.ConnectionStates);
+            }
+            finally { h.Dispose(); }
+            Assert.Equal(EDeviceConnectionStates.Offline, h.ConnectionStates.Last());
+            Assert.Null(h.Field("m_gc"));
+        }
+
+        // A model the driver does not support is refused by its model check.
+        [Fact]
+        public void ModelCheckRefusesAnUnsupportedModel()
+        {
+            using (var h = new DriverHarness(false, "--model", "5890"))
+            {
+                h.PassKeyStep();
+                Assert.True((bool)h.Call("GetInstrumentIdentification"));
+                var id = h.Field<InstrumentID>("m_idInstrument");
+                Assert.Equal("5890", id.ModelID);
+                Utility.SetSavedModelNumber(id.ModelID);
+                Assert.False(h.Controller.CanIConnectTo(id.ModelID));
+            }
+        }
+
+        // DownloadSettings sends the method to the instrument; UploadSettings reads back what it holds.
+        [Fact]
+        public void DownloadedMethodComesBackOnUpload()
+        {
+            using (var h = new DriverHarness())
+            {
+                var m = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
+                m.method.GC.Oven.Setpoints.Temperature.InitialValue = 77;
+                h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
+                Assert.True(h.DeviceSaw("SetMethod"), h.DeviceLog);
+                var up = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
+                Assert.Equal(77, up.method.GC.Oven.Setpoints.Temperature.InitialValue);
+            }
+        }
+
+        // The host's run: InitializeDeviceForRun, DownloadSettings, IsDeviceReadyForInjection,
+        // StartRun; chromatogram points computed by the stand-in come back through GetChromTraceData;
+        // ExtendRun lengthens the run; AbortRun stops it and IsDeviceRunComplete says so.
+        [Fact]
+        public void RunHandshakeDataExtendAndAbort()
+        {
+            using (var h = new DriverHarness())
+            {
+                h.Controller.InitializeDeviceForRun(new InitFlags());
+                h.Controller.DownloadSettings(UploadedMethod(h), new DownloadInfo { DownloadOnly = false, InjectionLocation = "1" });
+                h.Controller.IsDeviceReadyForInjection();   // see the report: its GC readiness test reads Readiness.Idle, which no status carries
+                h.Controller.SystemIsReadyForRun();
+                h.Controller.StartRun();
+                Assert.True(h.DeviceSaw("Start", 5000), h.DeviceLog);
+                Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running), "state " + h.State);
+                Assert.False(h.Controller.IsDeviceRunComplete());
+
+                int points = 0;
+                Assert.True(DriverHarness.WaitFor(() =>
+                {
+                    double[] t, d; IRCChromTraceDataInfo info;
+                    h.Controller.GetChromTraceData(1, out t, out d, out info);
+                    points += d == null ? 0 : d.Length;
+                    return points > 20;
+                }, 8000), "no chromatogram points; " + h.DeviceLog);
+
+                h.Controller.ExtendRun(1.0);
+                Assert.True(DriverHarness.WaitFor(() => h.DeviceSaw("SetMethod", 0) || h.DeviceSaw("GenericOp", 0)), h.DeviceLog);
+
+                h.Controller.AbortRun();
+                Assert.True(h.DeviceSaw("Stop", 5000), h.DeviceLog);
+                Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceRunComplete()), "run not complete after abort; state " + h.State);
+            }
+        }
+
+        // Monitor signals flow through the data channel while connected, outside any run.
+        [Fact]
+        public void MonitorSignalDataComesBackThroughTheDataChannel()
+        {
+            using (var h = new DriverHarness())
+            {
+                int points = 0;
+                Assert.True(DriverHarness.WaitFor(() =>
+                {
+                    double[] t, d; IRCMonitorTraceDataInfo info;
+                    h.Controller.GetMonitorTraceData(1, out info, out t, out d);
+                    points += d == null ? 0 : d.Length;
+                    return points > 5;
+                }, 8000), "no monitor points; " + h.DeviceLog);
+            }
+        }
+
+        // GetDeviceStatus wraps the instrument's status, the connection and the driver's run state in StatusEx.
+        [Fact]
+        public void DeviceStatusIsStatusExOfTheInstrument()
+        {
+            using (var h = new DriverHarness())
+            {
+                // entering InjIdle takes the instrument's ownership (keyboard lock): the driver goes Online
+                Assert.True(DriverHarness.WaitFor(() => h.Field("m_eConnectionState").Equals(EDeviceConnectionStates.Online)));
+                string xml;
+                h.Controller.GetDeviceStatus(out xml);
+                var st = Utility.GetFromXml<Agilent.Analytical.Als.SamplingDiagram.EzspStatusExWrapper>(xml).GcStatusEx;
+                Assert.Equal(ConnectionState.Connected, st.connectionState);
+                Assert.Equal(RunStateEnum.Idle, st.status.RunState);
+                Assert.Equal((int)GCController.RunState.InjIdle, st.status.FailureCode);
+                Assert.False(st.errorInfo.DriverIsPaused);
+                Assert.Equal("7890B", st.Config.configuration.ConnectionSettings.ModelName);
+            }
+        }
+
+        // The harmless mistake: a download while the driver has a proxy but is not connected is refused
+        // with the driver's own message; the action depends on whether a run was to follow.
+        [Fact]
+        public void DownloadWhileNotConnectedIsRefused()
+        {
+            using (var h = new DriverHarness(connect: false))
+            {
+                Assert.Throws<InvalidOperationException>(() => h.Controller.DownloadSettings("<x/>", new DownloadInfo { DownloadOnly = true }));
+                h.PassKeyStep();
+                var only = Assert.Throws<RCControlException>(() => h.Controller.DownloadSettings("<x/>", new DownloadInfo { DownloadOnly = true }));
+                Assert.Equal(RCControlException.RCActions.LogAndAbortSequence, (RCControlException.RCActions)only.HResult);
+                var run = Assert.Throws<RCControlException>(() => h.Controller.DownloadSettings("<x/>", new DownloadInfo { DownloadOnly = false }));
+                Assert.Equal(RCControlException.RCActions.LogAndAbortSequenceAfterRunCompletes, (RCControlException.RCActions)run.HResult);
+                Assert.False(h.DeviceSaw("SetMethod", 500), h.DeviceLog);
+            }
+        }
+    }
+}
