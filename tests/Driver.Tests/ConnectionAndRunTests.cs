@@ -72,7 +72,7 @@ namespace Driver.Tests
                 Assert.True(h.DeviceSaw("GetEffectiveConfiguration"), h.DeviceLog);
                 Assert.True(h.DeviceSaw("SubscribeToData"), h.DeviceLog);
                 Assert.True(h.Field<bool>("m_subscribeIsOk"));
-                Assert.Contains(EDeviceConnectionStates.Monitor, h.ConnectionStates);
+                Assert.True(DriverHarness.WaitFor(() => { lock (h.ConnectionStates) return h.ConnectionStates.Contains(EDeviceConnectionStates.Monitor); }), "no Monitor state");
             }
             finally { h.Dispose(); }
             Assert.Equal(EDeviceConnectionStates.Offline, h.ConnectionStates.Last());
@@ -109,7 +109,8 @@ namespace Driver.Tests
             }
         }
 
-        // The host's run: InitializeDeviceForRun, DownloadSettings, IsDeviceReadyForInjection,
+        // The host's run: InitializeDeviceForRun, DownloadSettings to the GC's own injector (the
+        // location the driver offers) prepares the instrument, IsDeviceReadyForInjection answers ready,
         // StartRun; chromatogram points computed by the stand-in come back through GetChromTraceData;
         // ExtendRun lengthens the run; AbortRun stops it and IsDeviceRunComplete says so.
         [Fact]
@@ -118,8 +119,9 @@ namespace Driver.Tests
             using (var h = new DriverHarness())
             {
                 h.Controller.InitializeDeviceForRun(new InitFlags());
-                h.Controller.DownloadSettings(UploadedMethod(h), new DownloadInfo { DownloadOnly = false, InjectionLocation = "1" });
-                h.Controller.IsDeviceReadyForInjection();   // see the report: its GC readiness test reads Readiness.Idle, which no status carries
+                Assert.Equal(EDeviceReadyForInjection.NotReady, h.Controller.IsDeviceReadyForInjection());   // not prepared yet
+                h.Controller.DownloadSettings(UploadedMethod(h), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_INJECTOR" });
+                Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceReadyForInjection() == EDeviceReadyForInjection.Ready), "not ready; state " + h.State + Environment.NewLine + h.DeviceLog);
                 h.Controller.SystemIsReadyForRun();
                 h.Controller.StartRun();
                 Assert.True(h.DeviceSaw("Start", 5000), h.DeviceLog);
