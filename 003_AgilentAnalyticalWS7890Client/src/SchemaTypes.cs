@@ -1104,7 +1104,7 @@ namespace Agilent.Analytical.WS7890.Client {
     [System.SerializableAttribute()]
     public class GetEMFResponse {
         [System.Xml.Serialization.XmlElementAttribute("EMF", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public EMF[] EMF { get; set; }
+        public EMF EMF { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]

@@ -274,12 +274,12 @@ namespace Agilent.Analytical.GC7890.Driver
             if(m_stateDriverContained.RunState == RunState.InjUnknown)
                 return eRejectGCCommand.NotConnected;
 
-            // All three must be idle: the driver in InjIdle, the GC in Standby and the ALS in
-            // Standby. Anything else counts as busy, so GCBusy is reported in preference to
-            // SequenceRunning.
+            // All three must be idle: the driver in InjIdle, the GC in Idle and the ALS in
+            // Idle (as TestRequestOK tests them). Anything else counts as busy, so GCBusy is
+            // reported in preference to SequenceRunning.
             if(m_stateDriverContained.RunState != RunState.InjIdle ||
-               gcState  != RunStateEnum.Standby                    ||
-               alsState != ALSStatusRunState.Standby                 )
+               gcState  != RunStateEnum.Idle                       ||
+               alsState != ALSStatusRunState.Idle                    )
                 return eRejectGCCommand.GCBusy;
 
             if (m_bInASequence)

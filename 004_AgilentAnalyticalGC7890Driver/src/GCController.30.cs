@@ -103,9 +103,9 @@ namespace Agilent.Analytical.GC7890.Driver
                         bInterface = false;
                         bReady = false;
                     }
-                    // Error counts as acceptable GC readiness here; an instrument that is idle but
+                    // Besides Ready, Error counts as acceptable GC readiness here; an instrument
                     // reporting an error can still take an injection.
-                    if (bReady && m_status.Readiness != Readiness.Idle && m_status.Readiness != Readiness.Error)
+                    if (bReady && m_status.Readiness != Readiness.Ready && m_status.Readiness != Readiness.Error)
                     {
                         bGCReadiness = false;
                         bReady = false;
@@ -255,7 +255,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     ReportProgrammingError("IsDeviceReadyForInjection() returning NotReady because m_status is null");
                 }
 
-                // Is GC reporting "idle"...
+                // Is GC reporting "ready"...
                 else if (!bGCReadiness)
                 {
                     tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId,

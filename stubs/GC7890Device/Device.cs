@@ -53,7 +53,7 @@ namespace GC7890Device
         RunStateEnum m_rs = RunStateEnum.Idle, m_rsSent = RunStateEnum.Idle;
         Readiness m_rdSent = Readiness.Ready;
         bool m_hostReady = true, m_sleeping, m_sleepHold;
-        long m_prepDone, m_postRunEnd;
+        long m_runBegins, m_postRunEnd;
         uint m_runs;
         readonly List<Run> m_history = new List<Run>();
         readonly List<LogEntry> m_log = new List<LogEntry>();
@@ -134,8 +134,12 @@ namespace GC7890Device
             H<GetConnectionContextRequest>("GetConnectionContext", _ => Serial + ":" + (++m_context) + ":" + DateTime.UtcNow.Ticks);
             H<object>("GetEffectiveConfiguration", _ => new GC_Configuration
             {
-                // a hydrogen sensor is fitted: its info and calibration are answered below
-                Fixed = new GC_ConfigurationFixed { FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware },
+                // a hydrogen sensor is fitted: its info and calibration are answered below; the two detector
+                // positions are reported as a GC reports them: front FID fitted, back position empty
+                Fixed = new GC_ConfigurationFixed {
+                    Detector = new[] { new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = true, TypeID = DeviceTypeID.Detector_FID } } },
+                                       new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = false, TypeID = DeviceTypeID.Detector_Generic } } } },
+                    FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware },
                     HydrogenSensorPresent = true, HydrogenSensorPresentSpecified = true, ALS = !Als ? null : new GC_ConfigurationFixedALS {
                     Controller = new GC_ConfigurationFixedALSController { Present = true, Model = "G4514A" },
                     FrontInjector = new ALSInjectorInfo { Present = true, Model = "G4513A", SyringeVolume = 10, TurretMaxSamples = 16, CompatibleWithTray = true },
@@ -168,12 +172,20 @@ namespace GC7890Device
             H<object>("GetStatus", _ => Status());
             H<object>("GetStatusA", _ => Status());
             H<Readiness>("SetHostReadiness", r => { m_hostReady = r == Readiness.Ready || r == Readiness.ReadyWithWarnings; Note("host {0}", r); return null; });
+            // Prepare readies the instrument for the next injection: it stays Preparing (and ready) until Start or Stop.
             H<object>("Prepare", _ =>
             {
-                if (m_rs == RunStateEnum.Idle) { m_rs = RunStateEnum.Preparing; m_prepDone = Now + 1000000; }
+                if (m_rs == RunStateEnum.Idle) m_rs = RunStateEnum.Preparing;
                 Note("-> {0}", m_rs); return null;
             });
-            H<StartRequest>("Start", _ => StartRun());
+            // the log line names a blank run's kind (BlankRun ColumnComp1 for a column compensation run)
+            H<StartRequest>("Start", r =>
+            {
+                var o = StartRun();
+                var src = r == null || r.SampleSource == null ? null : r.SampleSource.FirstOrDefault(x => x != null && x.ItemElementName == ItemChoiceType2.BlankRun);
+                if (src != null) m_note += "; BlankRun " + src.Item;
+                return o;
+            });
             H<object>("Stop", _ => StopRun());
             H<object>("Sleep", _ => { if (m_sleepHold) Note("deferred by sleep hold"); else { m_sleeping = true; Note("asleep"); } return null; });
             H<WakeupParameters>("Wakeup", _ => { m_sleeping = false; Note("awake"); return null; });
@@ -181,8 +193,9 @@ namespace GC7890Device
             H<LogRequest>("GetLog", GetLog);
 
             // EMF counters
-            H<_EMF_ID_Type>("GetEMF", id => new GetEMFResponse { EMF = m_emf.Where(e => Matches(e.Id, id)).ToArray() });
-            H<GetEMF_StatusRequestType>("GetEMF_Status", r => m_emf.Skip(r == null ? 0 : Math.Max(0, r.StartIndex)).ToArray());
+            H<_EMF_ID_Type>("GetEMF", id => new GetEMFResponse { EMF = m_emf.FirstOrDefault(e => Matches(e.Id, id)) });
+            // StartIndex is 1-based (the driver asks from 1, then 33, ...)
+            H<GetEMF_StatusRequestType>("GetEMF_Status", r => m_emf.Skip(r == null ? 0 : Math.Max(0, r.StartIndex - 1)).ToArray());
             H<object>("GetEMF_PrimaryCounters", _ => null);
             H<object>("GetEMF_MetaData", _ => null);
             H<EMF_Status>("SetEMF_Status", SetEmfStatus);
@@ -320,12 +333,22 @@ namespace GC7890Device
             return double.IsNaN(result) ? t : result;
         }
 
+        /// <summary>Start (from Idle or Preparing): the instrument is in PreRun for the injection (1.5 s, longer than the
+        /// driver's 1 s status poll), then the run begins (<see cref="Tick"/>).</summary>
         object StartRun()
         {
             if (m_sleeping) throw new Fault("Start refused: the instrument is asleep");
-            if (m_rs == RunStateEnum.Run || m_rs == RunStateEnum.PostRun || m_rs == RunStateEnum.Preparing)
+            if (m_rs == RunStateEnum.PreRun || m_rs == RunStateEnum.Run || m_rs == RunStateEnum.PostRun)
                 throw new Fault("Start refused: instrument is in state " + m_rs);
-            var run = new Run { Start = Now, Minutes = RunMinutes(m_method), Oven = Oven(m_method) };
+            m_rs = RunStateEnum.PreRun;
+            m_runBegins = Now + 1500000;
+            Note("run {0} starting; {1:F2} min", m_runs + 1, RunMinutes(m_method));
+            return null;
+        }
+
+        void BeginRun()
+        {
+            var run = new Run { Start = m_runBegins, Minutes = RunMinutes(m_method), Oven = Oven(m_method) };
             run.End = run.Start + (long)(run.Minutes * 60e6);
             m_history.Add(run);
             if (m_history.Count > 50) m_history.RemoveAt(0);
@@ -333,8 +356,6 @@ namespace GC7890Device
             m_runs++;
             foreach (var e in m_emf.Where(e => e.Id.Type == _EMF_Type.eCounterUInt)) Set(e, e.Value.IntValue + 1);
             AddLog(1, run, 0);
-            Note("run {0} started; {1:F2} min", m_runs, run.Minutes);
-            return null;
         }
 
         object StopRun()
@@ -361,17 +382,17 @@ namespace GC7890Device
         Readiness ComputeReadiness()
         {
             if (m_sleeping || !m_hostReady) return Readiness.NotReady;
-            return m_rs == RunStateEnum.Idle || m_rs == RunStateEnum.PreRun ? Readiness.Ready : Readiness.NotReady;
+            return m_rs == RunStateEnum.Idle || m_rs == RunStateEnum.Preparing ? Readiness.Ready : Readiness.NotReady;
         }
 
-        /// <summary>Advances the run clock (Preparing -> PreRun, Run -> PostRun -> Idle) and posts events on changes.</summary>
+        /// <summary>Advances the run clock (PreRun -> Run -> PostRun -> Idle) and posts events on changes.</summary>
         public void Tick()
         {
             lock (L)
             {
                 long now = Now;
+                if (m_rs == RunStateEnum.PreRun && now >= m_runBegins) BeginRun();
                 var run = m_history.LastOrDefault();
-                if (m_rs == RunStateEnum.Preparing && now >= m_prepDone) m_rs = RunStateEnum.PreRun;
                 if (m_rs == RunStateEnum.Run && run != null && now >= run.End)
                 {
                     m_rs = RunStateEnum.PostRun;
@@ -402,8 +423,9 @@ namespace GC7890Device
                 CumulativeRuns = m_runs,
                 CumulativeUptime = (uint)(Now / 1000000),
                 InstrumentClock = new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset },
-                // no sampler tower is fitted: the ALS part reports idle (the driver reads it on connect and before runs)
-                ALS = new StatusALS { RunState = ALSStatusRunState.Idle, FailureCode = m_alsFault, FrontInjectorPresent = Als, TrayPresent = Als, BCRPresent = Als,
+                // the ALS part (reported with or without a sampler tower; the driver reads it on connect and before runs)
+                // is Idle, and on standby for the injection while the instrument is prepared
+                ALS = new StatusALS { RunState = m_rs == RunStateEnum.Preparing ? ALSStatusRunState.Standby : ALSStatusRunState.Idle, FailureCode = m_alsFault, FrontInjectorPresent = Als, TrayPresent = Als, BCRPresent = Als,
                     // a read takes 1.5 s, then the reader holds the last vial's label (GoodRead)
                     BarcodeStatus = m_barcodeDone < 0 ? BarcodeStatusEnum.Idle : Now < m_barcodeDone ? m_barcodeReading : BarcodeStatusEnum.GoodRead, Barcode = m_lastBarcode },
             };

@@ -245,12 +245,13 @@ namespace Agilent.Analytical.GC7890.Driver.EMFNameSpace
             {
                 if (emf == null || emf.Id == null)
                     continue;
-                string value = (emf.Value == null) ? i18N.Unknown
-                    : emf.Value.IntValueSpecified ? emf.Value.IntValue.ToString()
-                    : emf.Value.DoubleValueSpecified ? emf.Value.DoubleValue.ToString() : i18N.Unknown;
-                m_grid.Rows.Add(new EMFWrapper(emf).ToString(), value,
-                    (emf.WarningThreshold == null) ? string.Empty : emf.WarningThreshold.Value.ToString(),
-                    (emf.ErrorThreshold == null) ? string.Empty : emf.ErrorThreshold.Value.ToString());
+                // the counter and its two thresholds are shown alike: the int or double the EMFValue holds
+                Func<EMFValue, string> text = v => (v == null) ? i18N.Unknown
+                    : v.IntValueSpecified ? v.IntValue.ToString()
+                    : v.DoubleValueSpecified ? v.DoubleValue.ToString() : i18N.Unknown;
+                m_grid.Rows.Add(new EMFWrapper(emf).ToString(), text(emf.Value),
+                    (emf.WarningThreshold == null) ? string.Empty : text(emf.WarningThreshold.Value),
+                    (emf.ErrorThreshold == null) ? string.Empty : text(emf.ErrorThreshold.Value));
             }
         }
     }
