@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -204,6 +205,25 @@ class DriverDataStore
     }
 }
 
+/// <summary>The driver's error trace (its TraceSource "GCController"), written to the log pane as a host's
+/// trace configuration would; a line the driver repeats (it retries every few seconds) is shown once.</summary>
+class PaneTraceListener : TraceListener
+{
+    readonly HostForm m_host;
+    readonly HashSet<string> m_seen = new HashSet<string>();
+    public PaneTraceListener(HostForm host) { m_host = host; Filter = new EventTypeFilter(SourceLevels.Error); }
+    public override void Write(string message) { }
+    public override void WriteLine(string message) { }
+    public override void TraceEvent(TraceEventCache c, string source, TraceEventType type, int id, string format, params object[] args)
+    {
+        TraceEvent(c, source, type, id, args == null || args.Length == 0 ? format : string.Format(format, args));
+    }
+    public override void TraceEvent(TraceEventCache c, string source, TraceEventType type, int id, string message)
+    {
+        if (Filter.ShouldTrace(c, source, type, id, message, null, null, null)) lock (m_seen) if (m_seen.Add(message)) m_host.Log("Driver trace (" + type + "): " + message);
+    }
+}
+
 // ---------------------------------------------------------------------------------------------
 // The host window
 // ---------------------------------------------------------------------------------------------
@@ -296,6 +316,8 @@ class HostForm : Form
         {
             m_controller = new GCController(); m_configIF = new RCConfigIF(); m_processIF = new RCProcessIF();
         }
+        GCController.tracer.Switch.Level = SourceLevels.Error;
+        GCController.tracer.Listeners.Add(new PaneTraceListener(this));
         Log("Driver loaded: " + m_controller.GetType().Name + ", " + m_configIF.GetType().Name + ", " + m_processIF.GetType().Name + " (model " + m_model + ")");
 
         IRCControlIFBaseEvents ev = m_controller;
@@ -320,7 +342,8 @@ class HostForm : Form
         m_processIF.DirectControl += DirectControl;
 
         string path = Path.Combine(m_folder, "InstrumentConfig.xml");
-        SetConfig(File.Exists(path) ? File.ReadAllText(path) : InitialConfig(), false);
+        if (File.Exists(path)) SetConfig(File.ReadAllText(path), false);
+        else NewConfig();
 
         BuildMenus();
         BuildItems();
@@ -329,14 +352,22 @@ class HostForm : Form
         if (Setting("ConnectAtStart", "true") == "true") Connect();
     }
 
-    /// <summary>The configuration a host keeps for a new instrument: its model and address only; the rest
-    /// comes from the instrument once connected.</summary>
-    string InitialConfig()
+    /// <summary>A new instrument: the driver's own default configuration. Its configuration interface makes one up
+    /// when handed "?" (it asks which parts the GC has); the host adds the instrument's model and address it was set
+    /// up with, and keeps the result until the configuration screen saves another.</summary>
+    void NewConfig()
     {
-        var m = new GCContextualMethod();
-        m.configuration = new GCConnectionConfiguration();
-        m.configuration.ConnectionSettings = new ConnectionSettings { TypeOfConnection = ConnectionType.LAN, ConnectionSpecification = m_address, ModelName = m_model, GCName = "GC7890Host" };
-        return GCUtility.PutToXml(m);
+        string xml = null;
+        Try("New configuration", () =>
+        {
+            m_configIF.SetConfigSettings("?");
+            m_configIF.GetDefaultConfigSettings(out xml);
+            var m = GCUtility.GetFromXml<GCContextualMethod>(xml);
+            m.configuration.ConnectionSettings = new ConnectionSettings { TypeOfConnection = ConnectionType.LAN, ConnectionSpecification = m_address, ModelName = m_model, GCName = "GC7890Host" };
+            xml = GCUtility.PutToXml(m);
+        });
+        SetConfig(xml, true);
+        Log("Default configuration of the driver: " + Short(xml));
     }
 
     /// <summary>Hands a configuration to every part of the driver, as the host does after a change.</summary>
@@ -481,15 +512,19 @@ class HostForm : Form
         }) { IsBackground = true, Name = what }.Start();
     }
 
+    ConnectionInfo Info() { return new ConnectionInfo { Type = "TCPIP", Address = m_address, Details = "", SharedPort = false }; }
+
+    /// <summary>Brings the instrument online; when the driver refuses, the host terminates it again (which also
+    /// ends its retries), so a later Connect starts afresh.</summary>
     void Connect()
     {
         m_connectTried = true;
-        var info = new ConnectionInfo { Type = "TCPIP", Address = m_address, Details = "", SharedPort = false };
         Background("Connect to " + m_address, () =>
         {
             m_controller.SetConfigSettings(m_config);
-            m_controller.SetConnectionInfo(info);
-            m_controller.InitializeDevice();
+            m_controller.SetConnectionInfo(Info());
+            try { m_controller.InitializeDevice(); }
+            catch { Try("TerminateDevice", () => m_controller.TerminateDevice()); throw; }
         });
     }
 
@@ -573,6 +608,7 @@ class HostForm : Form
     void BuildMenus()
     {
         var driver = new ToolStripMenuItem("&Driver");
+        driver.DropDownItems.Add("New configuration", null, (s, e) => NewConfig());
         driver.DropDownItems.Add("Connect", null, (s, e) => Connect());
         driver.DropDownItems.Add("Disconnect", null, (s, e) => Background("Disconnect", () => m_controller.TerminateDevice()));
         driver.DropDownItems.Add("Download method", null, (s, e) => Download(false));
@@ -671,6 +707,7 @@ class HostForm : Form
             Log("Configuration taken: " + Short(xml));
         }));
         Try("Configuration screen SetConfigSettings", () => ui.SetConfigSettings(m_config));
+        Try("Configuration screen SetConnectionInfo", () => ui.SetConnectionInfo(Info()));
     }
 
     void OpenMethod()
