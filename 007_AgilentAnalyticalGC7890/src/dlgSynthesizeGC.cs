@@ -42,7 +42,12 @@ namespace Agilent.Analytical.GC7890
                     Fixed = new GC_ConfigurationFixed()
                     {
                         Inlet = new GC_ConfigurationFixedInlet[] { dlg.Inlet(0), dlg.Inlet(1) },
-                        Detector = new GC_ConfigurationFixedDetector[] { dlg.Detector(2), dlg.Detector(3) },
+                        // every position a GC reports, as the status items read them: two inlets, four
+                        // detectors (front, back, aux 1, aux 2), an aux heater, an APC and a PCM
+                        Detector = new GC_ConfigurationFixedDetector[] { dlg.Detector(2), dlg.Detector(3), Unfitted(), Unfitted() },
+                        AuxHeater = new HeaterFixedInfo[] { new HeaterFixedInfo() },
+                        APC = new PoP_DeviceInfo[] { new PoP_DeviceInfo() },
+                        PCM = new GC_ConfigurationFixedPCM[] { new GC_ConfigurationFixedPCM() { EPC = new PoP_DeviceInfo() } },
                         ALS = new GC_ConfigurationFixedALS() { FrontInjector = dlg.Injector(4), BackInjector = dlg.Injector(5), Tray = new GC_ConfigurationFixedALSTray() },
                     },
                     Variable = new VariableConfiguration(),
@@ -59,6 +64,11 @@ namespace Agilent.Analytical.GC7890
         private GC_ConfigurationFixedDetector Detector(int item)
         {
             return new GC_ConfigurationFixedDetector() { Signal = new PoP_DeviceInfo[] { new PoP_DeviceInfo() { ConfiguredForGC = m_parts.GetItemChecked(item), TypeID = DeviceTypeID.Detector_FID } } };
+        }
+
+        private static GC_ConfigurationFixedDetector Unfitted()
+        {
+            return new GC_ConfigurationFixedDetector() { Signal = new PoP_DeviceInfo[] { new PoP_DeviceInfo() } };
         }
 
         private ALSInjectorInfo Injector(int item)

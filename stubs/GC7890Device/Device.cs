@@ -86,6 +86,7 @@ namespace GC7890Device
 
         long Now { get { return m_clock.ElapsedTicks * 1000000L / Stopwatch.Frequency; } }
         static RunningTime RT(long us) { return new RunningTime { TotalMicroseconds = us }; }
+        static GC_ConfigurationFixedDetector Empty() { return new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo() } }; }
         static uint UnixNow { get { return (uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; } }
 
         public bool Answers(string op) { return m_h.ContainsKey(op); }
@@ -134,11 +135,15 @@ namespace GC7890Device
             H<GetConnectionContextRequest>("GetConnectionContext", _ => Serial + ":" + (++m_context) + ":" + DateTime.UtcNow.Ticks);
             H<object>("GetEffectiveConfiguration", _ => new GC_Configuration
             {
-                // a hydrogen sensor is fitted: its info and calibration are answered below; the two detector
-                // positions are reported as a GC reports them: front FID fitted, back position empty
+                // a hydrogen sensor is fitted: its info and calibration are answered below; every position is
+                // reported as a GC reports it: front inlet and front FID fitted, the other inlet, detector
+                // (back, aux 1, aux 2), aux heater, APC and PCM positions empty
                 Fixed = new GC_ConfigurationFixed {
+                    Inlet = new[] { new GC_ConfigurationFixedInlet { ConfiguredForGC = true, TypeID = DeviceTypeID.Inlet_7890_SS }, new GC_ConfigurationFixedInlet() },
                     Detector = new[] { new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = true, TypeID = DeviceTypeID.Detector_FID } } },
-                                       new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = false, TypeID = DeviceTypeID.Detector_Generic } } } },
+                                       Empty(), Empty(), Empty() },
+                    AuxHeater = new[] { new HeaterFixedInfo() }, APC = new[] { new PoP_DeviceInfo() },
+                    PCM = new[] { new GC_ConfigurationFixedPCM { EPC = new PoP_DeviceInfo() } },
                     FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware },
                     HydrogenSensorPresent = true, HydrogenSensorPresentSpecified = true, ALS = !Als ? null : new GC_ConfigurationFixedALS {
                     Controller = new GC_ConfigurationFixedALSController { Present = true, Model = "G4514A" },
