@@ -1136,7 +1136,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			}
 
 			ControlRequestItem CRItem = new ControlRequestItem();
-			CRItem.Type = ControlRequestItemType.GET_CONFIG;
+			CRItem.Type = ControlRequestItemType.GetConfig;
 			string xmlQuery = Utility.PutToXml(CRItem);
 
 			// The request XML is flattened to one line only when Information tracing is on, so the
@@ -1372,7 +1372,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					return;
 				}
 
-				if (cri != null && cri.Type == ControlResponseItemType.GET_CONFIG && !string.IsNullOrEmpty(cri.Response))
+				if (cri != null && cri.Type == ControlResponseItemType.GetConfig && !string.IsNullOrEmpty(cri.Response))
 				{
 					tsGC.TraceEvent(System.Diagnostics.TraceEventType.Verbose, 1, "...GetConfig request will update the Config in RCConfigUI with {{{0}}}", cri.Response);
 					// Already on the UI thread here, so SetConfigSettings runs its body directly.
@@ -1532,7 +1532,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					tsGC.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "...m_bSetConnectionInfo: m_connectConfig.ConnectionSettings.ConnectionSpecification={{{0}}}", m_gcConfig.configuration.ConnectionSettings.ConnectionSpecification);
 				}
 				ControlRequestItem cri = new ControlRequestItem();
-				cri.Type = ControlRequestItemType.GET_CONFIG;
+				cri.Type = ControlRequestItemType.GetConfig;
 				cri.ParamsXml = Utility.PutToXml(ic);
 				string xmlQuery = Utility.PutToXml(cri);
 

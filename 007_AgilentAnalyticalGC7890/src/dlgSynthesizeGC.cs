@@ -6,7 +6,7 @@ namespace Agilent.Analytical.GC7890
     /// <summary>
     /// Makes up a GC configuration without an instrument: the user ticks the parts the GC has
     /// (split/splitless inlets, flame ionization detectors, injectors) and gets a contextual method
-    /// whose fixed configuration holds them.
+    /// whose fixed configuration holds them, with a default method for them.
     /// </summary>
     public class dlgSynthesizeGC : Form
     {
@@ -52,6 +52,13 @@ namespace Agilent.Analytical.GC7890
                     },
                     Variable = new VariableConfiguration(),
                 };
+                // the made-up GC's default method: the main setpoints of the oven and the ticked parts
+                gc.method = new Method() { GC = new MethodGC()
+                {
+                    Oven = new OvenMethod() { Setpoints = new OvenMethodSetpoints() { Temperature = new RampControl() { InitialValue = 50, InitialHoldTime = 0.5, PostRunValue = 50, Ramp = new RampSpec[] { new RampSpec() { Rate = 40, Next = 130, HoldTime = 0.5 } } } } },
+                    Inlet = new InletMethod[] { dlg.InletMethod(0), dlg.InletMethod(1) },
+                    Detector = new DetectorMethod[] { dlg.DetectorMethod(2), dlg.DetectorMethod(3) },
+                } };
                 return gc;
             }
         }
@@ -59,6 +66,16 @@ namespace Agilent.Analytical.GC7890
         private GC_ConfigurationFixedInlet Inlet(int item)
         {
             return new GC_ConfigurationFixedInlet() { ConfiguredForGC = m_parts.GetItemChecked(item), TypeID = DeviceTypeID.Inlet_7890_SS };
+        }
+
+        private InletMethod InletMethod(int item)
+        {
+            return !m_parts.GetItemChecked(item) ? null : new InletMethod() { Setpoints = new InletMethodSetpoints() { Temperature = new RampControl() { InitialValue = 250 }, SeptumPurgeFlow = 3 } };
+        }
+
+        private DetectorMethod DetectorMethod(int item)
+        {
+            return !m_parts.GetItemChecked(item) ? null : new DetectorMethod() { Setpoints = new DetectorMethodSetpoints() { Heater = OnOffState.On, Temperature = 300, FuelFlow = 30 } };
         }
 
         private GC_ConfigurationFixedDetector Detector(int item)

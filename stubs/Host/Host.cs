@@ -388,7 +388,7 @@ class HostForm : Form
     bool Try(string what, Action a)
     {
         try { a(); return true; }
-        catch (Exception ex) { Log(what + " failed: " + ex.GetType().Name + ": " + ex.Message); return false; }
+        catch (Exception ex) { Log(what + " failed: " + ex.GetType().Name + ": " + ex.Message); Console.Error.WriteLine(what + ": " + ex); return false; }
     }
 
     // ---- DriverRequest answers (simple defaults) -----------------------------------------------
