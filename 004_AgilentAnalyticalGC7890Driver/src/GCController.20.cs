@@ -245,6 +245,11 @@ namespace Agilent.Analytical.GC7890.Driver
                         case ItemChoiceType2.Immediate:
                             break;
 
+                        // CreateStartRequest fills the slots no injector claims with the default
+                        // location (vial 0): nothing to check.
+                        case ItemChoiceType2.ALSDefaultLocation:
+                            break;
+
                         case ItemChoiceType2.GasSamplingValve:
                             if (itemValue is int)
                             {

@@ -31,6 +31,14 @@ namespace GC7890Device
         // --als: a sampler is fitted (front tower with a 16-vial turret, a 150-vial tray with a barcode reader)
         public bool Als;
 
+        /// <summary>--als: the sampler is fitted; its user configuration (a 10 uL front syringe) and the method's sampler part come with it.</summary>
+        public void FitSampler()
+        {
+            Als = true;
+            m_userConfig.ALS = new VariableConfigurationALS { FrontInjector = new ALSInjectorVariableInfo { SyringeVolume = 10, SyringeVolumeSpecified = true } };
+            m_method.Sampler = new ALSControl { FrontInjector = new ALSInjectorControl(), Tray = new ALSTrayControl() };
+        }
+
         sealed class Run { public long Start, End; public double Minutes; public RampControl Oven; }
 
         readonly object L = new object();
@@ -105,6 +113,11 @@ namespace GC7890Device
         }
 
         int m_alsFault;
+        // the sampler's injection cycle (--als, a Start with a tray or turret vial): positioned (SampleTemperingWait),
+        // PrepareSamples -> SampleTempering, then Standby until ContinueInjection starts the run; the injection is
+        // done (InjectIdle) when the run begins, and the tower is Idle again 1.5 s later. null: no cycle under way.
+        ALSStatusRunState? m_alsRs;
+        long m_alsNext;
 
         /// <summary>A hardware happening read from stdin: "als-fault N" (the sampler reports failure code N; 0 clears it).</summary>
         public void Happen(string line)
@@ -186,6 +199,15 @@ namespace GC7890Device
             // the log line names a blank run's kind (BlankRun ColumnComp1 for a column compensation run)
             H<StartRequest>("Start", r =>
             {
+                if (Als && r != null && r.SampleSource != null && r.SampleSource.Any(x => x != null && (x.ItemElementName == ItemChoiceType2.TrayLocation || x.ItemElementName == ItemChoiceType2.TurretLocation)))
+                {
+                    // a sampler injection: the tower positions first; during a run this is the overlapped next injection
+                    bool overlapped = m_rs == RunStateEnum.PreRun || m_rs == RunStateEnum.Run || m_rs == RunStateEnum.PostRun;
+                    if (!overlapped) m_rs = RunStateEnum.Preparing;
+                    m_alsRs = ALSStatusRunState.SampleTemperingWait;
+                    Note("sampler positioned{0}", overlapped ? " for the overlapped next injection" : "");
+                    return null;
+                }
                 var o = StartRun();
                 var src = r == null || r.SampleSource == null ? null : r.SampleSource.FirstOrDefault(x => x != null && x.ItemElementName == ItemChoiceType2.BlankRun);
                 if (src != null) m_note += "; BlankRun " + src.Item;
@@ -277,13 +299,13 @@ namespace GC7890Device
             H<SetInjectionSource>("SetInjectionSource", s => { m_injectionSource = s == null ? null : s.InjectionSource; Note("{0}", m_injectionSource); return true; });
             H<NPDBeadAdjustment>("AdjustNPDBead", a => { Note("{0} detector", a == null ? "?" : a.Position.ToString()); return null; });
 
-            // autosampler requests: recorded; the stand-in has no sampler tower, so nothing moves
+            // autosampler prep requests: recorded; nothing moves
             foreach (var op in new[] { "AlsPrepFront", "AlsPrepBack", "AlsPrepTray" })
             { string side = op.Substring(7); H<string>(op, s => { m_alsPrep[side] = s; Note("{0}", s); return null; }); }
             H<object>("AlsStop", _ => { m_alsPrep.Clear(); return null; });
-            H<object>("PrepareSamples", _ => null);
+            H<object>("PrepareSamples", _ => { if (m_alsRs == ALSStatusRunState.SampleTemperingWait) { m_alsRs = ALSStatusRunState.SampleTempering; m_alsNext = Now + 1500000; } return null; });
             H<object>("MSSPrepareSamples", _ => null);
-            H<ContinueInjectionRequest>("ContinueInjection", _ => null);
+            H<ContinueInjectionRequest>("ContinueInjection", _ => { if (m_alsRs != null && m_rs == RunStateEnum.Preparing) { StartRun(); m_alsRs = ALSStatusRunState.Active; } return null; });
             H<BarcodeVialRequest>("BarcodeVial", r => { m_lastBarcode = r == null ? "" : "VIAL" + r.VialNumber.ToString("D3"); m_barcodeDone = Now + 1500000; m_barcodeReading = BarcodeStatusEnum.InProgress; return null; });
             H<ReadBarcodeRequest>("ReadBarcode", _ => { m_barcodeDone = Now + 1500000; m_barcodeReading = BarcodeStatusEnum.Busy; return m_lastBarcode; });
             H<string>("GenericOp", s => { throw new Fault("GenericOp: no generic operations on the stand-in"); });
@@ -358,6 +380,7 @@ namespace GC7890Device
             m_history.Add(run);
             if (m_history.Count > 50) m_history.RemoveAt(0);
             m_rs = RunStateEnum.Run;
+            if (m_alsRs == ALSStatusRunState.Active) { m_alsRs = ALSStatusRunState.InjectIdle; m_alsNext = m_runBegins + 1500000; }
             m_runs++;
             foreach (var e in m_emf.Where(e => e.Id.Type == _EMF_Type.eCounterUInt)) Set(e, e.Value.IntValue + 1);
             AddLog(1, run, 0);
@@ -368,6 +391,7 @@ namespace GC7890Device
             var run = m_history.LastOrDefault();
             if (m_rs == RunStateEnum.Run && run != null) { run.End = Now; AddLog(3, run, 1); }
             m_rs = RunStateEnum.Idle;
+            m_alsRs = null;
             Note("-> Idle");
             return null;
         }
@@ -406,6 +430,8 @@ namespace GC7890Device
                     AddLog(2, run, 0);
                 }
                 if (m_rs == RunStateEnum.PostRun && now >= m_postRunEnd) m_rs = RunStateEnum.Idle;
+                if (m_alsRs == ALSStatusRunState.SampleTempering && now >= m_alsNext) m_alsRs = ALSStatusRunState.Standby;
+                if (m_alsRs == ALSStatusRunState.InjectIdle && now >= m_alsNext) m_alsRs = null;
                 Readiness rd = ComputeReadiness();
                 if (m_rs != m_rsSent) { Post(EventRunStateChanged, (int)m_rs, (int)m_rsSent, m_rs.ToString(), m_rsSent.ToString()); m_rsSent = m_rs; }
                 if (rd != m_rdSent) { Post(EventReadinessChanged, (int)rd, (int)m_rdSent, rd.ToString(), m_rdSent.ToString()); m_rdSent = rd; }
@@ -430,7 +456,7 @@ namespace GC7890Device
                 InstrumentClock = new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset },
                 // the ALS part (reported with or without a sampler tower; the driver reads it on connect and before runs)
                 // is Idle, and on standby for the injection while the instrument is prepared
-                ALS = new StatusALS { RunState = m_rs == RunStateEnum.Preparing ? ALSStatusRunState.Standby : ALSStatusRunState.Idle, FailureCode = m_alsFault, FrontInjectorPresent = Als, TrayPresent = Als, BCRPresent = Als,
+                ALS = new StatusALS { RunState = m_alsRs ?? (m_rs == RunStateEnum.Preparing ? ALSStatusRunState.Standby : ALSStatusRunState.Idle), FailureCode = m_alsFault, FrontInjectorPresent = Als, TrayPresent = Als, BCRPresent = Als,
                     // a read takes 1.5 s, then the reader holds the last vial's label (GoodRead)
                     BarcodeStatus = m_barcodeDone < 0 ? BarcodeStatusEnum.Idle : Now < m_barcodeDone ? m_barcodeReading : BarcodeStatusEnum.GoodRead, Barcode = m_lastBarcode },
             };

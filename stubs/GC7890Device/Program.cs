@@ -44,7 +44,7 @@ namespace GC7890Device
                     case "--firmware": dev.Firmware = args[++i]; break;
                     case "--serial": dev.Serial = args[++i]; break;
                     case "--exit-on-stdin-eof": stdinEof = true; break;
-                    case "--als": dev.Als = true; break;
+                    case "--als": dev.FitSampler(); break;
                     default:
                         if (!int.TryParse(args[i], out port) || port < 1 || port > 65535)
                         {
