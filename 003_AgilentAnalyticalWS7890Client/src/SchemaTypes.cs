@@ -376,7 +376,6 @@ namespace Agilent.Analytical.WS7890.Client {
         Ready,
         NotReady,
         ReadyWithWarnings,
-        Idle,
         Offline,
         Error,
         No,

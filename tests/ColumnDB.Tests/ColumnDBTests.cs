@@ -50,15 +50,27 @@ namespace ColumnDB.Tests
             Assert.Null(column.AuxSegments);
         }
 
-        [Fact]
-        public void HoldupCalibrationLengthensColumnForLongerHoldup()
+        // a 30 m column as the driver describes it (calculated = nominal until calibrated), calibrated by
+        // length at 50 C and 100 kPa with helium
+        static ColumnDescription ThirtyMetreColumn()
         {
             var info = ColumnDescription.MakeDefaultColumn();
             info.NominalLength = 30;
             info.CalculatedLength = 30;
             info.CalculatedDiameter = info.NominalDiameter;
-            var conditions = new CalibrationConditions(50, 100000, 0, false, GasType.Helium);
-            using (var dlg = MakeDialog<ColCalHoldup>(CalibrationModeID.LENGTH_ONLY, info, conditions))
+            return info;
+        }
+
+        static ColCalHoldup MakeHoldupDialog(ColumnDescription info)
+        {
+            return MakeDialog<ColCalHoldup>(CalibrationModeID.LENGTH_ONLY, info, new CalibrationConditions(50, 100000, 0, false, GasType.Helium));
+        }
+
+        [Fact]
+        public void HoldupCalibrationLengthensColumnForLongerHoldup()
+        {
+            var info = ThirtyMetreColumn();
+            using (var dlg = MakeHoldupDialog(info))
             {
                 var qp = Field<QuantityProvider>(dlg, "qtyProvider");
                 var tbHoldUp = Field<TextBox>(dlg, "tbHoldUpTime");
@@ -76,12 +88,8 @@ namespace ColumnDB.Tests
         [Fact]
         public void HoldupCalibrationBeyondLimitsDisablesOk()
         {
-            var info = ColumnDescription.MakeDefaultColumn();
-            info.NominalLength = 30;
-            info.CalculatedLength = 30;
-            info.CalculatedDiameter = info.NominalDiameter;
-            var conditions = new CalibrationConditions(50, 100000, 0, false, GasType.Helium);
-            using (var dlg = MakeDialog<ColCalHoldup>(CalibrationModeID.LENGTH_ONLY, info, conditions))
+            var info = ThirtyMetreColumn();
+            using (var dlg = MakeHoldupDialog(info))
             {
                 var qp = Field<QuantityProvider>(dlg, "qtyProvider");
                 var tbHoldUp = Field<TextBox>(dlg, "tbHoldUpTime");
