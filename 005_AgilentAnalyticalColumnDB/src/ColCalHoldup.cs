@@ -236,11 +236,6 @@ namespace Agilent.Analytical.ColumnDB
                 m_newDiameter = m_colInfo.CalculatedDiameter;
                 m_newLength = m_colInfo.CalculatedLength;
 
-                // There is no pressure drop, and our techniques fail,
-                // so we bail out. This calculation not allowed to change the nominal values.
-                if (Agilent.Analytical.UIShared.QPInfo.ApproximatelyEqual(Pin, Pout))
-                    return;
-
                 // An empty or zero holdup entry is seeded with the predicted value, so the first
                 // pass calibrates to the current dimensions.
                 double holdupTime = qtyProvider.GetRawValue(tbHoldUpTime);
@@ -262,6 +257,11 @@ namespace Agilent.Analytical.ColumnDB
                 // For display, at the end we want confirmation of the resulting value.
                 CalculationTable[Calculated.Index, (int)CalcRow.Holdup].Value
                     = Agilent.Analytical.UIShared.Units.RawToFormat(holdupTime, Agilent.Analytical.UIShared.UnitsTypes.Time, true);
+
+                // There is no pressure drop, and our techniques fail,
+                // so we bail out. This calculation not allowed to change the nominal values.
+                if (Agilent.Analytical.UIShared.QPInfo.ApproximatelyEqual(Pin, Pout))
+                    return;
 
                 // Solves for only the dimension chosen by the mode, starting from the stored
                 // calibrated values and updating the results in place.

@@ -51,7 +51,7 @@ namespace Agilent.Analytical.UIShared
         static double HoldupFactor(double pIn, double pOut, double t, GasType gas)
         {
             double a = pIn * pIn - pOut * pOut;
-            if (a == 0.0) return double.PositiveInfinity; // no pressure drop, no flow: the holdup grows without bound
+            if (a == 0.0) return 0.0; // no pressure drop, no flow: no holdup time (0, as an empty holdup entry)
             return 128.0 * Viscosity(gas, t) * (pIn * pIn * pIn - pOut * pOut * pOut) / (3.0 * a * a);
         }
 

@@ -61,9 +61,9 @@ namespace ColumnDB.Tests
             return info;
         }
 
-        static ColCalHoldup MakeHoldupDialog(ColumnDescription info)
+        static ColCalHoldup MakeHoldupDialog(ColumnDescription info, double inletPressure = 100000)
         {
-            return MakeDialog<ColCalHoldup>(CalibrationModeID.LENGTH_ONLY, info, new CalibrationConditions(50, 100000, 0, false, GasType.Helium));
+            return MakeDialog<ColCalHoldup>(CalibrationModeID.LENGTH_ONLY, info, new CalibrationConditions(50, inletPressure, 0, false, GasType.Helium));
         }
 
         [Fact]
@@ -83,6 +83,19 @@ namespace ColumnDB.Tests
             }
             Assert.InRange(info.CalculatedLength, 30.1, 30.2); // holdup grows with the square of the length
             Assert.Equal(30, info.NominalLength);
+        }
+
+        // No pressure drop: no holdup is predicted (0 is shown) and OK keeps the column as it was.
+        [Fact]
+        public void HoldupCalibrationWithoutPressureDropKeepsTheColumn()
+        {
+            var info = ThirtyMetreColumn();
+            using (var dlg = MakeHoldupDialog(info, 0))
+            {
+                Assert.Equal("0", Field<TextBox>(dlg, "tbHoldUpTime").Text);
+                Invoke(dlg, "btnOk_Click", dlg, EventArgs.Empty);
+            }
+            Assert.Equal(30, info.CalculatedLength);
         }
 
         [Fact]

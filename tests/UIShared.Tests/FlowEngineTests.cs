@@ -33,8 +33,8 @@ namespace UIShared.Tests
             Assert.Equal(1.17729, FlowEngine.ColumnHoldup(Pin, -FlowEngine.PNTP, T, L, Dc, 0.0, GasType.Helium), 4);
             // A 0.25 um film leaves a 249.5 um gas channel: 1.84233 * (250/249.5)^2 = 1.84972 min.
             Assert.Equal(1.84972, FlowEngine.ColumnHoldup(Pin, 0.0, T, L, Dc, 0.25e-6, GasType.Helium), 4);
-            // No pressure drop, no flow: the holdup time is unbounded.
-            Assert.Equal(double.PositiveInfinity, FlowEngine.ColumnHoldup(Pin, Pin, T, L, Dc, 0.0, GasType.Helium));
+            // No pressure drop, no flow: no holdup time (0).
+            Assert.Equal(0.0, FlowEngine.ColumnHoldup(Pin, Pin, T, L, Dc, 0.0, GasType.Helium));
         }
 
         [Fact]
