@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.Analytical.UIShared;
@@ -86,6 +87,40 @@ namespace UIShared.Tests
                 Assert.False(qp.AreOK());
                 Assert.Equal(250000.0, qp.GetRawValue(tb), 6);
             }
+        }
+
+        // The liner Create: "abc" as the volume gives the dialog's own message and the dialog stays
+        // open with the entries; a number then closes it with OK and the values.
+        [Fact]
+        public void InputDialogKeepsTheEntriesAfterNotANumber()
+        {
+            var items = new[] { new InputDialogBox.Item { Caption = "Part" },
+                new InputDialogBox.Item { Caption = "Volume", Unit = UnitsTypes.E_Microliters, MinValue = 50, MaxValue = 1000, NumericValue = 500 } };
+            int step = 0; string message = null, keptPart = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    var dlg = f as InputDialogBox;
+                    if (dlg == null && step == 1) { message = f.Text; step = 2; f.Close(); return; }
+                    if (dlg == null || step == 1 || step == 3) continue;
+                    var boxes = (TextBox[])typeof(InputDialogBox).GetField("m_boxes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                    if (step == 0) { boxes[0].Text = "LIN-NEW"; boxes[1].Text = "abc"; }
+                    else { keptPart = boxes[0].Text; boxes[1].Text = "600"; }
+                    step++;
+                    dlg.BeginInvoke(new Action(((Button)dlg.AcceptButton).PerformClick)); // OK, as the user clicks it
+                    return;
+                }
+            };
+            timer.Start();
+            DialogResult result;
+            try { result = InputDialogBox.GetValues("New liner", "Enter the part", items); } finally { timer.Dispose(); }
+            Assert.NotNull(message);
+            Assert.Equal("LIN-NEW", keptPart);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(600, items[1].NumericValue);
+            Assert.Equal("LIN-NEW", items[0].TextValue);
         }
 
         // 010's column editor names the grid rows with these; they come from the embedded i18N.resx.
