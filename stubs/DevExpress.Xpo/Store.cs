@@ -126,7 +126,9 @@ namespace DevExpress.Xpo.DB
                 while (r.Read())
                 {
                     var row = new object[m.Members.Count];
-                    for (int i = 0; i < row.Length; i++) row[i] = r.IsDBNull(i) ? null : r.GetValue(i);
+                    // REAL is read as a double: Mono's provider gives a REAL column's value as a float
+                    for (int i = 0; i < row.Length; i++)
+                        row[i] = r.IsDBNull(i) ? null : m.Members[i].SqlType == "REAL" ? r.GetDouble(i) : r.GetValue(i);
                     rows.Add(row);
                 }
             return rows;

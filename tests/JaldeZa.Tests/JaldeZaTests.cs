@@ -43,6 +43,17 @@ namespace JaldeZa.Tests
             Assert.Null(Column.RetrieveColumn("no-such-part", "SN3", "GC1", 2));
         }
 
+        // A 0.32 mm column, saved and read anew, comes back exactly (not at single precision).
+        [Fact]
+        public void SavedColumnDiameterReadsBackExactly()
+        {
+            Column.RetrieveColumn("COL-30-320", "SN1", "GC1", 1);
+            DBAccess.Disconnect();
+            var column = Column.GetInventoryColumn("SN1");
+            Assert.Equal(320e-6, column.NominalDiameter);
+            Assert.Equal(320e-6, column.ActualDiameter);
+        }
+
         [Fact]
         public void UpdateEMFinDBChecksSerialGcAndLocation()
         {
