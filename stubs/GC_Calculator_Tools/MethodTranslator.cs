@@ -13,8 +13,8 @@ namespace GC_Calculator_Tools
         public class Model
         {
             public object Tag;
-            /// <summary>m, um, um.</summary>
-            public double Length = 30, Diameter = 250, FilmThickness = 0.25;
+            /// <summary>m, m, m (as the caller's column data holds them).</summary>
+            public double Length = 30, Diameter = 250e-6, FilmThickness = 0.25e-6;
             public double PhaseRatio = 250;
             /// <summary>Head pressure, Pa gauge.</summary>
             public double InletPressure;
@@ -31,7 +31,7 @@ namespace GC_Calculator_Tools
 
             internal void Evaluate()
             {
-                var c = Gc.Tube(Length, Diameter, FilmThickness, InletPressure + Gc.Patm, OutletPressureAbs, Gc.GasIndex(Gas),
+                var c = Gc.Tube(Length, Diameter * 1e6, FilmThickness * 1e6, InletPressure + Gc.Patm, OutletPressureAbs, Gc.GasIndex(Gas),
                     Gc.Num(TemperatureProgram, "InitialValue"));
                 Flow = c.Flow; Velocity = c.Velocity; HoldupTime = c.Holdup;
             }
@@ -41,7 +41,7 @@ namespace GC_Calculator_Tools
         readonly ComboBox cGas, cOutlet;
         readonly Label oOrig, oPress, oFlow, oHold, oGain, oProg, oWarn;
         Model orig, calc;
-        double len = 30, diam = 250, film = 0.25;
+        double len = 30, diam = 250e-6, film = 0.25e-6; // m
         int gas; bool vacuum;
 
         public MethodTranslator()
@@ -96,7 +96,7 @@ namespace GC_Calculator_Tools
             double t0 = Gc.Num(orig.TemperatureProgram, "InitialValue");
             double u = orig.Velocity * (orig.Diameter / diam) * (Gc.OptVel[gas] / Gc.OptVel[g0]);
             double tm = u > 0 ? len * 100 / u / 60 : double.NaN;
-            double pAbs = Gc.PressureForHoldup(len, diam, film, m.OutletPressureAbs, gas, t0, tm);
+            double pAbs = Gc.PressureForHoldup(len, diam * 1e6, film * 1e6, m.OutletPressureAbs, gas, t0, tm);
             m.InletPressure = double.IsNaN(pAbs) ? double.NaN : pAbs - Gc.Patm;
             m.SpeedGain = orig.HoldupTime > 0 ? tm / orig.HoldupTime : double.NaN;
             m.TemperatureProgram = ScaleProgram(orig.TemperatureProgram, m.SpeedGain);
@@ -140,14 +140,14 @@ namespace GC_Calculator_Tools
 
         protected override void Read()
         {
-            len = (double)nLen.Value; diam = (double)nDiam.Value; film = (double)nFilm.Value;
+            len = (double)nLen.Value; diam = (double)(nDiam.Value / 1000000m); film = (double)(nFilm.Value / 1000000m);
             gas = cGas.SelectedIndex; vacuum = cOutlet.SelectedIndex == 1;
         }
         protected override void Display()
         {
-            Put(nLen, len); Put(nDiam, diam); Put(nFilm, film); cGas.SelectedIndex = gas; cOutlet.SelectedIndex = vacuum ? 1 : 0;
+            Put(nLen, len); Put(nDiam, diam * 1e6); Put(nFilm, film * 1e6); cGas.SelectedIndex = gas; cOutlet.SelectedIndex = vacuum ? 1 : 0;
             Translate();
-            oOrig.Text = orig == null ? "-" : string.Format("{0} m x {1} um, {2:0.###} {3}, tM {4:0.###} min\n{5}", orig.Length, orig.Diameter,
+            oOrig.Text = orig == null ? "-" : string.Format("{0} m x {1:0.#} um, {2:0.###} {3}, tM {4:0.###} min\n{5}", orig.Length, orig.Diameter * 1e6,
                 ToDisplay(orig.InletPressure), Unit, orig.HoldupTime, Describe(orig.TemperatureProgram));
             if (calc == null) { oPress.Text = oFlow.Text = oHold.Text = oGain.Text = oProg.Text = oWarn.Text = "-"; return; }
             oPress.Text = double.IsNaN(calc.InletPressure) ? "-" : ToDisplay(calc.InletPressure).ToString("0.000") + " " + Unit;

@@ -31,8 +31,9 @@ namespace GC_Calculator_Tools
         }
 
         public double ColumnLength { get => len; set { len = value; Refill(); } }
-        public double ColumnDiameter { get => diam; set { diam = value; Refill(); } }
-        public double ColumnFilmThickness { get => film; set { film = value; Refill(); } }
+        /// <summary>Column diameter and film, m (as the caller's column data holds them).</summary>
+        public double ColumnDiameter { get => diam / 1e6; set { diam = value * 1e6; Refill(); } }
+        public double ColumnFilmThickness { get => film / 1e6; set { film = value * 1e6; Refill(); } }
         /// <summary>Inlet (head) pressure, Pa gauge.</summary>
         public double InletPressure { get => press; set { press = value; Refill(); } }
         public double InletTemperature { get => inlet; set { inlet = value; Refill(); } }

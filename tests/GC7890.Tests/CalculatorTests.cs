@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Agilent.Analytical.GC7890;
 using Agilent.Analytical.GC7890.GCModel;
+using Agilent.Analytical.JaldeZa;
 using Agilent.Analytical.WS7890.Client;
 using Xunit;
 
@@ -10,12 +11,12 @@ namespace GC7890.Tests
 {
     public class CalculatorTests
     {
-        // An inlet of a method: He, 30 m x 250 um x 0.25 um column, 10 psi (Pa gauge), oven 50 C.
+        // An inlet of a method: He, 30 m x 250 um x 0.25 um column (in m), 10 psi (Pa gauge), oven 50 C.
         static CalcData Inlet()
         {
             var cd = new CalcData();
             cd.Gas = Agilent.Analytical.UIShared.GasType.Helium;
-            cd.ColumnLength = 30; cd.ColumnInnerDiameter = 250; cd.ColumnFilmThickness = 0.25; cd.ColumnPhaseRatio = 250;
+            cd.ColumnLength = 30; cd.ColumnInnerDiameter = 250e-6; cd.ColumnFilmThickness = 0.25e-6; cd.ColumnPhaseRatio = 250;
             cd.InletPressure = 68947.57; cd.InletPressureMin = 0; cd.InletPressureMax = 1034213.6;
             cd.InletTemperature = 250; cd.OvenMin = -60; cd.OvenMax = 450;
             cd.gcOvenProgram = new RampProgram { InitialValue = 50, InitialHoldTime = 1,
@@ -133,6 +134,41 @@ namespace GC7890.Tests
                 Assert.NotNull(parent.TranslatedData);
                 Assert.Null(parent.TranslatedColumn);
                 Assert.Equal(68947.57, parent.TranslatedData.InletPressure, 0);
+            }
+        }
+
+        // Translation to a new 20 m x 180 um column: the user agrees to pick a column, picks that
+        // column from the catalog and uses it as it is; the translated method is saved with it.
+        [Fact]
+        public void MethodTranslationToANewColumnSavesWithTheChosenColumn()
+        {
+            DBAccess.DBPath = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mt" + Guid.NewGuid().ToString("N"))).FullName;
+            DBAccess.AddColumns(new System.Collections.Generic.List<ColumnDef> { new ColumnDef { PartNumber = "COL-20-180", Length = 20, Diameter = 180e-6, Film = 0.18e-6 } });
+            var cd = Inlet();
+            using (var parent = Parent(cd))
+            using (var dlg = new dlgMethodTranslator(CalcDataSource.DS_Inlet1, cd, parent))
+            {
+                Call(dlg, "dlgMethodTranslator_Load", dlg, EventArgs.Empty);
+                var mt = Field<GC_Calculator_Tools.MethodTranslator>(dlg, "methodTranslator1");
+                Field<NumericUpDown>(mt, "nLen").Value = 20; Field<NumericUpDown>(mt, "nDiam").Value = 180; Field<NumericUpDown>(mt, "nFilm").Value = 0.18m;
+                bool picked = false;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f is dlgMethodTranslator || f is Calculators || (f is ColumnSelection && picked)) continue;
+                        if (f is ColumnSelection) { picked = true; Call(f, "SetSelection", Column.RetrieveColumn("COL-20-180")); }
+                        var ok = f is ColumnSelection ? Field<Button>(f, "btnOK") : (Button)f.AcceptButton; // OK of the messages, Use of the choice
+                        f.BeginInvoke(new Action(ok.PerformClick));
+                        return;
+                    }
+                };
+                timer.Start();
+                try { Call(dlg, "button1_Click", dlg, EventArgs.Empty); } finally { timer.Dispose(); }
+                Assert.Equal("COL-20-180", parent.TranslatedColumn.PartNumber);
+                Assert.Equal(180e-6, parent.TranslatedData.ColumnInnerDiameter);
+                Assert.Equal(20, parent.TranslatedData.ColumnLength);
             }
         }
 
