@@ -34,7 +34,7 @@ namespace LibraryExamples
                 case "ColumnSelection":
                     AddExampleCatalog();
                     var column = new Column { GCSerialNumber = "GC1", Location = 1 };
-                    Console.WriteLine(ColumnSelection.InstallColumnFromInventory(ref column));
+                    Console.WriteLine(ColumnSelection.InstallColumnFromInventory(ref column) + " " + column.PartNumber + " " + column.SerialNumber + " " + column.ActualDiameter.ToString("R"));
                     return 0;
                 case "LinerSelection":
                     AddExampleCatalog();
@@ -76,9 +76,13 @@ namespace LibraryExamples
                     return 0;
                 case "MethodTranslator":
                 case "Calculators":
+                    AddExampleCatalog();
                     var inlet = ExampleInlet();
                     var calculators = new Calculators(new GasChromatograph(new GCContextualMethod()), inlet, CalcDataSource.DS_Inlet1);
-                    Application.Run(screen == "Calculators" ? (Form)calculators : new dlgMethodTranslator(CalcDataSource.DS_Inlet1, inlet, calculators));
+                    if (screen == "Calculators") Application.Run(calculators);
+                    else using (var translator = new dlgMethodTranslator(CalcDataSource.DS_Inlet1, inlet, calculators)) translator.ShowDialog(); // as Calculators shows it
+                    var saved = calculators.TranslatedData;   // what "Translate and Save" saved
+                    if (saved != null) Console.WriteLine("{0} m x {1} m, {2:0} Pa, column {3}", saved.ColumnLength, saved.ColumnInnerDiameter, saved.InletPressure, calculators.TranslatedColumn?.PartNumber);
                     return 0;
                 default:
                     Console.Error.WriteLine("usage: LibraryExamples <screen>; screens: SetpointAndActual, ColumnSelection, LinerSelection, SyringeSelection, ColumnEditor, BarcodeWizard, ColCalHoldup, ColCalLength, ElimRateCalc, PressureFlowCalc, VaporCalc, MethodTranslator, Calculators");
@@ -86,12 +90,12 @@ namespace LibraryExamples
             }
         }
 
-        /// <summary>front inlet data as the calculators get it: helium, 30 m x 250 um, 10 psi, 250 C, 50 to 250 C at 10 C/min</summary>
+        /// <summary>front inlet data as the calculators get it (column in m): helium, 30 m x 250 um, 10 psi, 250 C, 50 to 250 C at 10 C/min</summary>
         static CalcData ExampleInlet()
         {
             var cd = new CalcData();
             cd.Gas = GasType.Helium;
-            cd.ColumnLength = 30; cd.ColumnInnerDiameter = 250; cd.ColumnFilmThickness = 0.25; cd.ColumnPhaseRatio = 250;
+            cd.ColumnLength = 30; cd.ColumnInnerDiameter = 250e-6; cd.ColumnFilmThickness = 0.25e-6; cd.ColumnPhaseRatio = 250;
             cd.InletPressure = 68947.57; cd.InletPressureMax = 1034213.6; cd.InletTemperature = 250; cd.OvenMin = -60; cd.OvenMax = 450;
             cd.gcOvenProgram = new RampProgram { InitialValue = 50, InitialHoldTime = 1, Ramp = new[] { new RampLine { Rate = 10, Next = 250, HoldTime = 5 } } };
             cd.SyringeCapacity = 10; cd.InjectionVolume = 1; cd.LinerVolume = 870; cd.LinerPartNumber = "LIN-4MM"; cd.LinerDescription = "Split liner";
@@ -99,10 +103,11 @@ namespace LibraryExamples
             return cd;
         }
 
-        /// <summary>one catalog column, liner and syringe in the consumables database (JaldeZa.db next to the program)</summary>
+        /// <summary>two catalog columns, a liner and a syringe in the consumables database (JaldeZa.db next to the program)</summary>
         static void AddExampleCatalog()
         {
-            DBAccess.AddColumns(new List<ColumnDef> { new ColumnDef { PartNumber = "COL-30-320", Manufacturer = "Maker", Phase = "5 % phenyl", Length = 30, Diameter = 320e-6, Film = 0.25e-6, MaxTemp = 325, ProgTemp = 350, MinTemp = -60 } });
+            DBAccess.AddColumns(new List<ColumnDef> { new ColumnDef { PartNumber = "COL-30-320", Manufacturer = "Maker", Phase = "5 % phenyl", Length = 30, Diameter = 320e-6, Film = 0.25e-6, MaxTemp = 325, ProgTemp = 350, MinTemp = -60 },
+                new ColumnDef { PartNumber = "COL-20-180", Manufacturer = "Maker", Phase = "5 % phenyl", Length = 20, Diameter = 180e-6, Film = 0.18e-6, MaxTemp = 325, ProgTemp = 350, MinTemp = -60 } });
             DBAccess.AddLiners(new List<LinerDef> { new LinerDef { PartNumber = "LIN-4MM", Manufacturer = "Maker", Description = "Split liner", IDiam = "4", Volume = "870", Unit_Quantity = "5/pk" } });
             DBAccess.AddSyringes(new List<SyringeDef> { new SyringeDef { PartNumber = "SYR-10UL", Manufacturer = "Maker", Description = "10 uL syringe", Volume = "10", Needle = "23-26s/42/cone" } });
         }
@@ -129,6 +134,7 @@ namespace LibraryExamples
             pressure.Setpoint = 68947.57;   // 10 psi
             pressure.Actual = 68812.0;
 
+            provider.StartupBinding();   // as the screens that hold the control do: entries are checked as the user leaves them
             form.Controls.AddRange(new Control[] { oven, inlet, pressure });
             return form;
         }
