@@ -77,7 +77,7 @@ namespace Agilent.Analytical.UIShared
                     table.Controls.Add(new Label { Text = item.Info.UnitsText, AutoSize = true, Anchor = AnchorStyles.Left }, 2, i + 1);
             }
 
-            var ok = new Button { Text = "OK" };
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Fill };
             buttons.Controls.Add(cancel);
@@ -87,7 +87,7 @@ namespace Agilent.Analytical.UIShared
             Controls.Add(table);
             AcceptButton = ok;
             CancelButton = cancel;
-            ok.Click += delegate { if (Accept()) DialogResult = DialogResult.OK; };
+            FormClosing += (s, e) => { if (DialogResult == DialogResult.OK && !Accept()) e.Cancel = true; };
         }
 
         /// <summary>reads the entries back into the items; false (and a message) if a number is bad</summary>
