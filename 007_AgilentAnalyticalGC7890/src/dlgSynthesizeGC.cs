@@ -88,9 +88,10 @@ namespace Agilent.Analytical.GC7890
             return new GC_ConfigurationFixedDetector() { Signal = new PoP_DeviceInfo[] { new PoP_DeviceInfo() } };
         }
 
+        /// <summary>A ticked injector: a G4513A tower with a 10 uL syringe and a 16-vial turret (what the ALS diagram and the configuration read).</summary>
         private ALSInjectorInfo Injector(int item)
         {
-            return new ALSInjectorInfo() { Present = m_parts.GetItemChecked(item) };
+            return !m_parts.GetItemChecked(item) ? new ALSInjectorInfo() : new ALSInjectorInfo() { Present = true, Model = "G4513A", SyringeVolume = 10, TurretMaxSamples = 16 };
         }
     }
 }

@@ -275,7 +275,7 @@ namespace Agilent.Analytical.GC7890 {
             get { return ResourceManager.GetString("COUNTS", resourceCulture); }
         }
 
-        /// <summary>7890</summary>
+        /// <summary>Agilent 7890</summary>
         public static string DEFAULT_MODEL_NAME {
             get { return ResourceManager.GetString("DEFAULT_MODEL_NAME", resourceCulture); }
         }
@@ -445,7 +445,7 @@ namespace Agilent.Analytical.GC7890 {
             get { return ResourceManager.GetString("ML_PER_MIN", resourceCulture); }
         }
 
-        /// <summary>7820A</summary>
+        /// <summary>Agilent 7820A</summary>
         public static string MODEL_7820A {
             get { return ResourceManager.GetString("MODEL_7820A", resourceCulture); }
         }

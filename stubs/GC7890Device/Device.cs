@@ -2,7 +2,8 @@
 // This file: the instrument state kept from the calls and the answers to the operations 004 calls
 // (its m_gc / GCAccessor call sites): identity, effective/user configuration, method, control lease
 // (RequestLicense/ReleaseLicense; no licence keys), readiness and a run clock driven by Prepare/Start/Stop
-// and the method's oven program, EMF counters, schedule, keyboard lock, display, consumables; data
+// and the method's oven program, a status with the actuals of the configuration's zones, EMF counters,
+// schedule, keyboard lock, display, consumables; data
 // subscriptions (HTTP/1.1 soap:Body/DataNotification frames, big-endian samples computed from the run
 // clock, loopback targets only) and event subscriptions (OnEvent posts on run and readiness changes).
 using System;
@@ -27,7 +28,7 @@ namespace GC7890Device
         // Parm2 = old value (RunStateEnum / Readiness as int), sParm1/sParm2 = their names.
         public const int EventRunStateChanged = 7001, EventReadinessChanged = 7002;
 
-        public string Model = "7890B", Firmware = "B.02.02", Serial = "SIM0001", WsdlVersion = "2013-11-06";
+        public string Model = "Agilent 7890B", Firmware = "B.02.02", Serial = "SIM0001", WsdlVersion = "2013-11-06";
         // --als: a sampler is fitted (front tower with a 16-vial turret, a 150-vial tray with a barcode reader)
         public bool Als;
 
@@ -75,7 +76,6 @@ namespace GC7890Device
         TimeSpan m_clockOffset; int m_tzOffset;
         readonly Dictionary<int, LinerBarcodeData> m_liners = new Dictionary<int, LinerBarcodeData>();
         readonly Dictionary<int, SyringeBarcodeData> m_syringes = new Dictionary<int, SyringeBarcodeData>();
-        readonly Dictionary<int, ColumnBarcodeData> m_columns = new Dictionary<int, ColumnBarcodeData>();
         readonly Dictionary<int, string> m_mfgLabels = new Dictionary<int, string>();
         CalibrationInfo m_columnCalibration;
         HydrogenSensorInfo m_h2 = new HydrogenSensorInfo { AutoCalibration = true };
@@ -94,7 +94,7 @@ namespace GC7890Device
 
         long Now { get { return m_clock.ElapsedTicks * 1000000L / Stopwatch.Frequency; } }
         static RunningTime RT(long us) { return new RunningTime { TotalMicroseconds = us }; }
-        static GC_ConfigurationFixedDetector Empty() { return new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo() } }; }
+        static GC_ConfigurationFixedDetector Empty() { return new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo() }, EPC = new PoP_DeviceInfo() }; }
         static uint UnixNow { get { return (uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; } }
 
         public bool Answers(string op) { return m_h.ContainsKey(op); }
@@ -153,7 +153,8 @@ namespace GC7890Device
                 // (back, aux 1, aux 2), aux heater, APC and PCM positions empty
                 Fixed = new GC_ConfigurationFixed {
                     Inlet = new[] { new GC_ConfigurationFixedInlet { ConfiguredForGC = true, TypeID = DeviceTypeID.Inlet_7890_SS }, new GC_ConfigurationFixedInlet() },
-                    Detector = new[] { new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = true, TypeID = DeviceTypeID.Detector_FID } } },
+                    Detector = new[] { new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = true, TypeID = DeviceTypeID.Detector_FID } },
+                                       Heater = new[] { new PoP_DeviceInfo { ConfiguredForGC = true } }, EPC = new PoP_DeviceInfo { ConfiguredForGC = true } },
                                        Empty(), Empty(), Empty() },
                     AuxHeater = new[] { new HeaterFixedInfo() }, APC = new[] { new PoP_DeviceInfo() },
                     PCM = new[] { new GC_ConfigurationFixedPCM { EPC = new PoP_DeviceInfo() } },
@@ -223,8 +224,9 @@ namespace GC7890Device
             H<_EMF_ID_Type>("GetEMF", id => new GetEMFResponse { EMF = m_emf.FirstOrDefault(e => Matches(e.Id, id)) });
             // StartIndex is 1-based (the driver asks from 1, then 33, ...)
             H<GetEMF_StatusRequestType>("GetEMF_Status", r => m_emf.Skip(r == null ? 0 : Math.Max(0, r.StartIndex - 1)).ToArray());
-            H<object>("GetEMF_PrimaryCounters", _ => null);
-            H<object>("GetEMF_MetaData", _ => null);
+            // one primary counter and one metadata entry per counter held (the schema gives them no fields)
+            H<object>("GetEMF_PrimaryCounters", _ => m_emf.Select(e => new _EMF_PrimaryCounter()).ToArray());
+            H<GetEMF_MetaDataRequestType>("GetEMF_MetaData", r => m_emf.Skip(r == null ? 0 : Math.Max(0, r.StartIndex - 1)).Take(32).Select(e => new _EMF_MetaData()).ToArray());
             H<EMF_Status>("SetEMF_Status", SetEmfStatus);
             H<EMF_ThresholdParameterArgs[]>("SetEMF_ErrorThreshold", a => SetThresholds(a, true));
             H<EMF_ThresholdParameterArgs[]>("SetEMF_WarningThreshold", a => SetThresholds(a, false));
@@ -274,7 +276,16 @@ namespace GC7890Device
                 int pos = r == null ? 0 : r.Position; SyringeBarcodeData d;
                 return m_syringes.TryGetValue(pos, out d) ? d : new SyringeBarcodeData { Position = pos, StatusCode = 1 };
             });
-            H<ColumnBarcodeData>("SetColumnInfo", d => { if (d != null) m_columns[d.ColumnId] = d; return null; });
+            // a column (ColumnId 1..6) takes its position in the user configuration, which the configuration reports
+            H<ColumnBarcodeData>("SetColumnInfo", d =>
+            {
+                if (d == null || d.ColumnDefinition == null || d.ColumnId < 1 || d.ColumnId > 6) return null;
+                var cols = (m_userConfig.Column ?? new GC_ColumnInfo[0]).ToList();
+                while (cols.Count < d.ColumnId) cols.Add(new GC_ColumnInfo());
+                cols[d.ColumnId - 1] = d.ColumnDefinition;
+                m_userConfig.Column = cols.ToArray();
+                Note("column {0}: {1}", d.ColumnId, d.ColumnDefinition.Name); return null;
+            });
             H<CalibrationInfo>("SetColumnCalibration", c => { m_columnCalibration = c; return null; });
             H<object>("GetColCompInfo", _ => null);
             H<object>("GetHydrogenSensorInfo", _ => m_h2);
@@ -325,7 +336,10 @@ namespace GC7890Device
         static Method DefaultMethod()
         {
             var oven = new RampControl { InitialValue = 50, InitialHoldTime = 0.5, PostRunValue = 50, Ramp = new[] { new RampSpec { Rate = 40, Next = 130, HoldTime = 0.5 } } };
-            return new Method { GC = new MethodGC { Oven = new OvenMethod { Setpoints = new OvenMethodSetpoints { Temperature = oven } } } };
+            // with setpoints for the fitted front inlet (250 °C, 68948 Pa = 10 psi) and front FID
+            return new Method { GC = new MethodGC { Oven = new OvenMethod { Setpoints = new OvenMethodSetpoints { Temperature = oven } },
+                Inlet = new[] { new InletMethod { Setpoints = new InletMethodSetpoints { Temperature = new RampControl { InitialValue = 250 }, Pressure = new RampControl { InitialValue = 68948 }, TotalFlow = 24, SeptumPurgeFlow = 3 } } },
+                Detector = new[] { new DetectorMethod { Setpoints = new DetectorMethodSetpoints { Heater = OnOffState.On, Temperature = 300, FuelFlow = 30, UtilityFlow = 400, MakeupFlow = 25 } } } } };
         }
 
         static RampControl Oven(Method m)
@@ -438,9 +452,20 @@ namespace GC7890Device
             }
         }
 
+        /// <summary>A setpoint program's value now: on the run clock during a run, else its initial value.</summary>
+        double ProgramNow(RampControl r)
+        {
+            double len;
+            var run = RunAt(Now);
+            return r == null ? 0 : OvenAt(r, run == null ? 0 : (Now - run.Start) / 60e6, out len);
+        }
+
         Status Status()
         {
             var last = m_history.LastOrDefault();
+            var gc = m_method == null ? null : m_method.GC;
+            var inlet = gc == null || gc.Inlet == null || gc.Inlet.Length == 0 || gc.Inlet[0] == null ? new InletMethodSetpoints() : gc.Inlet[0].Setpoints ?? new InletMethodSetpoints();
+            var det = gc == null || gc.Detector == null || gc.Detector.Length == 0 || gc.Detector[0] == null ? new DetectorMethodSetpoints() : gc.Detector[0].Setpoints ?? new DetectorMethodSetpoints();
             return new Status
             {
                 InstrumentMode = new InstrumentModeStatus { InstrumentMode = m_sleeping ? InstrumentModeType.Sleeping : InstrumentModeType.Normal, SleepHold = m_sleepHold },   // Sleeping = asleep (the driver reads Sleep as a deferred sleep)
@@ -448,11 +473,28 @@ namespace GC7890Device
                 RunState = m_rs,
                 HostReady = m_hostReady,
                 ExternalReady = true,
-                StartTime = RT(last == null ? 0 : last.Start),
+                // the current run's start from the moment Start is taken (in PreRun the run begins at m_runBegins)
+                StartTime = RT(m_rs == RunStateEnum.PreRun ? m_runBegins : last == null ? 0 : last.Start),
                 StopTime = RT(last == null || m_rs == RunStateEnum.Run ? 0 : last.End),
                 DataTime = RT(Now),
                 CumulativeRuns = m_runs,
                 CumulativeUptime = (uint)(Now / 1000000),
+                // every position of the configuration, as a GC reports it: the oven, the front inlet and front FID with actuals
+                // that follow the method's setpoints (the oven, an inlet temperature or pressure program and the column flows
+                // on the run clock); the back inlet, the other detectors, the aux heater, APC and PCM not installed
+                Oven = new StatusThermal { State = ThermalZoneState.Steady, Actual = Temperature(Now) },
+                Inlet = new[] { new StatusInlet {
+                    Thermal = new StatusThermal { State = ThermalZoneState.Steady, Actual = ProgramNow(inlet.Temperature) },
+                    EPC = new StatusInletEPC { State = PneumaticState.Steady, SP_State = PneumaticState.Steady, PressureActual = ProgramNow(inlet.Pressure), FlowActual = inlet.TotalFlow, SP_Actual = inlet.SeptumPurgeFlow } },
+                    new StatusInlet { Thermal = new StatusThermal(), EPC = new StatusInletEPC() } },
+                Detector = new[] { new StatusDetector { Output = Chromatogram(Now, 0) / 100,
+                    Thermal = det.Heater == OnOffState.On ? new StatusThermal { State = ThermalZoneState.Steady, Actual = det.Temperature } : new StatusThermal { State = ThermalZoneState.Disabled },
+                    EPC = new StatusDetectorEPC { Fuel = PneumaticState.Steady, Fuel_Actual = det.FuelFlow, Utility = PneumaticState.Steady, Utility_Actual = det.UtilityFlow, Makeup = PneumaticState.Steady, Makeup_Actual = det.MakeupFlow } } }
+                    .Concat(Enumerable.Range(1, 3).Select(i => new StatusDetector { Thermal = new StatusThermal(), EPC = new StatusDetectorEPC() })).ToArray(),
+                ColumnFlow = (m_userConfig.Column ?? new GC_ColumnInfo[0]).Select((c, i) => gc == null || gc.Column == null || i >= gc.Column.Length || gc.Column[i] == null || gc.Column[i].Setpoints == null ? 0 : ProgramNow(gc.Column[i].Setpoints.Flow)).ToArray(),
+                ThermalAux = new[] { new StatusThermal() },
+                APC = new[] { new StatusAPC { Channel = new[] { new StatusAPCChannel(), new StatusAPCChannel(), new StatusAPCChannel() } } },
+                PCM = new[] { new StatusPCM() },
                 InstrumentClock = new LocalClockType { UTCTime = DateTime.UtcNow + m_clockOffset, Offset = m_tzOffset },
                 // the ALS part (reported with or without a sampler tower; the driver reads it on connect and before runs)
                 // is Idle, and on standby for the injection while the instrument is prepared
@@ -553,8 +595,9 @@ namespace GC7890Device
             m_streams.Add(c);
             int hz = Math.Max(1, Math.Min(1000, r.SignalSource.P3 > 0 ? r.SignalSource.P3 : 50));
             long now = Now, start = r.StartTime != null ? r.StartTime.TotalMicroseconds : 0;
-            // Samples are a function of the run clock, so a start time up to 10 minutes back is served from there.
-            long from = start > 0 && start <= now && now - start < 600000000L ? start : now;
+            // Samples are a function of the run clock, so a start time up to 10 minutes back is served from there; a run
+            // that begins after its PreRun is served from its start.
+            long from = start > 0 && now - start < 600000000L ? start : now;
             Note("{0}/{1}/{2} at {3} Hz -> {4}", r.SignalSource.P0, r.SignalSource.P1, r.SignalSource.P2, hz, r.TargetEndPoint);
             new Thread(() => Stream(c, r, ep, hz, from)) { IsBackground = true }.Start();
             return null;

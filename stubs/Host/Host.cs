@@ -257,7 +257,7 @@ class HostForm : Form
     public HostForm(string startScreen)
     {
         m_startScreen = startScreen;
-        m_model = Setting("Model", "7890B");
+        m_model = Setting("Model", "Agilent 7890B");
         m_address = Setting("Host", "127.0.0.1") + ":" + Setting("Port", "9110");
         m_folder = Setting("DataFolder", "HostData");
         if (!Path.IsPathRooted(m_folder))
@@ -576,15 +576,16 @@ class HostForm : Form
         {
             int chrom = m_configIF.GetTotalNumberOfChromTraces(), monitor = m_configIF.GetTotalNumberOfMonitorTraces();
             Log("Signals: " + chrom + " chromatogram, " + monitor + " monitor");
-            for (int i = 0; i < chrom; i++)
+            // traces are numbered from 1, as the driver numbers them
+            for (int i = 1; i <= chrom; i++)
             {
                 double[] t, d; IRCChromTraceDataInfo info;
                 m_controller.GetChromTraceData(i, out t, out d, out info);
                 Log(string.Format("Chromatogram signal {0}: {1} points{2}{3}", i, d == null ? 0 : d.Length,
-                    d != null && d.Length > 0 ? string.Format(", last {0:F3} min = {1:G5}", t[t.Length - 1], d[d.Length - 1]) : "",
+                    d != null && d.Length > 0 ? string.Format(", last {0} = {1:G5}", t != null && t.Length > 0 ? t[t.Length - 1].ToString("F3") + " min" : "point", d[d.Length - 1]) : "",
                     info != null && info.EndOfData ? ", end of data" : ""));
             }
-            for (int i = 0; i < monitor; i++)
+            for (int i = 1; i <= monitor; i++)
             {
                 double[] t, d; IRCMonitorTraceDataInfo info;
                 m_controller.GetMonitorTraceData(i, out info, out t, out d);

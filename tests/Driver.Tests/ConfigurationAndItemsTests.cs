@@ -136,6 +136,8 @@ namespace Driver.Tests
             h.Controller.SystemIsReadyForRun();
             h.Controller.StartRun();
             Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running, 8000), "state " + h.State + Environment.NewLine + h.DeviceLog);
+            // the driver counts PreRun as the run's start; the instrument's run (as the driver's status has it) begins after it
+            Assert.True(DriverHarness.WaitFor(() => h.Field<Status>("m_status").RunState == RunStateEnum.Run), h.DeviceLog);
         }
 
         static double[] RunTimes(DriverHarness h)
@@ -381,7 +383,7 @@ namespace Driver.Tests
                 IRCConfigOptions o;
                 cif.GetConfigOptions(out o);
                 Assert.Equal("B.02.02", o.FirmwareRevision);
-                Assert.Equal("7890B", o.TabLabel);
+                Assert.Equal("Agilent 7890B", o.TabLabel);
                 Assert.Equal("SIM0001", o.SerialNumber);
                 Assert.Equal(4, cif.GetTotalNumberOfChromTraces());
                 IRCChromTraceInfo t;

@@ -1,5 +1,6 @@
 // Jobs: licence refusal at connect, connect/disconnect, method download/upload, run and its handshake,
-// abort and extend, signal data through the data channel, device status, and a download while not connected.
+// abort and extend, each run's own signal data through the data channel, device status and the status screen, and a
+// download while not connected.
 using System;
 using System.Linq;
 using System.Threading;
@@ -66,7 +67,7 @@ namespace Driver.Tests
             try
             {
                 var id = h.Field<InstrumentID>("m_idInstrument");
-                Assert.Equal("7890B", id.ModelID);
+                Assert.Equal("Agilent 7890B", id.ModelID);
                 Assert.Equal("SIM0001", id.SN);
                 Assert.Equal("B.02.02", h.Field<GC_Configuration>("m_configLive").Fixed.FWRevision.GCApplication);
                 Assert.True(h.DeviceSaw("GetEffectiveConfiguration"), h.DeviceLog);
@@ -109,37 +110,61 @@ namespace Driver.Tests
             }
         }
 
-        // The host's run: InitializeDeviceForRun, DownloadSettings to the GC's own injector (the
-        // location the driver offers) prepares the instrument, IsDeviceReadyForInjection answers ready,
-        // StartRun; chromatogram points computed by the stand-in come back through GetChromTraceData;
-        // ExtendRun lengthens the run; AbortRun stops it and IsDeviceRunComplete says so.
+        /// <summary>The host's run: InitializeDeviceForRun, DownloadSettings to the GC's own injector (the location the
+        /// driver offers) with the oven held <paramref name="holdMin"/> minutes, ready for injection, StartRun, Running.</summary>
+        static void StartRun(DriverHarness h, double holdMin)
+        {
+            h.Controller.InitializeDeviceForRun(new InitFlags());
+            var m = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
+            m.method.GC.Oven.Setpoints.Temperature.InitialHoldTime = holdMin;
+            m.method.GC.Oven.Setpoints.Temperature.Ramp = null;
+            m.method.GC.PostRunHoldTime = 0;
+            h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_INJECTOR" });
+            Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceReadyForInjection() == EDeviceReadyForInjection.Ready), "not ready; state " + h.State + Environment.NewLine + h.DeviceLog);
+            h.Controller.SystemIsReadyForRun();
+            h.Controller.StartRun();
+            Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running), "state " + h.State + Environment.NewLine + h.DeviceLog);
+        }
+
+        /// <summary>The run's chromatogram (trace 1) as the host collects it, up to the driver's end of data; then AcquisitionIsComplete.</summary>
+        static double[] Chromatogram(DriverHarness h)
+        {
+            var points = new System.Collections.Generic.List<double>();
+            Assert.True(DriverHarness.WaitFor(() =>
+            {
+                double[] t, d; IRCChromTraceDataInfo info;
+                h.Controller.GetChromTraceData(1, out t, out d, out info);
+                if (d != null) points.AddRange(d);
+                return info.EndOfData;
+            }, 20000), "no end of data after " + points.Count + " points; " + h.DeviceLog);
+            Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceRunComplete()), "run not complete; state " + h.State);
+            h.Controller.AcquisitionIsComplete();
+            return points.ToArray();
+        }
+
+        // Two runs with different oven programs (3 s and 6 s) each return their own chromatogram: the stand-in puts its
+        // peaks at fixed fractions of a run, so each run's largest peak lies at the same fraction of its own points.
+        // The end of the first run's acquisition releases the sleep hold. A third run is extended (ExtendRun), aborted
+        // (AbortRun), and IsDeviceRunComplete says so.
         [Fact]
-        public void RunHandshakeDataExtendAndAbort()
+        public void RunsReturnTheirOwnDataExtendAndAbort()
         {
             using (var h = new DriverHarness())
             {
-                h.Controller.InitializeDeviceForRun(new InitFlags());
                 Assert.Equal(EDeviceReadyForInjection.NotReady, h.Controller.IsDeviceReadyForInjection());   // not prepared yet
-                h.Controller.DownloadSettings(UploadedMethod(h), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_INJECTOR" });
-                Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceReadyForInjection() == EDeviceReadyForInjection.Ready), "not ready; state " + h.State + Environment.NewLine + h.DeviceLog);
-                h.Controller.SystemIsReadyForRun();
-                h.Controller.StartRun();
-                Assert.True(h.DeviceSaw("Start", 5000), h.DeviceLog);
-                Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running), "state " + h.State);
+                Func<double[], double> peakAt = d => Array.IndexOf(d, d.Max()) / (double)d.Length;
+                StartRun(h, 0.05);
+                var first = Chromatogram(h);
+                Assert.False(h.Proxy.GetStatus(null).InstrumentMode.SleepHold, "the sleep hold outlasts a run that ended on its own");
+                StartRun(h, 0.1);
+                var second = Chromatogram(h);
+                Assert.True(first.Length > 20 && second.Length > first.Length, first.Length + " / " + second.Length + " points");
+                Assert.InRange(peakAt(second) - peakAt(first), -0.02, 0.02);
+
+                StartRun(h, 1.0);
                 Assert.False(h.Controller.IsDeviceRunComplete());
-
-                int points = 0;
-                Assert.True(DriverHarness.WaitFor(() =>
-                {
-                    double[] t, d; IRCChromTraceDataInfo info;
-                    h.Controller.GetChromTraceData(1, out t, out d, out info);
-                    points += d == null ? 0 : d.Length;
-                    return points > 20;
-                }, 8000), "no chromatogram points; " + h.DeviceLog);
-
                 h.Controller.ExtendRun(1.0);
                 Assert.True(DriverHarness.WaitFor(() => h.DeviceSaw("SetMethod", 0) || h.DeviceSaw("GenericOp", 0)), h.DeviceLog);
-
                 h.Controller.AbortRun();
                 Assert.True(h.DeviceSaw("Stop", 5000), h.DeviceLog);
                 Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceRunComplete()), "run not complete after abort; state " + h.State);
@@ -163,7 +188,8 @@ namespace Driver.Tests
             }
         }
 
-        // GetDeviceStatus wraps the instrument's status, the connection and the driver's run state in StatusEx.
+        // GetDeviceStatus wraps the instrument's status, the connection and the driver's run state in StatusEx; the
+        // status screen shows it.
         [Fact]
         public void DeviceStatusIsStatusExOfTheInstrument()
         {
@@ -178,7 +204,20 @@ namespace Driver.Tests
                 Assert.Equal(RunStateEnum.Idle, st.status.RunState);
                 Assert.Equal((int)GCController.RunState.InjIdle, st.status.FailureCode);
                 Assert.False(st.errorInfo.DriverIsPaused);
-                Assert.Equal("7890B", st.Config.configuration.ConnectionSettings.ModelName);
+                Assert.Equal("Agilent 7890B", st.Config.configuration.ConnectionSettings.ModelName);
+
+                // the status screen opened while connected, with the oven, front inlet and front detector chosen (its
+                // settings), shows their actuals (the stand-in's default method: oven 50, inlet 250, FID 300 °C)
+                using (var ui = new RCStatusUI())
+                {
+                    ui.SetConfigSettings(Utility.PutToXml(h.Field<GCContextualMethod>("m_method")));
+                    const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    var items = (StatusDisplayItems)typeof(RCStatusUI).GetField("m_StatusDisplayItems", own).GetValue(ui);
+                    foreach (var id in new[] { StatusId.Oven, StatusId.FrontInlet, StatusId.FrontDetector }) items.StatusConfigItems.Add(new StatusConfigItem(id, true));
+                    ui.SetDeviceStatus(xml);
+                    string text = string.Join("|", new[] { "rtbStatusInfo1", "rtbStatusInfo2" }.Select(n => ((System.Windows.Forms.Control)typeof(RCStatusUI).GetField(n, own).GetValue(ui)).Text));
+                    foreach (var line in new[] { "Agilent 7890B", "Oven Temperature:  50.0", "Temperature:  250.0", "Temperature:  300.0" }) Assert.Contains(line, text);
+                }
             }
         }
 

@@ -142,7 +142,7 @@ namespace Driver.Tests
                 h.Controller.PerformInjection(new Injection { Injectors = new IRCInjectorType[] { new Injector { InjectorTypeID = "GC_Front", Injection = new Vial("1"), NextInjection = new Vial("2") } } });
 
                 Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.NextInjWaiting, 10000), "no overlap wait; state " + h.State + Environment.NewLine + h.DeviceLog);
-                Assert.Equal(RunStateEnum.Run, h.Proxy.GetStatus(null).RunState);
+                Assert.True(DriverHarness.WaitFor(() => h.Proxy.GetStatus(null).RunState == RunStateEnum.Run), h.DeviceLog);   // the run begins after PreRun
                 Assert.False(h.DeviceSaw("Start sampler positioned for the overlapped", 0));
                 Assert.True(h.DeviceSaw("Start sampler positioned for the overlapped next injection", 6000), "next injection not started; state " + h.State + Environment.NewLine + h.DeviceLog);
                 Assert.Equal(RunStateEnum.Run, h.Proxy.GetStatus(null).RunState);
