@@ -554,7 +554,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     if (res == DialogResult.OK)
                     {
                         ControlRequestItem ci = new ControlRequestItem();
-                        ci.Type = ControlRequestItemType.emf_download_backedup;
+                        ci.Type = ControlRequestItemType.SetEMF_Status;
                         ci.ParamsXml = string.Empty;
                         // With no subscribers, nothing is sent.
                         if (cc != null)
@@ -570,7 +570,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     if (m_DisplayingImportedData)
                     {
                         ControlRequestItem ci = new ControlRequestItem();
-                        ci.Type = ControlRequestItemType.emf_download_imported;
+                        ci.Type = ControlRequestItemType.SetEMF_ExternalStatus;
                         // The imported set is serialized whole and carried as the request
                         // parameters.
                         ci.ParamsXml = (Utility.PutToXml(m_UIData));

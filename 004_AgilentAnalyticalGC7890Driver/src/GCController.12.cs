@@ -416,7 +416,7 @@ namespace Agilent.Analytical.GC7890.Driver
                             //
                             string sEMessage = "Old version of SamplePrepIf.2.3 loaded, can't continue. Please install latest Assembly File Version.";
 
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
                                           ExtendedLogEventArg.Action.None,
                                           i18NEzsp.ErrorWrongVersion,
                                           sEMessage);
@@ -581,8 +581,8 @@ namespace Agilent.Analytical.GC7890.Driver
 									// Something went awry while trying to send subscribe messages.
 									tracer.TraceEvent(TraceEventType.Error,
 										Thread.CurrentThread.ManagedThreadId, X.EnglishMessage);
-									Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-										ExtendedLogEventArg.Action.None,
+									Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+										ExtendedLogEventArg.Action.AbortSequence,
 										X.Message);
 								}
 
@@ -645,8 +645,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											if (bPreparedGC == false)
 											{
 												ReportProgrammingError("Attempt to Prepare GC for Blank run failed.");
-												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-													ExtendedLogEventArg.Action.None,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+													ExtendedLogEventArg.Action.AbortRun,
 													i18N.PrepRunFailed);
 											}
 											else
@@ -680,8 +680,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											}
 											else
 											{
-												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-													ExtendedLogEventArg.Action.None,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+													ExtendedLogEventArg.Action.AbortRun,
 													i18N.AlsStartFailed);
 											}
 											break;
@@ -695,8 +695,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											{
 												tracer.TraceEvent(TraceEventType.Error,
 												Thread.CurrentThread.ManagedThreadId, "StartRequest in EvaluateArmedState: Attempt to send Prepare to GC failed.");
-												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-													ExtendedLogEventArg.Action.None,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+													ExtendedLogEventArg.Action.AbortRun,
 													i18N.PrepRunFailed);
 											}
 											else
@@ -718,8 +718,8 @@ namespace Agilent.Analytical.GC7890.Driver
 													{
 														tracer.TraceEvent(TraceEventType.Error,
 														Thread.CurrentThread.ManagedThreadId, "StartRequest in EvaluateArmedState: Failed when trying to send Start to position MPV");
-														Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-															ExtendedLogEventArg.Action.None,
+														Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+															ExtendedLogEventArg.Action.AbortRun,
 															i18N.GCStartFailed);
 													}
 													else
@@ -747,8 +747,8 @@ namespace Agilent.Analytical.GC7890.Driver
 											if (!bSent)
 											{
 												ReportProgrammingError("StartRequest in EvaluateArmedState: sending MSSPrepareSamples to GC failed.");
-												Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-													ExtendedLogEventArg.Action.None,
+												Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+													ExtendedLogEventArg.Action.AbortRun,
 													i18N.CTL_SendCommandFailed);
 											}
 											else

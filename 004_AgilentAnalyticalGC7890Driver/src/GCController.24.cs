@@ -131,13 +131,13 @@ namespace Agilent.Analytical.GC7890.Driver
               ainjctl = methodAltered.Sampler.BackInjector;
               strInjNotSupp = i18N.NoRunNoBackInjector;
             }
-            // A volume forecast for an injector the method lacks stops both the sequence and the
-            // run, with the localized message chosen above.
+            // A volume forecast for an injector the method lacks stops the run, with the
+            // localized message chosen above.
             if (ainjctl == null)
             {
               ReportProgrammingError("In StartAlsPositioning, an injector volume was specified, but the method has no injector parameters.");
               throw new Agilent.RapidControl.Types.RCControlException
-                (RCControlException.RCActions.LogAndAbortSequence | RCControlException.RCActions.LogAndAbortSequence,
+                (RCControlException.RCActions.LogAndAbortCurrentRunOnly,
                 strInjNotSupp);
             }
 
@@ -146,7 +146,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
               ReportProgrammingError("In StartAlsPositioning, an injector volume was specified, but the method's injector parameters have no Sample component.");
               throw new Agilent.RapidControl.Types.RCControlException
-                (RCControlException.RCActions.LogAndAbortSequence | RCControlException.RCActions.LogAndAbortSequence,
+                (RCControlException.RCActions.LogAndAbortCurrentRunOnly,
                 strInjNotSupp);
             }
             // Only the first ALSSampleControl is changed; any further Sample entries keep the
@@ -168,7 +168,7 @@ namespace Agilent.Analytical.GC7890.Driver
           if (ss.UseBarcode == true && methodAltered.Sampler.Tray == null)
           {
             ReportProgrammingError("In StartAlsPositioning, the barcode reader is called for, but the method has no Tray parameters.");
-            throw new Agilent.RapidControl.Types.RCControlException(RCControlException.RCActions.LogAndAbortSequence | RCControlException.RCActions.LogAndAbortSequence, i18N.NoRunNoTrayPresent);
+            throw new Agilent.RapidControl.Types.RCControlException(RCControlException.RCActions.LogAndAbortCurrentRunOnly, i18N.NoRunNoTrayPresent);
           }
           // The Tray setting is written for every forecast, so when there are several forecasts
           // the last one with a Tray decides whether the barcode reader is used. A UseBarcode of
@@ -234,7 +234,7 @@ namespace Agilent.Analytical.GC7890.Driver
         if (!bSuccess)
         {
           ReportProgrammingError("StartBlankGCRun: sending Start failed");
-          Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
+          Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCStartFailed);
           return false;
         }
         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "StartBlankGCRun: Start sent to GC");
@@ -247,7 +247,7 @@ namespace Agilent.Analytical.GC7890.Driver
         if (!bSuccess)
         {
           ReportProgrammingError("StartBlankRun: sending PrepareSamples to GC failed.");
-          Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
+          Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCStartFailed);
           return false;
         }
         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "StartBlankGCRun: PrepareSamples sent to GC");
@@ -257,7 +257,7 @@ namespace Agilent.Analytical.GC7890.Driver
         if (!bSuccess)
         {
           ReportProgrammingError("StartBlankGCRun: sending ContinueInjection failed");
-          Fire_LogError(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, i18N.GCStartFailed);
+          Fire_LogError(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortRun, i18N.GCStartFailed);
           return false;
         }
         tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "StartBlankGCRun: ContinueInjection sent to GC");

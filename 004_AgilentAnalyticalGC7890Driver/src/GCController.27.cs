@@ -701,12 +701,12 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                 ControlRequestItem requestItem = new ControlRequestItem();
 
-                requestItem.Type = ControlRequestItemType.GetEMFStatus;
+                requestItem.Type = ControlRequestItemType.GetEMF_Status;
                 requestItem.ParamsXml = String.Empty;
                 string strResponse = String.Empty;
                 this.DoRequestResponse(requestItem.PutToXml(), out strResponse);
 
-                requestItem.Type = ControlRequestItemType.GetEMFData;
+                requestItem.Type = ControlRequestItemType.GetEMF_PrimaryCounters;
                 requestItem.ParamsXml = String.Empty;
                 this.DoRequestResponse(requestItem.PutToXml(), out strResponse);
                 }

@@ -243,7 +243,7 @@ new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, O
 
             if (!accessSucceeded) {
                 ReportProgrammingError("Attempt to upload user configuration from GC failed.");
-                Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Information, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, i18N.CTL_ConfigULFailed);
+                Fire_LogError(Agilent.RapidControl.Types.ExtendedLogEventArg.LogCategory.Error, Agilent.RapidControl.Types.ExtendedLogEventArg.Action.None, i18N.CTL_ConfigULFailed);
                 return;
 
             } else {

@@ -77,10 +77,10 @@ namespace Agilent.Analytical.GC7890.Driver
                         if ((m_EzspMethod != null) && (!m_EzspMethod.ReserveResourcesForRunIfNotReserved(out errtext)))
                         {
                             // Pass the reason along for the run error.
-                            Fire_LogErrors(ExtendedLogEventArg.LogCategory.Information, ExtendedLogEventArg.Action.None, errtext);
+                            Fire_LogErrors(ExtendedLogEventArg.LogCategory.Error, ExtendedLogEventArg.Action.AbortSequence, errtext);
 
-                            Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
-                                ExtendedLogEventArg.Action.None,
+                            Fire_LogError(ExtendedLogEventArg.LogCategory.Error,
+                                ExtendedLogEventArg.Action.AbortSequence,
                                 i18NEzsp.ErrorInsufficientResources);
 
                             // Without the resources the run cannot proceed. The return skips every
@@ -245,13 +245,13 @@ namespace Agilent.Analytical.GC7890.Driver
                         break;
 
                     // A run abort while initializing is treated as a user stop. It is logged as a
-                    // method error and the pretreatment is aborted.
+                    // warning and the pretreatment is aborted.
                     case StateChangeTrigger.RunAborted:
                         // User stopped situation.
                         strMessage = i18N.Pretreat_UserStopped;
                         tracePretreat.TraceEvent(TraceEventType.Warning,
                             Thread.CurrentThread.ManagedThreadId, strMessage);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
                             ExtendedLogEventArg.Action.None, strMessage);
 
                         AbortPretreatment();
@@ -454,7 +454,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         string strMessage1 = i18N.Pretreat_UserStopped;
                         tracePretreat.TraceEvent(TraceEventType.Warning,
                             Thread.CurrentThread.ManagedThreadId, strMessage1);
-                        Fire_LogError(ExtendedLogEventArg.LogCategory.Information,
+                        Fire_LogError(ExtendedLogEventArg.LogCategory.Warning,
                             ExtendedLogEventArg.Action.None, strMessage1);
 
                         AbortPretreatment();

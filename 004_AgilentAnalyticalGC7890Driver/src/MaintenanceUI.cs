@@ -73,6 +73,7 @@ namespace Agilent.Analytical.GC7890.Driver
             m_EMFCtrlLink = new EMFGenericItemUI();
             m_EMFCtrlLink.RequestResponse += new Agilent.RapidControl.Types.RequestResponseEventHandler(OnRequestResponse);
             UserControl uc = (UserControl)m_EMFCtrlLink.CreateControl();
+            OnRequestResponse(Utility.PutToXml(GCController.MakeRequestItem(ControlRequestItemType.GetBackupValues)));
             if (uc != null && EMF_TabPage != null)
             {
                 EMF_TabPage.Controls.Add(uc);
@@ -139,7 +140,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     m_EMFCtrlLink.ReturnedRequestResponse(xmlResponse);
                     break;
 
-                case ControlResponseItemType.EMFGetLog:
+                case ControlResponseItemType.GetLog:
                     UpdateLogUI(respItem.Response);
                     int offset = EMFUtilityClass.TimeZoneOffset;
                     m_GetLogResponse = respItem.Response;
@@ -164,7 +165,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                     break;
 
-                case ControlResponseItemType.EMFLoad:
+                case ControlResponseItemType.GetBackupValues:
                     ListHolder<string> respHolder = Utility.GetFromXml<ListHolder<string>>(respItem.Response);
                     if (respHolder != null && respHolder.List.Length > 0)
                     {
@@ -188,7 +189,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
                     break;
 
-                case ControlResponseItemType.NPDResponse:
+                case ControlResponseItemType.SetNPDAdjust:
                     txtNPDResponse.AppendText(string.Format("{1} - {2}{0}", Environment.NewLine, DateTime.Now, respItem.Response));
                     break;
 
@@ -439,8 +440,8 @@ namespace Agilent.Analytical.GC7890.Driver
 
                 // Send request to obtain log entries
                 ControlRequestItem r1Item = new ControlRequestItem();
-                r1Item.Type = ControlRequestItemType.EMFGetLog;
-                r1Item.ParamsXml = Utility.PutToXml(m_CurrentLogTime);
+                r1Item.Type = ControlRequestItemType.GetLog;
+                r1Item.ParamsXml = Convert.ToString(m_CurrentLogTime);
                 this.OnRequestResponse(Utility.PutToXml(r1Item));
             }
             catch
@@ -500,7 +501,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 { // Send control to adjust offset
                     ControlRequestItem rqItem = new ControlRequestItem();
                     rqItem.ParamsXml = Convert.ToString(clickedInstance);
-                    rqItem.Type = ControlRequestItemType.AdjustNPDOffset;
+                    rqItem.Type = ControlRequestItemType.SetNPDAdjust;
                     this.OnRequestResponse(Utility.PutToXml(rqItem));
                 }
         }
@@ -554,7 +555,7 @@ namespace Agilent.Analytical.GC7890.Driver
             if (mt != null)
             {
                 ControlRequestItem rItem = new ControlRequestItem();
-                rItem.Type = ControlRequestItemType.MSVentMethod;
+                rItem.Type = ControlRequestItemType.SetMSVentMethod;
                 rItem.ParamsXml = Utility.PutToXml(mt);
                 OnDirectControl('!' + Utility.PutToXml(rItem));
             }

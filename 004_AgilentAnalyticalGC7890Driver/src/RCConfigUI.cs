@@ -1760,7 +1760,7 @@ namespace Agilent.Analytical.GC7890.Driver
 		private void btnSyncClocks_Click(object sender, EventArgs e)
 		{
 			ControlRequestItem cri = new ControlRequestItem();
-			cri.Type = ControlRequestItemType.SYNC_CLOCKS;
+			cri.Type = ControlRequestItemType.SyncClocks;
 			cri.ParamsXml = null;
 
 			// Sent through DirectControl rather than RequestResponse, so no reply comes back to

@@ -128,27 +128,27 @@ namespace Agilent.Analytical.GC7890.Driver
 			methodEditor1.CalibrateRequest +=
 				delegate(object o, MethodEditor.SetGCEventArgs e)
 				{
-					PerformControlRequest(ControlRequestItemType.crtCalibrateColumn, e.xmlInfo);
+					PerformControlRequest(ControlRequestItemType.SetColumnCalibration, e.xmlInfo);
 				};
 			methodEditor1.LockColumnRequest +=
 				delegate(object o, MethodEditor.SetGCEventArgs e)
 				{
-					PerformControlRequest(ControlRequestItemType.crtLockColumn, e.xmlInfo);
+					PerformControlRequest(ControlRequestItemType.SetColumnInformation, e.xmlInfo);
 				};
 			methodEditor1.SetLinerRequest +=
 				delegate(object o, MethodEditor.SetGCEventArgs e)
 				{
-					PerformControlRequest(ControlRequestItemType.crtSetLiner, e.xmlInfo);
+					PerformControlRequest(ControlRequestItemType.SetLinerInformation, e.xmlInfo);
 				};
 			methodEditor1.SetSyringeRequest +=
 				delegate(object o, MethodEditor.SetGCEventArgs e)
 				{
-					PerformControlRequest(ControlRequestItemType.crtSetSyringe, e.xmlInfo);
+					PerformControlRequest(ControlRequestItemType.SetSyringeInformation, e.xmlInfo);
 				};
 			methodEditor1.GetConsumables +=
 				delegate(object o, EventArgs e)
 				{
-					PerformControlRequest(ControlRequestItemType.crtGetConsumables, null);
+					PerformControlRequest(ControlRequestItemType.ConsumableInfoRequest, null);
 				};
 
 			// MethodUISize in config overrides the default 900x500. The static field is
@@ -645,7 +645,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				}
 				switch (item.Type)
 				{
-					case ControlResponseItemType.crtGetMethod:
+					case ControlResponseItemType.GetMethod:
 						{
 							if (String.IsNullOrEmpty(item.Response))
 							{
@@ -667,7 +667,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							}
 							break;
 						}
-					case ControlResponseItemType.crtGetConsumables:
+					case ControlResponseItemType.ConsumableInfoResponse:
 						{
 							if (!String.IsNullOrEmpty(item.Response))
 							{
@@ -675,7 +675,7 @@ namespace Agilent.Analytical.GC7890.Driver
 							}
 							break;
 						}
-					case ControlResponseItemType.crtDownloadMethodAndProceed:
+					case ControlResponseItemType.DownloadMethod:
 						{
 							// An empty response means success. Otherwise the response is expected
 							// to be a serialized RequestResponseError, and any other text produces
@@ -702,22 +702,22 @@ namespace Agilent.Analytical.GC7890.Driver
 							}
 							break;
 						}
-					case ControlResponseItemType.crtCalibrateColumn:
+					case ControlResponseItemType.SetColumnCalibration:
 						{
 							ReportControlRequestsResponse(i18N.CalibrationSuccess, item.Response);
 							break;
 						}
-					case ControlResponseItemType.crtLockColumn:
+					case ControlResponseItemType.SetColumnInformation:
 						{
 							ReportControlRequestsResponse(i18N.ColumnLockOK, item.Response);
 							break;
 						}
-					case ControlResponseItemType.crtSetLiner:
+					case ControlResponseItemType.SetLinerInformation:
 						{
 							ReportControlRequestsResponse(i18N.SetLinerOK, item.Response);
 							break;
 						}
-					case ControlResponseItemType.crtSetSyringe:
+					case ControlResponseItemType.SetSyringeInformation:
 						{
 							ReportControlRequestsResponse(i18N.SetSyringeOK, item.Response);
 							break;
@@ -796,7 +796,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				if (m_consumablesNeeded)
 				{
 					m_consumablesNeeded = false;
-					PerformControlRequest(ControlRequestItemType.crtGetConsumables, null);
+					PerformControlRequest(ControlRequestItemType.ConsumableInfoRequest, null);
 				}
 			}
 			catch (Exception exc)
@@ -1488,7 +1488,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			}
 
 			ControlRequestItem item = new ControlRequestItem();
-			item.Type = ControlRequestItemType.crtGetMethod;
+			item.Type = ControlRequestItemType.GetMethod;
 
 			string reqString = Utility.PutToXml(item);
 			if (tsGC.Switch.ShouldTrace(TraceEventType.Information))
@@ -1510,7 +1510,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				RequestResponse(reqString);
 				// On 8990-class GCs an upload also refreshes consumables data.
 				if (Utility.IsGCModelNumber(Utility.GC78SeriesModelNumber.M8990_G370x))
-				    PerformControlRequest(ControlRequestItemType.crtGetConsumables, null);
+				    PerformControlRequest(ControlRequestItemType.ConsumableInfoRequest, null);
 				tsGC.TraceEvent(TraceEventType.Information, (int)Trace.Events.TracedEvents,
 					"methodEditor1_UploadRequest back from RequestResponse.");
 			}
@@ -1554,7 +1554,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					"...Will download current Method {{{0}}}", xmlMethodSettings);
 				string reqString = Utility.PutToXml(new ControlRequestItem()
 				{
-					Type = ControlRequestItemType.crtDownloadMethodAndProceed,
+					Type = ControlRequestItemType.DownloadMethod,
 					ParamsXml = xmlMethodSettings
 				});
 				if (tsGC.Switch.ShouldTrace(TraceEventType.Information))
@@ -1605,19 +1605,19 @@ namespace Agilent.Analytical.GC7890.Driver
 				string errMsg;
 				switch (req)
 				{
-					case ControlRequestItemType.crtCalibrateColumn:
+					case ControlRequestItemType.SetColumnCalibration:
 						errMsg = i18N.CantCalibrate;
 						break;
-					case ControlRequestItemType.crtLockColumn:
+					case ControlRequestItemType.SetColumnInformation:
 						errMsg = i18N.CantLockColumn;
 						break;
-					case ControlRequestItemType.crtSetLiner:
+					case ControlRequestItemType.SetLinerInformation:
 						errMsg = i18N.CantSetLiner;
 						break;
-					case ControlRequestItemType.crtSetSyringe:
+					case ControlRequestItemType.SetSyringeInformation:
 						errMsg = i18N.CantSetSyringe;
 						break;
-					case ControlRequestItemType.crtGetConsumables:
+					case ControlRequestItemType.ConsumableInfoRequest:
 						errMsg = null;
 						break;
 					default:

@@ -566,7 +566,7 @@ namespace Agilent.Analytical.GC7890.Driver
         private void btnAbort_Click(object sender, EventArgs e)
         {
             ControlRequestItem req = new ControlRequestItem();
-            req.Type = ControlRequestItemType.Abort;
+            req.Type = ControlRequestItemType.AbortRunAlsError;
             string xmlData = Utility.PutToXml(req);
             RequestResponseHelper(xmlData);
         }
@@ -574,7 +574,7 @@ namespace Agilent.Analytical.GC7890.Driver
         private void btnSkip_Click(object sender, EventArgs e)
         {
             ControlRequestItem req = new ControlRequestItem();
-            req.Type = ControlRequestItemType.Skip;
+            req.Type = ControlRequestItemType.SkipRunAlsError;
             string xmlData = Utility.PutToXml(req);
             RequestResponseHelper(xmlData);
         }
@@ -582,7 +582,7 @@ namespace Agilent.Analytical.GC7890.Driver
         private void btnRetry_Click(object sender, EventArgs e)
         {
             ControlRequestItem req = new ControlRequestItem();
-            req.Type = ControlRequestItemType.Retry;
+            req.Type = ControlRequestItemType.RetryAlsRun;
             string xmlData = Utility.PutToXml(req);
             RequestResponseHelper(xmlData);
         }
@@ -636,7 +636,7 @@ namespace Agilent.Analytical.GC7890.Driver
             }
             if (ventMethod != null) {
                 ControlRequestItem req = new ControlRequestItem();
-                req.Type = ControlRequestItemType.UpdateMSVentMethod;
+                req.Type = ControlRequestItemType.MSVentConfigPersist;
                 req.ParamsXml = Utility.PutToXml(ventMethod);
                 string xmlData = Utility.PutToXml(req);
                 RequestResponseHelper(xmlData);

@@ -293,7 +293,7 @@ namespace Agilent.Analytical.GC7890.Driver
       try
       {
         ControlResponseItem response = Utility.GetFromXml<ControlResponseItem>(xmlResponse);
-        if (response.Type == ControlResponseItemType.Method)
+        if (response.Type == ControlResponseItemType.GetMethod)
         {
           GCContextualMethod contextMethod = Utility.GetFromXml<GCContextualMethod>(response.Response);
           m_context.method = contextMethod.method;
@@ -323,7 +323,7 @@ namespace Agilent.Analytical.GC7890.Driver
       if (RequestResponse != null)
       {
         ControlRequestItem crItem = new ControlRequestItem();
-        crItem.Type = ControlRequestItemType.Method;
+        crItem.Type = ControlRequestItemType.GetMethod;
         String xmlRequest = Utility.PutToXml(crItem);
         btnSetFromActive.Enabled = false;
         RequestResponse(xmlRequest);

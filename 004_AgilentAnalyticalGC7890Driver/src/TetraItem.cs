@@ -68,7 +68,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			if (RequestResponse != null)
 			{
 				ControlRequestItem request = new ControlRequestItem();
-				request.Type = ControlRequestItemType.GcInjectorLinerInfoRead;
+				request.Type = ControlRequestItemType.GetLinerInformation;
 				request.ParamsXml = string.Empty;
 
 				// The flag is set before the event fires so that a response arriving on another
@@ -531,7 +531,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
 			switch (resp.Type)
 			{
-				case ControlResponseItemType.GcInjectorLinerInfoRead:
+				case ControlResponseItemType.GetLinerInformation:
 					{
 						// The liner data is stored even when no launch is pending, so a later
 						// offline or non-7890B start still adds the last liners that were read.

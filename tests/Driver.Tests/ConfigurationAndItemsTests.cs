@@ -93,7 +93,7 @@ namespace Driver.Tests
         }
 
         /// <summary>Runs <paramref name="action"/>; a modal dialog it shows is answered by <paramref name="answer"/> (closed after 10 s at worst).</summary>
-        static void AnsweringDialogs(Func<Form, bool> answer, Action action)
+        internal static void AnsweringDialogs(Func<Form, bool> answer, Action action)
         {
             var sw = Stopwatch.StartNew();
             var timer = new Timer { Interval = 200 };
@@ -106,7 +106,7 @@ namespace Driver.Tests
             try { action(); } finally { timer.Stop(); timer.Dispose(); }
         }
 
-        static bool Click(Form f, Func<Button, bool> which)
+        internal static bool Click(Form f, Func<Button, bool> which)
         {
             var b = All(f).OfType<Button>().FirstOrDefault(which);
             if (b == null) return false;
@@ -114,7 +114,7 @@ namespace Driver.Tests
             return true;
         }
 
-        static IEnumerable<Control> All(Control c)
+        internal static IEnumerable<Control> All(Control c)
         {
             foreach (Control x in c.Controls) { yield return x; foreach (var y in All(x)) yield return y; }
         }

@@ -16,7 +16,7 @@ namespace Driver.Tests
 {
     public class OverlapAndRecoveryTests
     {
-        sealed class Vial : IRCInjectionType
+        internal sealed class Vial : IRCInjectionType
         {
             public Vial(string v) { InjectionVial = v; }
             public string InjectionVial { get; set; }
@@ -26,14 +26,14 @@ namespace Driver.Tests
             public string OnSampleIDMismatch { get { return ""; } }
         }
 
-        sealed class Injector : IRCInjectorType
+        internal sealed class Injector : IRCInjectorType
         {
             public string InjectorTypeID { get; set; }
             public IRCInjectionType Injection { get; set; }
             public IRCInjectionType NextInjection { get; set; }
         }
 
-        sealed class Injection : IRCInjectionInfo
+        internal sealed class Injection : IRCInjectionInfo
         {
             public IRCInjectorType[] Injectors { get; set; }
         }
@@ -44,10 +44,10 @@ namespace Driver.Tests
             public ConfigurableErrorReaction Reaction { get; set; }
         }
 
-        static string UploadedMethod(DriverHarness h) { string xml; h.Controller.UploadSettings(out xml); return xml; }
+        internal static string UploadedMethod(DriverHarness h) { string xml; h.Controller.UploadSettings(out xml); return xml; }
 
         /// <summary>A line on the stand-in's stdin: a hardware happening such as "als-fault 100".</summary>
-        static void Happen(DriverHarness h, string line)
+        internal static void Happen(DriverHarness h, string line)
         {
             var p = (System.Diagnostics.Process)typeof(DriverHarness).GetField("m_device", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h);
             p.StandardInput.WriteLine(line);
