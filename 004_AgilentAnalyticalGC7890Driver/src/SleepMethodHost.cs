@@ -284,7 +284,7 @@ namespace Agilent.Analytical.GC7890.Driver
     }
 
     /// <summary>
-    /// Handles the reply to the request sent by btnSetFromActive_Click. Only a Method reply
+    /// Handles the reply to the request sent by btnSetFromActive_Click. Only a GetMethod reply
     /// replaces the displayed method, and the button is re-enabled only in that case.
     /// </summary>
     internal void ReturnedRequestResponse(string xmlResponse)

@@ -15,9 +15,6 @@ namespace Driver.Tests
 {
     public class ScreenRequestTests
     {
-        /// <summary>The stand-in named as the driver's screens read the model (their header reads its first 12 characters).</summary>
-        static readonly string[] Model = { "--model", "\"Agilent 7890B\"" }, WithSampler = Model.Concat(new[] { "--als" }).ToArray();
-
         /// <summary>The method screen as the host opens it: wired to the controller, with the configuration and a method.</summary>
         static RCMethodUI MethodScreen(DriverHarness h, string method)
         {
@@ -56,7 +53,7 @@ namespace Driver.Tests
         [Fact]
         public void MethodScreenUploadLoadsTheInstrumentsMethod()
         {
-            using (var h = new DriverHarness(true, Model))
+            using (var h = new DriverHarness())
             {
                 string original = OverlapAndRecoveryTests.UploadedMethod(h);
                 var m = Utility.GetFromXml<GCContextualMethod>(original);
@@ -77,7 +74,7 @@ namespace Driver.Tests
         [Fact]
         public void MethodScreenDownloadSendsItsMethodToTheInstrument()
         {
-            using (var h = new DriverHarness(true, Model))
+            using (var h = new DriverHarness())
             {
                 var m = Utility.GetFromXml<GCContextualMethod>(OverlapAndRecoveryTests.UploadedMethod(h));
                 m.method.GC.Oven.Setpoints.Temperature.InitialValue = 66;
@@ -98,7 +95,7 @@ namespace Driver.Tests
         /// </summary>
         static void OnPausedStatusScreen(Action<DriverHarness, RCStatusUI> press)
         {
-            using (var h = new DriverHarness(true, WithSampler))
+            using (var h = new DriverHarness(true, "--als"))
             using (var st = PausedStatusScreen(h))
             using (Shown(st))
                 press(h, st);
