@@ -106,7 +106,7 @@ namespace Driver.Tests
             try { action(); } finally { timer.Stop(); timer.Dispose(); }
         }
 
-        internal static bool Click(Form f, Func<Button, bool> which)
+        static bool Click(Form f, Func<Button, bool> which)
         {
             var b = All(f).OfType<Button>().FirstOrDefault(which);
             if (b == null) return false;
@@ -125,17 +125,10 @@ namespace Driver.Tests
                 .SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)).ToArray();
         }
 
-        /// <summary>The host's run as in ConnectionAndRunTests: the uploaded method to the GC's own injector.</summary>
+        /// <summary>The host's run as in ConnectionAndRunTests, of the uploaded method, on to the instrument's Run.</summary>
         static void StartRun(DriverHarness h)
         {
-            string method;
-            h.Controller.UploadSettings(out method);
-            h.Controller.InitializeDeviceForRun(new InitFlags());
-            h.Controller.DownloadSettings(method, new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_INJECTOR" });
-            Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceReadyForInjection() == EDeviceReadyForInjection.Ready), "not ready; state " + h.State);
-            h.Controller.SystemIsReadyForRun();
-            h.Controller.StartRun();
-            Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running, 8000), "state " + h.State + Environment.NewLine + h.DeviceLog);
+            ConnectionAndRunTests.StartRun(h, ConnectionAndRunTests.UploadedMethod(h), 8000);
             // the driver counts PreRun as the run's start; the instrument's run (as the driver's status has it) begins after it
             Assert.True(DriverHarness.WaitFor(() => h.Field<Status>("m_status").RunState == RunStateEnum.Run), h.DeviceLog);
         }

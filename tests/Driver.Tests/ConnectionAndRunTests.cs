@@ -30,7 +30,7 @@ namespace Driver.Tests
     public class ConnectionAndRunTests
     {
         /// <summary>The connected controller's full method, as the host reads it.</summary>
-        static string UploadedMethod(DriverHarness h)
+        internal static string UploadedMethod(DriverHarness h)
         {
             string xml;
             h.Controller.UploadSettings(out xml);
@@ -110,20 +110,26 @@ namespace Driver.Tests
             }
         }
 
-        /// <summary>The host's run: InitializeDeviceForRun, DownloadSettings to the GC's own injector (the location the
-        /// driver offers) with the oven held <paramref name="holdMin"/> minutes, ready for injection, StartRun, Running.</summary>
-        static void StartRun(DriverHarness h, double holdMin)
+        /// <summary>The host's run of <paramref name="method"/>: InitializeDeviceForRun, DownloadSettings to the GC's own
+        /// injector (the location the driver offers), ready for injection, StartRun, Running.</summary>
+        internal static void StartRun(DriverHarness h, string method, int runningMs = 5000)
         {
             h.Controller.InitializeDeviceForRun(new InitFlags());
+            h.Controller.DownloadSettings(method, new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_INJECTOR" });
+            Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceReadyForInjection() == EDeviceReadyForInjection.Ready), "not ready; state " + h.State + Environment.NewLine + h.DeviceLog);
+            h.Controller.SystemIsReadyForRun();
+            h.Controller.StartRun();
+            Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running, runningMs), "state " + h.State + Environment.NewLine + h.DeviceLog);
+        }
+
+        /// <summary>The host's run with the oven held <paramref name="holdMin"/> minutes.</summary>
+        static void StartRun(DriverHarness h, double holdMin)
+        {
             var m = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
             m.method.GC.Oven.Setpoints.Temperature.InitialHoldTime = holdMin;
             m.method.GC.Oven.Setpoints.Temperature.Ramp = null;
             m.method.GC.PostRunHoldTime = 0;
-            h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_INJECTOR" });
-            Assert.True(DriverHarness.WaitFor(() => h.Controller.IsDeviceReadyForInjection() == EDeviceReadyForInjection.Ready), "not ready; state " + h.State + Environment.NewLine + h.DeviceLog);
-            h.Controller.SystemIsReadyForRun();
-            h.Controller.StartRun();
-            Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running), "state " + h.State + Environment.NewLine + h.DeviceLog);
+            StartRun(h, Utility.PutToXml(m));
         }
 
         /// <summary>The run's chromatogram (trace 1) as the host collects it, up to the driver's end of data; then AcquisitionIsComplete.</summary>

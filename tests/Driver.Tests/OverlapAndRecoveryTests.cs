@@ -44,8 +44,6 @@ namespace Driver.Tests
             public ConfigurableErrorReaction Reaction { get; set; }
         }
 
-        internal static string UploadedMethod(DriverHarness h) { string xml; h.Controller.UploadSettings(out xml); return xml; }
-
         /// <summary>A line on the stand-in's stdin: a hardware happening such as "als-fault 100".</summary>
         internal static void Happen(DriverHarness h, string line)
         {
@@ -88,7 +86,7 @@ namespace Driver.Tests
                 {
                     h.Controller.SetRecoverableErrorsBehavior(new IRCRecoverableErrorBehavior[] { new Behavior { ID = "ALS_ERROR", Reaction = ConfigurableErrorReaction.AbortBeforeChangesAfterHardware } });
                     h.Controller.InitializeDeviceForRun(new InitFlags());
-                    h.Controller.DownloadSettings(UploadedMethod(h), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_Front" });
+                    h.Controller.DownloadSettings(ConnectionAndRunTests.UploadedMethod(h), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_Front" });
                     Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Armed), "not armed: " + h.State);
 
                     // the setting off: the fault is logged, no pause
@@ -134,7 +132,7 @@ namespace Driver.Tests
         {
             using (var h = new DriverHarness(true, "--als"))
             {
-                var m = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
+                var m = Utility.GetFromXml<GCContextualMethod>(ConnectionAndRunTests.UploadedMethod(h));
                 m.supplement.overlappedInjectionMode = MethodSupplement.OverlappedInjectionMode.immediateOverlap;
                 h.Controller.InitializeDeviceForRun(new InitFlags());
                 h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_Front" });

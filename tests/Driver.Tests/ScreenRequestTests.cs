@@ -55,7 +55,7 @@ namespace Driver.Tests
         {
             using (var h = new DriverHarness())
             {
-                string original = OverlapAndRecoveryTests.UploadedMethod(h);
+                string original = ConnectionAndRunTests.UploadedMethod(h);
                 var m = Utility.GetFromXml<GCContextualMethod>(original);
                 m.method.GC.Oven.Setpoints.Temperature.InitialValue = 77;
                 h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
@@ -76,14 +76,14 @@ namespace Driver.Tests
         {
             using (var h = new DriverHarness())
             {
-                var m = Utility.GetFromXml<GCContextualMethod>(OverlapAndRecoveryTests.UploadedMethod(h));
+                var m = Utility.GetFromXml<GCContextualMethod>(ConnectionAndRunTests.UploadedMethod(h));
                 m.method.GC.Oven.Setpoints.Temperature.InitialValue = 66;
                 string shown;
                 using (var ui = MethodScreen(h, Utility.PutToXml(m)))
                 using (Shown(ui))
                     shown = Press(ui, "Download");
                 Assert.True(h.DeviceSaw("SetMethod"), h.DeviceLog);
-                Assert.Equal(66, OvenInitial(OverlapAndRecoveryTests.UploadedMethod(h)));
+                Assert.Equal(66, OvenInitial(ConnectionAndRunTests.UploadedMethod(h)));
                 Assert.Equal(Utility.GetModelNumberFull(m), shown);
             }
         }
@@ -103,7 +103,7 @@ namespace Driver.Tests
 
         static RCStatusUI PausedStatusScreen(DriverHarness h)
         {
-            var m = Utility.GetFromXml<GCContextualMethod>(OverlapAndRecoveryTests.UploadedMethod(h));
+            var m = Utility.GetFromXml<GCContextualMethod>(ConnectionAndRunTests.UploadedMethod(h));
             m.supplement.AlsErrorAction = SequenceAction.AbortHardware;
             h.Controller.InitializeDeviceForRun(new InitFlags());
             h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_Front" });
