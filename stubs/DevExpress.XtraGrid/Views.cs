@@ -258,17 +258,21 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (v == focused) return;
                 int prev = focused;
                 focused = v;
-                if (Dgv != null && !drawing && v >= 0 && Dgv.Columns.Count > 0 && Dgv.RowCount > v)
+                bool was = drawing;
+                drawing = true;
+                try
                 {
-                    drawing = true;
-                    try { Dgv.CurrentCell = Dgv.Rows[v].Cells[Math.Max(0, Dgv.CurrentCell?.ColumnIndex ?? 0)]; } finally { drawing = false; }
+                    // the first read of BindingContext makes one, which moves the DataGridView's current cell to the first row
+                    if (v >= 0 && GridControl != null && DataSource != null && GridControl.BindingContext != null && DataSource is IList src)
+                    {
+                        var cm = GridControl.BindingContext[DataSource];
+                        int i = src.IndexOf(rows[v]);
+                        if (i >= 0 && i < cm.Count) cm.Position = i;
+                    }
+                    if (Dgv != null && !was && v >= 0 && Dgv.Columns.Count > 0 && Dgv.RowCount > v)
+                        Dgv.CurrentCell = Dgv.Rows[v].Cells[Math.Max(0, Dgv.CurrentCell?.ColumnIndex ?? 0)];
                 }
-                if (v >= 0 && GridControl != null && DataSource != null && GridControl.BindingContext != null && DataSource is IList src)
-                {
-                    var cm = GridControl.BindingContext[DataSource];
-                    int i = src.IndexOf(rows[v]);
-                    if (i >= 0 && i < cm.Count) cm.Position = i;
-                }
+                finally { drawing = was; }
                 GridControl?.EmbeddedNavigator.UpdateText();
                 FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, v));
             }
