@@ -131,13 +131,13 @@ namespace Agilent.Analytical.GC7890.Driver
               ainjctl = methodAltered.Sampler.BackInjector;
               strInjNotSupp = i18N.NoRunNoBackInjector;
             }
-            // A volume forecast for an injector the method lacks stops the run, with the
-            // localized message chosen above.
+            // A volume forecast for an injector the method lacks stops both the sequence and the
+            // run, with the localized message chosen above.
             if (ainjctl == null)
             {
               ReportProgrammingError("In StartAlsPositioning, an injector volume was specified, but the method has no injector parameters.");
               throw new Agilent.RapidControl.Types.RCControlException
-                (RCControlException.RCActions.LogAndAbortCurrentRunOnly,
+                (RCControlException.RCActions.LogAndAbortSequence,
                 strInjNotSupp);
             }
 
@@ -146,7 +146,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
               ReportProgrammingError("In StartAlsPositioning, an injector volume was specified, but the method's injector parameters have no Sample component.");
               throw new Agilent.RapidControl.Types.RCControlException
-                (RCControlException.RCActions.LogAndAbortCurrentRunOnly,
+                (RCControlException.RCActions.LogAndAbortSequence,
                 strInjNotSupp);
             }
             // Only the first ALSSampleControl is changed; any further Sample entries keep the
@@ -168,7 +168,7 @@ namespace Agilent.Analytical.GC7890.Driver
           if (ss.UseBarcode == true && methodAltered.Sampler.Tray == null)
           {
             ReportProgrammingError("In StartAlsPositioning, the barcode reader is called for, but the method has no Tray parameters.");
-            throw new Agilent.RapidControl.Types.RCControlException(RCControlException.RCActions.LogAndAbortCurrentRunOnly, i18N.NoRunNoTrayPresent);
+            throw new Agilent.RapidControl.Types.RCControlException(RCControlException.RCActions.LogAndAbortSequence, i18N.NoRunNoTrayPresent);
           }
           // The Tray setting is written for every forecast, so when there are several forecasts
           // the last one with a Tray decides whether the barcode reader is used. A UseBarcode of

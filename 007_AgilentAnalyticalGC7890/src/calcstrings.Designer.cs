@@ -61,7 +61,7 @@ namespace Agilent.Analytical.GC7890 {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The new method requires the gas supply pressure to exceed the current inlet pressure upper limit..
+        ///   Looks up a localized string similar to The new method&apos;s inlet pressure is outside the inlet&apos;s pressure range (below its minimum or above its maximum)..
         /// </summary>
         internal static string ERR_Invalid_Pressure {
             get {
@@ -89,7 +89,7 @@ namespace Agilent.Analytical.GC7890 {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The recommended method is overloaded (pressure &gt; 550 kPa above forward pressure). Save this method, but use a larger i.d. column..
+        ///   Looks up a localized string similar to The method was saved with the selected column. Should the column be overloaded by the method, use a column with a larger i.d..
         /// </summary>
         internal static string MSG_Recommend_Save_Method {
             get {

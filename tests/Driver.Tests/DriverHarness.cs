@@ -1,4 +1,4 @@
-// The shared harness of the driver tests (T1; T2/T3 ask for changes in /tmp/requests/harness.txt).
+// The shared harness of the driver tests.
 // (a) starts the device stand-in (GC7890Device.exe, copied next to the tests) on a free loopback port;
 // (b) creates GCController as the host does (new GCController(), SetConnectionInfo("127.0.0.1:PORT"));
 // (c) sets it up as it stands once the licence-key step has passed: InitializeDevice's own steps

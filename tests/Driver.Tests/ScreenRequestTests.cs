@@ -49,7 +49,7 @@ namespace Driver.Tests
 
         static double OvenInitial(string methodXml) { return Utility.GetFromXml<GCContextualMethod>(methodXml).method.GC.Oven.Setpoints.Temperature.InitialValue; }
 
-        // Upload (GetMethod): the instrument's method replaces the screen's.
+        // Upload (GetMethod): the instrument's method replaces the screen's; its grid shows the inlet pressure (Pa) in the display unit.
         [Fact]
         public void MethodScreenUploadLoadsTheInstrumentsMethod()
         {
@@ -58,6 +58,7 @@ namespace Driver.Tests
                 string original = ConnectionAndRunTests.UploadedMethod(h);
                 var m = Utility.GetFromXml<GCContextualMethod>(original);
                 m.method.GC.Oven.Setpoints.Temperature.InitialValue = 77;
+                m.method.GC.Inlet[0].Setpoints.Pressure.InitialValue = 82737;   // 12 psi
                 h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
                 using (var ui = MethodScreen(h, original))
                 using (Shown(ui))
@@ -66,6 +67,8 @@ namespace Driver.Tests
                     string shown;
                     ui.GetMethodSettings(out shown);
                     Assert.Equal(77, OvenInitial(shown));
+                    var row = ConfigurationAndItemsTests.All(ui).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Inlet1.Pressure.Initial");
+                    Assert.Equal(new object[] { "12", "psi" }, new[] { row.Cells[3].Value, row.Cells[4].Value });
                 }
             }
         }

@@ -87,15 +87,7 @@ namespace Agilent.Analytical.GC7890.Editors
             m_buttons.Dock = DockStyle.Top;
             m_buttons.AutoSize = true;
             AddButton("Upload", delegate { Raise(UploadRequest); });
-            AddButton("Download", delegate
-            {
-                CancelEventArgs e = new CancelEventArgs();
-                EventHandler<CancelEventArgs> h = InstrumentAccessNotification;
-                if (h != null)
-                    h(this, e);
-                if (!e.Cancel)
-                    Raise(DownloadRequest);
-            });
+            AddButton("Download", delegate { Raise(DownloadRequest); });
             AddButton("Import", delegate { Raise(ImportRequest); });
             AddButton("Export", delegate { Raise(ExportRequest); });
 

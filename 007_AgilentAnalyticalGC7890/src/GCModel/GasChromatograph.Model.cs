@@ -422,7 +422,7 @@ namespace Agilent.Analytical.GC7890.GCModel
                 if (sp.Temperature != null)
                     AddRamp(s, id + ".Temperature", u18N.TEMPERATURE, sp.Temperature, "\u00b0C");
                 if (sp.Pressure != null)
-                    AddRamp(s, id + ".Pressure", u18N.PRESSURE, sp.Pressure, PressureUnitText);
+                    AddRamp(s, id + ".Pressure", u18N.PRESSURE, sp.Pressure, PressureUnitText, UnitsTypes.Pressure);
                 s.Add(id + ".TotalFlow", u18N.FLOW, sp.TotalFlow, "mL/min", v => sp.TotalFlow = Parse(v));
                 s.Add(id + ".SeptumPurgeFlow", u18N.SEPTUM_PURGE_FLOW, sp.SeptumPurgeFlow, "mL/min", v => sp.SeptumPurgeFlow = Parse(v));
                 if (inlet.Liner != null)
@@ -459,9 +459,11 @@ namespace Agilent.Analytical.GC7890.GCModel
             return report;
         }
 
-        private static void AddRamp(SectionType s, string id, string name, RampControl ramp, string unit)
+        /// <summary>A ramp's rows; values of the given kind are shown in its display units and taken back from them.</summary>
+        private static void AddRamp(SectionType s, string id, string name, RampControl ramp, string unit, UnitsTypes type = UnitsTypes.E_Counts)
         {
-            s.Add(id + ".Initial", name, ramp.InitialValue, unit, v => ramp.InitialValue = Parse(v));
+            QPInfo q = new QPInfo(type);
+            s.Add(id + ".Initial", name, q.DisplayValue(ramp.InitialValue), unit, v => ramp.InitialValue = q.RawValue(Parse(v)));
             s.Add(id + ".InitialHold", name + " (hold)", ramp.InitialHoldTime, "min", v => ramp.InitialHoldTime = Parse(v));
             if (ramp.Ramp != null)
                 for (int i = 0; i < ramp.Ramp.Length; i++)
@@ -470,8 +472,8 @@ namespace Agilent.Analytical.GC7890.GCModel
                     if (r == null || r.Rate <= 0)
                         break;
                     string rid = id + ".Ramp" + (i + 1);
-                    s.Add(rid + ".Rate", "Ramp " + (i + 1) + " rate", r.Rate, unit + "/min", v => r.Rate = Parse(v));
-                    s.Add(rid + ".Next", "Ramp " + (i + 1) + " value", r.Next, unit, v => r.Next = Parse(v));
+                    s.Add(rid + ".Rate", "Ramp " + (i + 1) + " rate", q.DisplayValue(r.Rate), unit + "/min", v => r.Rate = q.RawValue(Parse(v)));
+                    s.Add(rid + ".Next", "Ramp " + (i + 1) + " value", q.DisplayValue(r.Next), unit, v => r.Next = q.RawValue(Parse(v)));
                     s.Add(rid + ".Hold", "Ramp " + (i + 1) + " hold", r.HoldTime, "min", v => r.HoldTime = Parse(v));
                 }
         }
