@@ -2,8 +2,8 @@
 // This file: the instrument state kept from the calls and the answers to the operations 004 calls
 // (its m_gc / GCAccessor call sites): identity, effective/user configuration, method, control lease
 // (RequestLicense/ReleaseLicense; no licence keys), readiness and a run clock driven by Prepare/Start/Stop
-// and the method's oven program, a status with the actuals of the configuration's zones, EMF counters,
-// schedule, keyboard lock, display, consumables; data
+// and the method's oven program, a status with the actuals of the configuration's zones, run and event logs,
+// EMF counters, schedule, keyboard lock, display, consumables; data
 // subscriptions (HTTP/1.1 soap:Body/DataNotification frames, big-endian samples computed from the run
 // clock, loopback targets only) and event subscriptions (OnEvent posts on run and readiness changes).
 using System;
@@ -40,6 +40,15 @@ namespace GC7890Device
             m_method.Sampler = new ALSControl { FrontInjector = new ALSInjectorControl(), Tray = new ALSTrayControl() };
         }
 
+        /// <summary>--npd: a back NPD is fitted; its user configuration (bead voltage, offset) and method setpoints come with it.</summary>
+        public void FitNpd()
+        {
+            m_detectors[1] = DeviceTypeID.Item11;     // the type the maintenance screen offers the NPD adjust for
+            m_userConfig.Detector = new[] { m_userConfig.Detector[0], new VariableConfigurationDetector { BeadVoltage = 3.8, LitOffset = 30 } };
+            m_method.GC.Detector = new[] { m_method.GC.Detector[0], new DetectorMethod { Setpoints = new DetectorMethodSetpoints { Heater = OnOffState.On, Temperature = 325,
+                Fuel = OnOffState.On, FuelFlow = 3, Utility = OnOffState.On, UtilityFlow = 60, Makeup = OnOffState.On, MakeupFlow = 5 } } };
+        }
+
         sealed class Run { public long Start, End; public double Minutes; public RampControl Oven; }
 
         readonly object L = new object();
@@ -48,8 +57,9 @@ namespace GC7890Device
         string m_note = "";
 
         // identity, configuration, method
-        // the fitted hardware: one inlet, one column, one detector, one auxiliary heater and the oven (the driver merges
-        // a downloaded configuration with this one position by position)
+        // the fitted hardware: one inlet, one column, one detector (a back NPD with --npd), one auxiliary heater and the
+        // oven (the driver merges a downloaded configuration with this one position by position)
+        readonly DeviceTypeID?[] m_detectors = { DeviceTypeID.Detector_FID, null, null, null };
         VariableConfiguration m_userConfig = new VariableConfiguration
         {
             Inlet = new[] { new GC_InletInfo() }, Column = new[] { new GC_ColumnInfo() }, Detector = new[] { new VariableConfigurationDetector() },
@@ -65,7 +75,9 @@ namespace GC7890Device
         long m_runBegins, m_postRunEnd;
         uint m_runs;
         readonly List<Run> m_history = new List<Run>();
-        readonly List<LogEntry> m_log = new List<LogEntry>();
+        // the run log (the last run's entries, GCLists.ExceptionSubsystem codes) and the event log (maintenance events)
+        readonly List<LogEntry> m_log = new List<LogEntry>(), m_events = new List<LogEntry>();
+        const int LogMain = 0, LogExternal = 1;
         // EMF counters
         readonly List<EMF> m_emf = new List<EMF>();
         int m_userEmf;
@@ -115,7 +127,8 @@ namespace GC7890Device
         int m_alsFault;
         // the sampler's injection cycle (--als, a Start with a tray or turret vial): positioned (SampleTemperingWait),
         // PrepareSamples -> SampleTempering, then Standby until ContinueInjection starts the run; the injection is
-        // done (InjectIdle) when the run begins, and the tower is Idle again 1.5 s later. null: no cycle under way.
+        // done (InjectIdle) when the run begins, and the tower is Idle again 1.5 s later; a fault ends the cycle before its
+        // injection. null: no cycle under way.
         ALSStatusRunState? m_alsRs;
         long m_alsNext;
 
@@ -149,13 +162,12 @@ namespace GC7890Device
             H<object>("GetEffectiveConfiguration", _ => new GC_Configuration
             {
                 // a hydrogen sensor is fitted: its info and calibration are answered below; every position is
-                // reported as a GC reports it: front inlet and front FID fitted, the other inlet, detector
-                // (back, aux 1, aux 2), aux heater, APC and PCM positions empty
+                // reported as a GC reports it: front inlet and front FID (and a back NPD) fitted, the other inlet and
+                // detector (back, aux 1, aux 2), aux heater, APC and PCM positions empty
                 Fixed = new GC_ConfigurationFixed {
                     Inlet = new[] { new GC_ConfigurationFixedInlet { ConfiguredForGC = true, TypeID = DeviceTypeID.Inlet_7890_SS }, new GC_ConfigurationFixedInlet() },
-                    Detector = new[] { new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = true, TypeID = DeviceTypeID.Detector_FID } },
-                                       Heater = new[] { new PoP_DeviceInfo { ConfiguredForGC = true } }, EPC = new PoP_DeviceInfo { ConfiguredForGC = true } },
-                                       Empty(), Empty(), Empty() },
+                    Detector = m_detectors.Select(t => t == null ? Empty() : new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { ConfiguredForGC = true, TypeID = t.Value } },
+                                       Heater = new[] { new PoP_DeviceInfo { ConfiguredForGC = true } }, EPC = new PoP_DeviceInfo { ConfiguredForGC = true } }).ToArray(),
                     AuxHeater = new[] { new HeaterFixedInfo() }, APC = new[] { new PoP_DeviceInfo() },
                     PCM = new[] { new GC_ConfigurationFixedPCM { EPC = new PoP_DeviceInfo() } },
                     FWRevision = new FirmwareRevisionInfo { GCApplication = Firmware, BootLoader = Firmware, FPGA = Firmware, Font = Firmware, Manufacturing = Firmware },
@@ -168,7 +180,12 @@ namespace GC7890Device
             H<object>("GetUserConfiguration", _ => m_userConfig);
             H<VariableConfiguration>("SetUserConfiguration", v => { m_userConfig = v ?? new VariableConfiguration(); Note("user configuration set"); return null; });
             H<object>("GetMethod", _ => m_method);
-            H<Method>("SetMethod", m => { m_method = m ?? DefaultMethod(); Note("method set; run time {0:F2} min", RunMinutes(m_method)); return null; });
+            // a method changes only the sections it holds (the sampler's positioning sends its Sampler section alone)
+            H<Method>("SetMethod", m =>
+            {
+                if (m != null) m_method = new Method { GC = m.GC ?? m_method.GC, Sampler = m.Sampler ?? m_method.Sampler, Counter = m.Counter ?? m_method.Counter, MSS = m.MSS ?? m_method.MSS };
+                Note("method set; run time {0:F2} min", RunMinutes(m_method)); return null;
+            });
             H<GetMethodPlusParameters>("GetMethodPlus", p =>
             {
                 MethodPlusType mp;
@@ -202,7 +219,9 @@ namespace GC7890Device
             {
                 if (Als && r != null && r.SampleSource != null && r.SampleSource.Any(x => x != null && (x.ItemElementName == ItemChoiceType2.TrayLocation || x.ItemElementName == ItemChoiceType2.TurretLocation)))
                 {
-                    // a sampler injection: the tower positions first; during a run this is the overlapped next injection
+                    // a sampler injection: the tower positions first (not while it is faulted); during a run this is the
+                    // overlapped next injection
+                    if (m_alsFault != 0) { Note("sampler faulted ({0}): not positioned", m_alsFault); return null; }
                     bool overlapped = m_rs == RunStateEnum.PreRun || m_rs == RunStateEnum.Run || m_rs == RunStateEnum.PostRun;
                     if (!overlapped) m_rs = RunStateEnum.Preparing;
                     m_alsRs = ALSStatusRunState.SampleTemperingWait;
@@ -308,7 +327,17 @@ namespace GC7890Device
             // No CPF labels are fitted: the first answer is the end of the list (Type 0).
             H<GetCPFLabelRequest>("GetCPFLabel", _ => new GetCPFLabelResponse { Type = 0 });
             H<SetInjectionSource>("SetInjectionSource", s => { m_injectionSource = s == null ? null : s.InjectionSource; Note("{0}", m_injectionSource); return true; });
-            H<NPDBeadAdjustment>("AdjustNPDBead", a => { Note("{0} detector", a == null ? "?" : a.Position.ToString()); return null; });
+            // an NPD's bead adjustment goes to the event log (MaintenanceLogEntriesEnum: NP_Adjust_Front 1, NP_Adjust_Back 2) with
+            // the detector's offset and bead voltage from the user configuration, scaled as the maintenance screen reads them
+            // (Status / 240, Value / 1000)
+            H<NPDBeadAdjustment>("AdjustNPDBead", a =>
+            {
+                int i = a == null ? 0 : (int)a.Position;
+                if (m_detectors[i] != DeviceTypeID.Item11) { Note("no NPD at the {0} position: nothing adjusted", (DetectorPositionID)i); return null; }
+                var c = m_userConfig.Detector != null && i < m_userConfig.Detector.Length && m_userConfig.Detector[i] != null ? m_userConfig.Detector[i] : new VariableConfigurationDetector();
+                m_events.Add(new LogEntry { Code = 1 + i, Value = (int)Math.Round(c.BeadVoltage * 1000), Status = (int)Math.Round(c.LitOffset * 240), StatusSpecified = true, Time = UnixNow, TimeSpecified = true });
+                Note("{0} detector", (DetectorPositionID)i); return null;
+            });
 
             // autosampler prep requests: recorded; nothing moves
             foreach (var op in new[] { "AlsPrepFront", "AlsPrepBack", "AlsPrepTray" })
@@ -339,7 +368,8 @@ namespace GC7890Device
             // with setpoints for the fitted front inlet (250 °C, 68948 Pa = 10 psi) and front FID
             return new Method { GC = new MethodGC { Oven = new OvenMethod { Setpoints = new OvenMethodSetpoints { Temperature = oven } },
                 Inlet = new[] { new InletMethod { Setpoints = new InletMethodSetpoints { Temperature = new RampControl { InitialValue = 250 }, Pressure = new RampControl { InitialValue = 68948 }, TotalFlow = 24, SeptumPurgeFlow = 3 } } },
-                Detector = new[] { new DetectorMethod { Setpoints = new DetectorMethodSetpoints { Heater = OnOffState.On, Temperature = 300, FuelFlow = 30, UtilityFlow = 400, MakeupFlow = 25 } } } } };
+                Detector = new[] { new DetectorMethod { Setpoints = new DetectorMethodSetpoints { Heater = OnOffState.On, Temperature = 300,
+                    Fuel = OnOffState.On, FuelFlow = 30, Utility = OnOffState.On, UtilityFlow = 400, Makeup = OnOffState.On, MakeupFlow = 25 } } } } };
         }
 
         static RampControl Oven(Method m)
@@ -397,27 +427,29 @@ namespace GC7890Device
             if (m_alsRs == ALSStatusRunState.Active) { m_alsRs = ALSStatusRunState.InjectIdle; m_alsNext = m_runBegins + 1500000; }
             m_runs++;
             foreach (var e in m_emf.Where(e => e.Id.Type == _EMF_Type.eCounterUInt)) Set(e, e.Value.IntValue + 1);
-            AddLog(1, run, 0);
+            m_log.Clear();
+            AddLog(LogMain, run, run.Start);
         }
 
         object StopRun()
         {
             var run = m_history.LastOrDefault();
-            if (m_rs == RunStateEnum.Run && run != null) { run.End = Now; AddLog(3, run, 1); }
+            if (m_rs == RunStateEnum.Run && run != null) { run.End = Now; AddLog(LogExternal, run, run.End); }
             m_rs = RunStateEnum.Idle;
             m_alsRs = null;
             Note("-> Idle");
             return null;
         }
 
-        void AddLog(int code, Run r, int status)
+        /// <summary>A run log entry: the run's begin and end (Main) or its stop from outside (External), at its run time.</summary>
+        void AddLog(int subsystem, Run r, long at)
         {
-            m_log.Add(new LogEntry { Code = code, Value = (int)m_runs, Status = status, StatusSpecified = true, RunTime = (r.End - r.Start) / 60e6, RunTimeSpecified = true, Time = UnixNow, TimeSpecified = true });
+            m_log.Add(new LogEntry { Code = subsystem, Value = (int)m_runs, Status = 0, StatusSpecified = true, RunTime = (at - r.Start) / 60e6, RunTimeSpecified = true, Time = UnixNow, TimeSpecified = true });
         }
 
         object GetLog(LogRequest r)
         {
-            IEnumerable<LogEntry> q = m_log;
+            IEnumerable<LogEntry> q = r != null && r.Type == LogType.LOG_EVENT ? m_events : m_log;
             if (r != null && r.Time > 0) q = q.Where(e => e.Time >= r.Time); else if (r != null) q = q.Skip(Math.Max(0, r.Index));
             return new GetLogResponse { Event = q.Take(251).ToArray() };
         }
@@ -441,10 +473,12 @@ namespace GC7890Device
                     m_rs = RunStateEnum.PostRun;
                     double post = m_method != null && m_method.GC != null ? m_method.GC.PostRunHoldTime : 0;
                     m_postRunEnd = run.End + (long)(Math.Max(0, post) * 60e6);
-                    AddLog(2, run, 0);
+                    AddLog(LogMain, run, run.End);
                 }
                 if (m_rs == RunStateEnum.PostRun && now >= m_postRunEnd) m_rs = RunStateEnum.Idle;
                 if (m_alsRs == ALSStatusRunState.SampleTempering && now >= m_alsNext) m_alsRs = ALSStatusRunState.Standby;
+                // a fault stops the cycle before the injection: the vial is not injected and the tower is no longer positioned
+                if (m_alsFault != 0 && (m_alsRs == ALSStatusRunState.SampleTemperingWait || m_alsRs == ALSStatusRunState.SampleTempering || m_alsRs == ALSStatusRunState.Standby)) m_alsRs = null;
                 if (m_alsRs == ALSStatusRunState.InjectIdle && now >= m_alsNext) m_alsRs = null;
                 Readiness rd = ComputeReadiness();
                 if (m_rs != m_rsSent) { Post(EventRunStateChanged, (int)m_rs, (int)m_rsSent, m_rs.ToString(), m_rsSent.ToString()); m_rsSent = m_rs; }
@@ -460,12 +494,26 @@ namespace GC7890Device
             return r == null ? 0 : OvenAt(r, run == null ? 0 : (Now - run.Start) / 60e6, out len);
         }
 
+        /// <summary>A fitted detector from its method setpoints: ready (an NPD's bead, else the detector) with its heater on at
+        /// the setpoint, else no heat; its gases as the method turns them on, at their flows.</summary>
+        StatusDetector DetectorStatus(DeviceTypeID type, int i, MethodGC gc)
+        {
+            var d = gc == null || gc.Detector == null || i >= gc.Detector.Length || gc.Detector[i] == null ? new DetectorMethodSetpoints() : gc.Detector[i].Setpoints ?? new DetectorMethodSetpoints();
+            bool heat = d.Heater == OnOffState.On;
+            Func<OnOffState, PneumaticState> gas = g => g == OnOffState.On ? PneumaticState.ReadyForGas : PneumaticState.Disabled;
+            return new StatusDetector { Output = Chromatogram(Now, i) / 100,
+                DetectorState = !heat ? DetectorStateType.NotReady_NoHeat : type == DeviceTypeID.Item11 ? DetectorStateType.BeadReady : DetectorStateType.Operative, DetectorStateSpecified = true,
+                Signal1State = DetectorSignalStatusEnum.Operational, Signal1StateSpecified = true,
+                Thermal = heat ? new StatusThermal { State = ThermalZoneState.STGeready, Actual = d.Temperature } : new StatusThermal { State = ThermalZoneState.Disabled },
+                EPC = new StatusDetectorEPC { Fuel = gas(d.Fuel), Fuel_Actual = d.Fuel == OnOffState.On ? d.FuelFlow : 0, Utility = gas(d.Utility), Utility_Actual = d.Utility == OnOffState.On ? d.UtilityFlow : 0,
+                    Makeup = gas(d.Makeup), Makeup_Actual = d.Makeup == OnOffState.On ? d.MakeupFlow : 0 } };
+        }
+
         Status Status()
         {
             var last = m_history.LastOrDefault();
             var gc = m_method == null ? null : m_method.GC;
             var inlet = gc == null || gc.Inlet == null || gc.Inlet.Length == 0 || gc.Inlet[0] == null ? new InletMethodSetpoints() : gc.Inlet[0].Setpoints ?? new InletMethodSetpoints();
-            var det = gc == null || gc.Detector == null || gc.Detector.Length == 0 || gc.Detector[0] == null ? new DetectorMethodSetpoints() : gc.Detector[0].Setpoints ?? new DetectorMethodSetpoints();
             return new Status
             {
                 InstrumentMode = new InstrumentModeStatus { InstrumentMode = m_sleeping ? InstrumentModeType.Sleeping : InstrumentModeType.Normal, SleepHold = m_sleepHold },   // Sleeping = asleep (the driver reads Sleep as a deferred sleep)
@@ -479,18 +527,15 @@ namespace GC7890Device
                 DataTime = RT(Now),
                 CumulativeRuns = m_runs,
                 CumulativeUptime = (uint)(Now / 1000000),
-                // every position of the configuration, as a GC reports it: the oven, the front inlet and front FID with actuals
-                // that follow the method's setpoints (the oven, an inlet temperature or pressure program and the column flows
-                // on the run clock); the back inlet, the other detectors, the aux heater, APC and PCM not installed
+                // every position of the configuration, as a GC reports it: the oven, the front inlet and the fitted detectors
+                // with actuals that follow the method's setpoints (the oven, an inlet temperature or pressure program and the
+                // column flows on the run clock); the back inlet, the other detectors, the aux heater, APC and PCM not installed
                 Oven = new StatusThermal { State = ThermalZoneState.Steady, Actual = Temperature(Now) },
                 Inlet = new[] { new StatusInlet {
                     Thermal = new StatusThermal { State = ThermalZoneState.Steady, Actual = ProgramNow(inlet.Temperature) },
                     EPC = new StatusInletEPC { State = PneumaticState.Steady, SP_State = PneumaticState.Steady, PressureActual = ProgramNow(inlet.Pressure), FlowActual = inlet.TotalFlow, SP_Actual = inlet.SeptumPurgeFlow } },
                     new StatusInlet { Thermal = new StatusThermal(), EPC = new StatusInletEPC() } },
-                Detector = new[] { new StatusDetector { Output = Chromatogram(Now, 0) / 100,
-                    Thermal = det.Heater == OnOffState.On ? new StatusThermal { State = ThermalZoneState.Steady, Actual = det.Temperature } : new StatusThermal { State = ThermalZoneState.Disabled },
-                    EPC = new StatusDetectorEPC { Fuel = PneumaticState.Steady, Fuel_Actual = det.FuelFlow, Utility = PneumaticState.Steady, Utility_Actual = det.UtilityFlow, Makeup = PneumaticState.Steady, Makeup_Actual = det.MakeupFlow } } }
-                    .Concat(Enumerable.Range(1, 3).Select(i => new StatusDetector { Thermal = new StatusThermal(), EPC = new StatusDetectorEPC() })).ToArray(),
+                Detector = m_detectors.Select((t, i) => t == null ? new StatusDetector { Thermal = new StatusThermal(), EPC = new StatusDetectorEPC() } : DetectorStatus(t.Value, i, gc)).ToArray(),
                 ColumnFlow = (m_userConfig.Column ?? new GC_ColumnInfo[0]).Select((c, i) => gc == null || gc.Column == null || i >= gc.Column.Length || gc.Column[i] == null || gc.Column[i].Setpoints == null ? 0 : ProgramNow(gc.Column[i].Setpoints.Flow)).ToArray(),
                 ThermalAux = new[] { new StatusThermal() },
                 APC = new[] { new StatusAPC { Channel = new[] { new StatusAPCChannel(), new StatusAPCChannel(), new StatusAPCChannel() } } },

@@ -45,10 +45,11 @@ namespace GC7890Device
                     case "--serial": dev.Serial = args[++i]; break;
                     case "--exit-on-stdin-eof": stdinEof = true; break;
                     case "--als": dev.FitSampler(); break;
+                    case "--npd": dev.FitNpd(); break;
                     default:
                         if (!int.TryParse(args[i], out port) || port < 1 || port > 65535)
                         {
-                            Console.Error.WriteLine("usage: GC7890Device.exe [PORT=9110] [--model M] [--firmware A.01.07] [--serial S] [--als] [--exit-on-stdin-eof]");
+                            Console.Error.WriteLine("usage: GC7890Device.exe [PORT=9110] [--model M] [--firmware A.01.07] [--serial S] [--als] [--npd] [--exit-on-stdin-eof]");
                             return 2;
                         }
                         break;

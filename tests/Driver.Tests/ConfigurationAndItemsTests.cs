@@ -1,6 +1,6 @@
 // Jobs (T2): auto-configure, configure (config settings, keyboard lock, sleep/wake schedule), immediate
 // sleep/wake and extend run from the generic items, maintenance screen EMF counters and the EMF report,
-// H2 sensor info/calibration, column compensation run, hardware items (and an unknown item path),
+// H2 sensor info/calibration and NPD adjust, column compensation run, hardware items (and an unknown item path),
 // RCGenericIF's items online/offline, RCConfigIF options and trace info.
 using System;
 using System.Collections.Generic;
@@ -270,13 +270,16 @@ namespace Driver.Tests
             }
         }
 
-        // H2 sensor: the maintenance screen's sensor-info and calibrate buttons reach the instrument
-        // (HydrogenSetup, CalibrateHydrogenSensor); the report data (HydrogenRequestData) carries both.
+        // H2 sensor and NPD: the maintenance screen's sensor-info and calibrate buttons reach the instrument
+        // (HydrogenSetup, CalibrateHydrogenSensor); the report data (HydrogenRequestData) carries both. On a GC with a back
+        // NPD (heated, gases on) the screen's adjust button, its question answered Yes, reaches the instrument
+        // (AdjustNPDBead), and the adjustment shows in the screen's maintenance log (the event log).
         [Fact]
-        public void H2SensorInfoAndCalibrationFromTheMaintenanceScreen()
+        public void H2SensorAndNpdAdjustFromTheMaintenanceScreen()
         {
-            using (var h = new DriverHarness())
+            using (var h = new DriverHarness(true, "--npd"))
             {
+                WaitOnline(h);
                 var g = GenericIF(Config(h), true, h.Controller);
                 var item = Item<IRCGenericItemUI>(g, "MaintenanceID");
                 WireItem(item, h.Controller);
@@ -289,6 +292,16 @@ namespace Driver.Tests
                     Assert.True(h.DeviceSaw("SetHydrogenSensorInfo"), h.DeviceLog);
                     typeof(MaintenanceUI).GetMethod("btnCalibrateHydrogenSensor_Click", np).Invoke(screen, new object[] { null, EventArgs.Empty });
                     Assert.True(h.DeviceSaw("CalibrateHydrogenSensor 1 calibration records"), h.DeviceLog);
+
+                    var back = typeof(MaintenanceUI).GetField("btnBackNPDOffset", np).GetValue(screen);
+                    AnsweringDialogs(f => Click(f, b => b.Text == "Yes"),
+                        () => typeof(MaintenanceUI).GetMethod("btnNPDOffset_Click", np).Invoke(screen, new[] { back, EventArgs.Empty }));
+                    Assert.True(h.DeviceSaw("AdjustNPDBead Back detector"), h.DeviceLog);
+                    // the screen's log request, as its timer sends it; its answer fills the log grid
+                    string log;
+                    h.Controller.DoRequestResponse(Utility.PutToXml(new ControlRequestItem { Type = ControlRequestItemType.GetLog, ParamsXml = "0" }), out log);
+                    typeof(MaintenanceUI).GetMethod("UpdateLogUIOnThread", np).Invoke(screen, new object[] { Utility.GetFromXml<ControlResponseItem>(log).Response });
+                    Assert.Contains(string.Format(i18N.MaintenanceLog_NP_Adjust_MessageBack, 30.0, 3.8), Cells(screen));
                 }
                 finally { screen.Dispose(); }
 

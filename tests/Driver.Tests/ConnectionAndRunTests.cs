@@ -149,7 +149,8 @@ namespace Driver.Tests
         }
 
         // Two runs with different oven programs (3 s and 6 s) each return their own chromatogram: the stand-in puts its
-        // peaks at fixed fractions of a run, so each run's largest peak lies at the same fraction of its own points.
+        // peaks at fixed fractions of a run, so each run's largest peak lies at the same fraction of its own points; the
+        // run log the driver reads at a run's end holds that run's entries only (their value: the run's number).
         // The end of the first run's acquisition releases the sleep hold. A third run is extended (ExtendRun), aborted
         // (AbortRun), and IsDeviceRunComplete says so.
         [Fact]
@@ -162,8 +163,13 @@ namespace Driver.Tests
                 StartRun(h, 0.05);
                 var first = Chromatogram(h);
                 Assert.False(h.Proxy.GetStatus(null).InstrumentMode.SleepHold, "the sleep hold outlasts a run that ended on its own");
+                int logged;
+                lock (h.Logs) logged = h.Logs.Count;
                 StartRun(h, 0.1);
                 var second = Chromatogram(h);
+                Func<string[]> runLog = () => { lock (h.Logs) return h.Logs.Skip(logged).Select(l => l.MessageEN ?? "").Where(l => l.EndsWith(" min|")).ToArray(); };
+                Assert.True(DriverHarness.WaitFor(() => runLog().Length > 0), "no run log");
+                Assert.All(runLog(), l => Assert.Contains("[2]#", l));
                 Assert.True(first.Length > 20 && second.Length > first.Length, first.Length + " / " + second.Length + " points");
                 Assert.InRange(peakAt(second) - peakAt(first), -0.02, 0.02);
 

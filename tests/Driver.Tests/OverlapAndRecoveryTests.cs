@@ -125,8 +125,8 @@ namespace Driver.Tests
 
         // ALS overlap: with the method's overlapped injection mode on (immediate: the next injection 3 s after the
         // run begins), PerformInjection for vial 1 with vial 2 as the next injection goes through positioning,
-        // sample prep and continue to the run; once the run is under way the driver's overlap timer starts the
-        // next injection (vial 2) at the instrument during the run.
+        // sample prep and continue to the run, which keeps the method's oven program (77 °C at first); once the run
+        // is under way the driver's overlap timer starts the next injection (vial 2) at the instrument during the run.
         [Fact]
         public void OverlapStartsTheNextInjectionDuringTheRun()
         {
@@ -134,6 +134,7 @@ namespace Driver.Tests
             {
                 var m = Utility.GetFromXml<GCContextualMethod>(ConnectionAndRunTests.UploadedMethod(h));
                 m.supplement.overlappedInjectionMode = MethodSupplement.OverlappedInjectionMode.immediateOverlap;
+                m.method.GC.Oven.Setpoints.Temperature.InitialValue = 77;
                 h.Controller.InitializeDeviceForRun(new InitFlags());
                 h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = false, InjectionLocation = "GC_Front" });
                 Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Armed), "not armed: " + h.State);
@@ -144,6 +145,7 @@ namespace Driver.Tests
                 Assert.False(h.DeviceSaw("Start sampler positioned for the overlapped", 0));
                 Assert.True(h.DeviceSaw("Start sampler positioned for the overlapped next injection", 6000), "next injection not started; state " + h.State + Environment.NewLine + h.DeviceLog);
                 Assert.Equal(RunStateEnum.Run, h.Proxy.GetStatus(null).RunState);
+                Assert.Equal(77, h.Proxy.GetStatus(null).Oven.Actual);
                 Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.OLInitInjPos || h.State == GCController.RunState.OLPrepSamp), "state " + h.State);
                 var run = h.Field("m_runInfo");
                 var request = (StartRequest)run.GetType().GetProperty("RequestForGC").GetValue(run);

@@ -149,18 +149,20 @@ namespace Driver.Tests
             });
         }
 
-        // Retry (RetryAlsRun): the driver prepares the instrument again and positions the sampler for the same injection.
+        // Retry (RetryAlsRun): nothing is injected while the fault stands; once it is cleared, Retry prepares the instrument
+        // again and positions the sampler for the same injection, which runs.
         [Fact]
         public void StatusScreenRetryPositionsTheSamplerAgain()
         {
             OnPausedStatusScreen((h, st) =>
             {
-                Func<int> positioned = () => h.DeviceLog.Split('\n').Count(l => l.Contains("Start sampler positioned"));
-                Assert.True(DriverHarness.WaitFor(() => positioned() == 1), h.DeviceLog);
+                Func<bool> injected = () => h.Proxy.GetStatus(null).RunState == RunStateEnum.PreRun || h.State == GCController.RunState.Running;
+                Assert.False(DriverHarness.WaitFor(injected, 6000), "injected while paused: " + h.DeviceLog);
                 OverlapAndRecoveryTests.Happen(h, "als-fault 0");
+                Assert.True(DriverHarness.WaitFor(() => h.Proxy.GetStatus(null).ALS.FailureCode == 0));
                 Press(st, "btnRetry");
-                Assert.True(DriverHarness.WaitFor(() => positioned() == 2), h.DeviceLog);
                 Assert.False(h.Field<bool>("m_recoverableErrorPaused"));
+                Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running, 12000), "no run after Retry; state " + h.State + Environment.NewLine + h.DeviceLog);
             });
         }
     }
