@@ -166,7 +166,9 @@ namespace Agilent.Analytical.GC7890.Driver
                     break;
 
                 case ControlResponseItemType.GetBackupValues:
-                    ListHolder<string> respHolder = Utility.GetFromXml<ListHolder<string>>(respItem.Response);
+                    // a model other than 7890B answers an empty string's XML: no backed-up values
+                    ListHolder<string> respHolder = null;
+                    try { respHolder = Utility.GetFromXml<ListHolder<string>>(respItem.Response); } catch (InvalidOperationException) { }
                     if (respHolder != null && respHolder.List.Length > 0)
                     {
                         string serializedEMFStatus = respHolder.List[0];

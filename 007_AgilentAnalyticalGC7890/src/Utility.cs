@@ -67,9 +67,7 @@ namespace Agilent.Analytical.GC7890
             return Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
         }
 
-        /// <summary>Empty input gives a new T for a reference type; XML of another type (another root
-        /// element) gives default(T), null for a reference type. Text that is no XML, or a T that cannot be
-        /// read, throws InvalidOperationException.</summary>
+        /// <summary>Empty input gives a new T for a reference type.</summary>
         public static T GetFromXml<T>(string xmlObject) where T : new()
         {
             if (String.IsNullOrEmpty(xmlObject))
@@ -81,16 +79,7 @@ namespace Agilent.Analytical.GC7890
             }
             MemoryStream memoryStream = new MemoryStream(new UTF8Encoding().GetBytes(xmlObject));
             XmlSerializer xr = new XmlSerializer(typeof(T), GC7890WSNamespace);
-            try
-            {
-                return (T)xr.Deserialize(System.Xml.XmlReader.Create(memoryStream));
-            }
-            catch (InvalidOperationException x)
-            {
-                if (x.InnerException is System.Xml.XmlException || xr.CanDeserialize(System.Xml.XmlReader.Create(new StringReader(xmlObject))))
-                    throw;
-                return default(T);
-            }
+            return (T)xr.Deserialize(System.Xml.XmlReader.Create(memoryStream));
         }
 
         /// <summary>The application's appSettings entry for key, or defaultValue when missing or unreadable.</summary>

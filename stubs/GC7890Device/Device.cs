@@ -3,7 +3,7 @@
 // (its m_gc / GCAccessor call sites): identity, effective/user configuration, method, control lease
 // (RequestLicense/ReleaseLicense; no licence keys), readiness and a run clock driven by Prepare/Start/Stop
 // and the method's oven program, a status with the actuals of the configuration's zones, run and event logs,
-// EMF counters, schedule, keyboard lock, display, consumables; data
+// EMF counters, column compensation profiles, schedule, keyboard lock, display, consumables; data
 // subscriptions (HTTP/1.1 soap:Body/DataNotification frames, big-endian samples computed from the run
 // clock, loopback targets only) and event subscriptions (OnEvent posts on run and readiness changes).
 using System;
@@ -49,7 +49,7 @@ namespace GC7890Device
                 Fuel = OnOffState.On, FuelFlow = 3, Utility = OnOffState.On, UtilityFlow = 60, Makeup = OnOffState.On, MakeupFlow = 5 } } };
         }
 
-        sealed class Run { public long Start, End; public double Minutes; public RampControl Oven; }
+        sealed class Run { public long Start, End; public double Minutes; public RampControl Oven; public object Blank; }
 
         readonly object L = new object();
         readonly Stopwatch m_clock = Stopwatch.StartNew();
@@ -75,6 +75,9 @@ namespace GC7890Device
         long m_runBegins, m_postRunEnd;
         uint m_runs;
         readonly List<Run> m_history = new List<Run>();
+        object m_blank;   // the blank run kind of the run started (StartRequestSampleSourceBlankRun), null for an injection
+        // a compensation profile for each column compensation run that completed (ColumnComp1, ColumnComp2)
+        readonly SortedDictionary<StartRequestSampleSourceBlankRun, ColCompInfoEntryColCompEntry> m_colComp = new SortedDictionary<StartRequestSampleSourceBlankRun, ColCompInfoEntryColCompEntry>();
         // the run log (the last run's entries, GCLists.ExceptionSubsystem codes) and the event log (maintenance events)
         readonly List<LogEntry> m_log = new List<LogEntry>(), m_events = new List<LogEntry>();
         const int LogMain = 0, LogExternal = 1;
@@ -106,7 +109,8 @@ namespace GC7890Device
 
         long Now { get { return m_clock.ElapsedTicks * 1000000L / Stopwatch.Frequency; } }
         static RunningTime RT(long us) { return new RunningTime { TotalMicroseconds = us }; }
-        static GC_ConfigurationFixedDetector Empty() { return new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo() }, EPC = new PoP_DeviceInfo() }; }
+        // an empty detector position's signal has a generic type: the first member (Item11) reads as an NPD on the maintenance screen
+        static GC_ConfigurationFixedDetector Empty() { return new GC_ConfigurationFixedDetector { Signal = new[] { new PoP_DeviceInfo { TypeID = DeviceTypeID.Detector_Generic } }, EPC = new PoP_DeviceInfo() }; }
         static uint UnixNow { get { return (uint)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; } }
 
         public bool Answers(string op) { return m_h.ContainsKey(op); }
@@ -214,7 +218,7 @@ namespace GC7890Device
                 if (m_rs == RunStateEnum.Idle) m_rs = RunStateEnum.Preparing;
                 Note("-> {0}", m_rs); return null;
             });
-            // the log line names a blank run's kind (BlankRun ColumnComp1 for a column compensation run)
+            // the log line names a blank run's kind (BlankRun ColumnComp1 for a column compensation run); the run keeps it
             H<StartRequest>("Start", r =>
             {
                 if (Als && r != null && r.SampleSource != null && r.SampleSource.Any(x => x != null && (x.ItemElementName == ItemChoiceType2.TrayLocation || x.ItemElementName == ItemChoiceType2.TurretLocation)))
@@ -230,7 +234,7 @@ namespace GC7890Device
                 }
                 var o = StartRun();
                 var src = r == null || r.SampleSource == null ? null : r.SampleSource.FirstOrDefault(x => x != null && x.ItemElementName == ItemChoiceType2.BlankRun);
-                if (src != null) m_note += "; BlankRun " + src.Item;
+                if (src != null) { m_note += "; BlankRun " + src.Item; m_blank = src.Item; }
                 return o;
             });
             H<object>("Stop", _ => StopRun());
@@ -306,7 +310,7 @@ namespace GC7890Device
                 Note("column {0}: {1}", d.ColumnId, d.ColumnDefinition.Name); return null;
             });
             H<CalibrationInfo>("SetColumnCalibration", c => { m_columnCalibration = c; return null; });
-            H<object>("GetColCompInfo", _ => null);
+            H<object>("GetColCompInfo", _ => m_colComp.Values.ToArray());
             H<object>("GetHydrogenSensorInfo", _ => m_h2);
             H<HydrogenSensorInfo>("SetHydrogenSensorInfo", h => { if (h != null) m_h2 = h; return null; });
             H<object>("GetHydrogenSensorCalibrationInfo", _ => m_h2Cal);
@@ -413,13 +417,14 @@ namespace GC7890Device
                 throw new Fault("Start refused: instrument is in state " + m_rs);
             m_rs = RunStateEnum.PreRun;
             m_runBegins = Now + 1500000;
+            m_blank = null;
             Note("run {0} starting; {1:F2} min", m_runs + 1, RunMinutes(m_method));
             return null;
         }
 
         void BeginRun()
         {
-            var run = new Run { Start = m_runBegins, Minutes = RunMinutes(m_method), Oven = Oven(m_method) };
+            var run = new Run { Start = m_runBegins, Minutes = RunMinutes(m_method), Oven = Oven(m_method), Blank = m_blank };
             run.End = run.Start + (long)(run.Minutes * 60e6);
             m_history.Add(run);
             if (m_history.Count > 50) m_history.RemoveAt(0);
@@ -474,6 +479,7 @@ namespace GC7890Device
                     double post = m_method != null && m_method.GC != null ? m_method.GC.PostRunHoldTime : 0;
                     m_postRunEnd = run.End + (long)(Math.Max(0, post) * 60e6);
                     AddLog(LogMain, run, run.End);
+                    if (run.Blank is StartRequestSampleSourceBlankRun cc && cc != StartRequestSampleSourceBlankRun.BlankRun) m_colComp[cc] = new ColCompInfoEntryColCompEntry();
                 }
                 if (m_rs == RunStateEnum.PostRun && now >= m_postRunEnd) m_rs = RunStateEnum.Idle;
                 if (m_alsRs == ALSStatusRunState.SampleTempering && now >= m_alsNext) m_alsRs = ALSStatusRunState.Standby;

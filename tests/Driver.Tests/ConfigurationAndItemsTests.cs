@@ -1,4 +1,4 @@
-// Jobs (T2): auto-configure, configure (config settings, keyboard lock, sleep/wake schedule), immediate
+// Auto-configure, configure (config settings, keyboard lock, sleep/wake schedule), immediate
 // sleep/wake and extend run from the generic items, maintenance screen EMF counters and the EMF report,
 // H2 sensor info/calibration and NPD adjust, column compensation run, hardware items (and an unknown item path),
 // RCGenericIF's items online/offline, RCConfigIF options and trace info.
@@ -233,8 +233,8 @@ namespace Driver.Tests
             }
         }
 
-        // Maintenance screen: the EMF page asks for GetEMF_Status and lists the instrument's counters;
-        // the EMF report form shows the same counters from that answer.
+        // Maintenance screen: the EMF page asks for GetEMF_Status and lists the instrument's counters (and, with
+        // no NPD fitted, no NPD adjust); the EMF report form shows the same counters from that answer.
         [Fact]
         public void EmfCountersReachTheMaintenanceScreenAndTheEmfReport()
         {
@@ -255,6 +255,8 @@ namespace Driver.Tests
                     var cells = Cells(screen);
                     Assert.Contains("Front inlet Injections", cells);
                     Assert.Contains("42", cells);
+                    // the empty back detector position offers no NPD adjust
+                    Assert.False(((Control)typeof(MaintenanceUI).GetField("btnBackNPDOffset", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen)).Enabled);
                 }
                 finally { screen.Dispose(); }
 
@@ -268,6 +270,24 @@ namespace Driver.Tests
                     Assert.Contains("Front inlet Injections", Cells(report));
                 }
             }
+        }
+
+        // The EMF report's import of an XML file of another kind (a method export) tells the user the file is invalid.
+        [Fact]
+        public void EmfReportImportOfAnotherKindOfFileShowsTheInvalidFileMessage()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "method-export.xml");
+            System.IO.File.WriteAllText(file, Utility.PutToXml(new GCContextualMethod()));
+            string shown = null;
+            using (var report = new FormattedEMFDisplay(Utility.PutToXml(new EMFListHolder(new EMF[0])), DateTime.Now))
+                AnsweringDialogs(f =>
+                {
+                    var name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);   // the file name
+                    if (name != null) { name.Text = file; return Click(f, b => b.Text.Replace("&", "") == "Open"); }
+                    shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f);
+                    return Click(f, b => b.Text == "OK");
+                }, () => typeof(FormattedEMFDisplay).GetMethod("btnImport_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(report, new object[] { null, null }));
+            Assert.Equal(i18N.EMF_InvalidImportFile_Message, shown);
         }
 
         // H2 sensor and NPD: the maintenance screen's sensor-info and calibrate buttons reach the instrument
@@ -318,6 +338,7 @@ namespace Driver.Tests
 
         // Column compensation run: the item (its dialog answered "compensation 1") asks through
         // RequestResponse; the controller starts a column-compensation blank run on the idle instrument.
+        // The compensation info (GC.ccinfo) lists no profile before it and the run's profile once it completes.
         [Fact]
         public void ColumnCompItemStartsACompensationRun()
         {
@@ -326,12 +347,20 @@ namespace Driver.Tests
                 var g = GenericIF(Config(h), true, h.Controller);
                 var cc = Item<IRCGenericItemAction>(g, "ColCompRun");
                 WaitOnline(h);
+                var m = h.Proxy.GetMethod(null);
+                m.GC.Oven.Setpoints.Temperature = new RampControl { InitialValue = 50, InitialHoldTime = 0.02 };
+                h.Proxy.SetMethod(m);
+                string info;
+                h.Controller.GetHardwareItem("GC.ccinfo", out info);
+                Assert.DoesNotContain("<ColCompInfoEntryColCompEntry", info);
                 bool shown = false;
                 AnsweringDialogs(f => shown = Click(f, b => 0.Equals(b.Tag)), cc.Execute);
                 Assert.True(shown, "no dialog");
                 Assert.True(DriverHarness.WaitFor(() => Regex.IsMatch(h.DeviceLog, @"Start run \d+ starting.*; BlankRun ColumnComp1")), h.DeviceLog);
                 Assert.True(DriverHarness.WaitFor(() => h.Proxy.GetStatus("x").RunState == RunStateEnum.Run), h.DeviceLog);
-                h.Proxy.Stop("x");
+                Assert.True(DriverHarness.WaitFor(() => h.Proxy.GetStatus("x").RunState == RunStateEnum.Idle), h.DeviceLog);
+                h.Controller.GetHardwareItem("GC.ccinfo", out info);
+                Assert.Single(Regex.Matches(info, "<ColCompInfoEntryColCompEntry"));
             }
         }
 

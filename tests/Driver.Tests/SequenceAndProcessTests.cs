@@ -1,4 +1,4 @@
-// T3's driver jobs: pre/post sequence phases and resources; ALS pretreat/overlap, sample containers, barcode
+// Pre/post sequence phases and resources; ALS pretreat/overlap, sample containers, barcode
 // reading, injection info; recoverable errors; consumables upload through 010; analytical results (connected,
 // behind the key step through DriverHarness); RCProcessIF defaults, validation, formatting and sequence
 // validation (offline: RCProcessIF needs no connection).
