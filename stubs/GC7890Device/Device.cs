@@ -776,7 +776,9 @@ namespace GC7890Device
                 try
                 {
                     var req = (HttpWebRequest)WebRequest.Create(item.Key);
-                    req.Method = "POST"; req.Proxy = null; req.Timeout = 5000;
+                    // one connection per event: Mono's HttpListener (under the driver's WCF event host) closes idle
+                    // kept-alive connections on a timer, and a post that meets that close can end the driver's process
+                    req.Method = "POST"; req.Proxy = null; req.Timeout = 5000; req.KeepAlive = false;
                     req.ContentType = "text/xml; charset=utf-8";
                     req.Headers["SOAPAction"] = "\"urn:#OnEvent\"";
                     byte[] b = Encoding.UTF8.GetBytes(item.Value);

@@ -274,13 +274,15 @@ namespace Driver.Tests
         /// <summary>Queues a state-change trigger for the state machine (as the driver's callbacks do).</summary>
         public void Trigger(GCController.StateChangeTrigger trigger, object info = null) { Call("EnqueueStateChangeTrigger", trigger, info); }
 
+        /// <remarks>The stand-in stops before TerminateDevice closes the driver's event host: Mono's HttpListener,
+        /// under that host, can fault on a pool thread (ending the test process) when it closes while an event arrives.</remarks>
         public void Dispose()
         {
-            try { if (Controller != null) Controller.TerminateDevice(); }
-            catch (Exception x) { lock (m_deviceLog) m_deviceLog.Add("TerminateDevice: " + x.Message); }
             try { Field<ManualResetEvent>("m_evtStopStateThread").Set(); } catch { }
             if (m_loop != null) m_loop.Join(3000);
             if (m_device != null) StopProcess(m_device);
+            try { if (Controller != null) Controller.TerminateDevice(); }
+            catch (Exception x) { lock (m_deviceLog) m_deviceLog.Add("TerminateDevice: " + x.Message); }
         }
     }
 }
