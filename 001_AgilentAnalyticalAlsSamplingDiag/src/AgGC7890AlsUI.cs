@@ -92,7 +92,7 @@ namespace Agilent.Analytical.Als.SamplingDiagram
             // Empty or null XML yields a default-constructed GCContextualMethod, not null.
             GCContextualMethod GCConfig = GetFromXml<GCContextualMethod>(xmlConfigSettings);
 
-            if (GCConfig == null)
+            if (GCConfig == null || String.IsNullOrEmpty(xmlConfigSettings))
             {
                 MessageBox.Show("Null configuration!");
                 return;
