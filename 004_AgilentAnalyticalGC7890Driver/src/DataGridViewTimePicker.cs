@@ -49,7 +49,15 @@ namespace Agilent.Analytical.GC7890.Driver
             }
             set
             {
-                if (value != null)
+                if (value is string)
+                {
+                    DateTime parsed;
+                    if (DateTime.TryParse((string)value, out parsed))
+                    {
+                        Value = parsed;
+                    }
+                }
+                else if (value != null)
                 {
                     Value = (DateTime)value;
                 }
