@@ -99,18 +99,18 @@ namespace Agilent.Analytical.GC7890.Driver
                             //If the command is okay, then tell ALS to go get dishes.
                             try
                             {
-                                // If the send throws, PreSequenceFail is requested first and then
-                                // PreSequenceOpCounterWait is still requested below, so both
-                                // transitions are issued from this one EnterState.
+                                // If the send throws, only PreSequenceFail is requested and the
+                                // op counter wait below is skipped.
                                 SendPretreatCommand(RACCommand);
                             }
-                            catch (ArgumentException) { MakeStateTransition(RunState.PreSequenceFail); }
+                            catch (ArgumentException) { MakeStateTransition(RunState.PreSequenceFail); break; }
                             catch (NullReferenceException ex)
                             {
                                 // The formatted string is discarded, so this path only changes
                                 // state; nothing here reaches the trace or the event log.
                                 string.Format(i18N.Pretreat_NullReference, ex.Message, ex.TargetSite.Name);
                                 MakeStateTransition(RunState.PreSequenceFail);
+                                break;
                             }
 
                             //Now wait until the OpCounter says we're done.
