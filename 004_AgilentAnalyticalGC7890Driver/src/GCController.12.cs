@@ -87,7 +87,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					// This check runs on the command that followed a BEGIN marker too, so an END
 					// marker directly after BEGIN is also handled; m_sw must already exist here,
 					// which only a prior BEGIN marker ensures.
-					if (alsSamplerCommand.Command.Contains("**END TIMER"))
+					if (alsSamplerCommand != null && alsSamplerCommand.Command.Contains("**END TIMER"))
 					{
 						m_sw.Stop();
 						TimeSpan elapsedSwTime = m_sw.Elapsed;
@@ -96,7 +96,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						// so the END marker itself is always consumed.
 						alsSamplerCommand = m_EzspMethod.GetNextCommand();
 
-						if (alsSamplerCommand.Command.Contains("WAIT"))
+						if (alsSamplerCommand != null && alsSamplerCommand.Command.Contains("WAIT"))
 						{
 							// Assumes the command is "WAIT" followed by one separator and a whole
 							// number of seconds, e.g. "WAIT 30"; any other text after the fifth
