@@ -415,7 +415,7 @@ namespace Agilent.Analytical.GC7890.Driver
         {
             // The offset is a whole number of minutes. For example, Offset = 60 gives a
             // DateTimeOffset of +01:00 for the same UTC instant.
-            return new DateTimeOffset(local.UTCTime, new TimeSpan(0, local.Offset, 0));
+            return new DateTimeOffset(DateTime.SpecifyKind(local.UTCTime, DateTimeKind.Utc)).ToOffset(new TimeSpan(0, local.Offset, 0));
         }
 
         internal static LocalClockType DateTimeOffsetToLocalClock(DateTimeOffset offset)
@@ -686,7 +686,8 @@ namespace Agilent.Analytical.GC7890.Driver
             // channels are subscribed again for signals that have time events or zero events.
             if (s_rtpShowsEvents == 2 && m_method != null && m_method.supplement != null && !(Utility.IsNullOrEmpty(m_method.supplement.signalTimeEvents) && Utility.IsNullOrEmpty(m_method.supplement.signalZero)))
             {// we are subscribing to Time Events and Zero and have some so subscribe
-                for (int indexMSCsignal = 0; indexMSCsignal < m_method.supplement.signalTimeEvents.Length; indexMSCsignal++)
+                int signalCount = m_method.supplement.signalTimeEvents != null ? m_method.supplement.signalTimeEvents.Length : m_method.supplement.signalZero.Length;
+                for (int indexMSCsignal = 0; indexMSCsignal < signalCount; indexMSCsignal++)
                 {
                     if (SignalHasEvents(m_method, indexMSCsignal))
                         CreateDataSubscriptionChannel(indexMSCsignal, CopyMonitorSignalInfo(m_method.supplement, indexMSCsignal), m_method, null, null, m_arMonitorChannels);
