@@ -210,17 +210,17 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
 
                     // get counts for vial locations validation
-                    if ((object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.Tray != null)
+                    if ((object)m_configLive != null && (object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.Tray != null)
                     {
                         trayLocCount = m_configLive.Fixed.ALS.Tray.Positions;
                     }
 
-                    if ((object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.FrontInjector != null)
+                    if ((object)m_configLive != null && (object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.FrontInjector != null)
                     {
                         frontInjectorTurretCount = m_configLive.Fixed.ALS.FrontInjector.TurretMaxSamples;
                     }
                
-                    if ((object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.BackInjector != null)
+                    if ((object)m_configLive != null && (object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.BackInjector != null)
                     {
                         backInjectorTurretCount = m_configLive.Fixed.ALS.BackInjector.TurretMaxSamples;
                     }
