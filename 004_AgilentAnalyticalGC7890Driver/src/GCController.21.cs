@@ -216,8 +216,12 @@ namespace Agilent.Analytical.GC7890.Driver
                     return msgText;
                 }
 
-                // After a start attempt without an exception, msgText is still null, whether or
-                // not bStarted is true.
+                // After a start attempt without an exception, msgText is still null only when
+                // bStarted is true.
+                if (!bStarted) {
+                    msgText = "Start MPV move command failed.";
+                    MakeEventLogEntry(tracer, EventLogEntryType.Error, msgText);
+                }
                 return msgText;
             }
         }
