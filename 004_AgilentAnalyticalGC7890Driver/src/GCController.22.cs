@@ -116,7 +116,7 @@ namespace Agilent.Analytical.GC7890.Driver
 					srss.Item = -vialParsed;
 					ssThisSample.Vial = string.Format("T{0}", -vialParsed);
 				}
-                else if (vialParsed >= 1 && vialParsed <= nTrayMaxSamples && bCompatibleWithTray == true)
+                else if (vialParsed >= 1 && vialParsed <= nTrayMaxSamples && bCompatibleWithTray == true && bTrayPresent)
 				{
 					// Tray numbers win over 101- and 201-style numbers only when they fall within
 					// 1..nTrayMaxSamples. With a 150-slot tray, 105 is tray vial 105, not turret
