@@ -319,6 +319,7 @@ namespace Agilent.Analytical.WS7890.Client {
         InPort7,
         InPort8,
         InPort9,
+        InPort5,
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.agilent.com/schemas/Analytical/Instrument/GC7890/2006/")]

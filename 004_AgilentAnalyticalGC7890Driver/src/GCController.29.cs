@@ -109,8 +109,7 @@ Agilent.RapidControl.AutoConfigControlInterfaces.IRCAutoConfigControlIF, Agilent
                     case EventLogMessages.GC_COLUMNFLOWDEAD_OPERAT_5:
                     case EventLogMessages.GC_COLUMNFLOWDEAD_MAXIMUM_5:
                     case EventLogMessages.GC_COLUMNFLOWDEAD_MINIMUM_5:
-                        if (IsColumnInlet(PneumaticConnectionEnum.InPort4, config) ||
-                            IsColumnInlet(PneumaticConnectionEnum.InPort4A, config))
+                        if (IsColumnInlet(PneumaticConnectionEnum.InPort5, config))
                             filteredList.Add(msg);
                         break;
                     #endregion
