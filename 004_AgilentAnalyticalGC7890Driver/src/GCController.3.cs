@@ -209,15 +209,15 @@ namespace Agilent.Analytical.GC7890.Driver
                     alsRsOld = sOldStatus.ALS.RunState;
                     if (sOldStatus.ALS.FrontPrepStatus != null)
                     {
-                        PreTreatNewStatusMonitor.Front = new PrepStatus(sOldStatus.ALS.FrontPrepStatus);
+                        PreTreatOldStatusMonitor.Front = new PrepStatus(sOldStatus.ALS.FrontPrepStatus);
                     }
                     if (sOldStatus.ALS.BackPrepStatus != null)
                     {
-                        PreTreatNewStatusMonitor.Back = new PrepStatus(sOldStatus.ALS.BackPrepStatus);
+                        PreTreatOldStatusMonitor.Back = new PrepStatus(sOldStatus.ALS.BackPrepStatus);
                     }
                     if (sOldStatus.ALS.TrayPrepStatus != null)
                     {
-                        PreTreatNewStatusMonitor.Tray = new PrepStatus(sOldStatus.ALS.TrayPrepStatus);
+                        PreTreatOldStatusMonitor.Tray = new PrepStatus(sOldStatus.ALS.TrayPrepStatus);
                     }
                 }
 
@@ -229,15 +229,15 @@ namespace Agilent.Analytical.GC7890.Driver
                     alsRsNew = sNew.ALS.RunState;
                     if (sNew.ALS.FrontPrepStatus != null)
                     {
-                        PreTreatOldStatusMonitor.Front = new PrepStatus(sNew.ALS.FrontPrepStatus);
+                        PreTreatNewStatusMonitor.Front = new PrepStatus(sNew.ALS.FrontPrepStatus);
                     }
                     if (sNew.ALS.BackPrepStatus != null)
                     {
-                        PreTreatOldStatusMonitor.Back = new PrepStatus(sNew.ALS.BackPrepStatus);
+                        PreTreatNewStatusMonitor.Back = new PrepStatus(sNew.ALS.BackPrepStatus);
                     }
                     if (sNew.ALS.TrayPrepStatus != null)
                     {
-                        PreTreatOldStatusMonitor.Tray = new PrepStatus(sNew.ALS.TrayPrepStatus);
+                        PreTreatNewStatusMonitor.Tray = new PrepStatus(sNew.ALS.TrayPrepStatus);
                     }
                 }
 
@@ -265,7 +265,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
                     else
                     {
-                        PretreatStatusChangeInfo pretreatStatus = new PretreatStatusChangeInfo(new PretreatStatusInfo(PreTreatOldStatusMonitor), new PretreatStatusInfo(PreTreatNewStatusMonitor));
+                        PretreatStatusChangeInfo pretreatStatus = new PretreatStatusChangeInfo(new PretreatStatusInfo(PreTreatNewStatusMonitor), new PretreatStatusInfo(PreTreatOldStatusMonitor));
                         // A run state change always resets the test plot start and the latest run
                         // start to the new start time, even when it is earlier. The monitor
                         // channels are then rebased only if the new start is later.
@@ -275,7 +275,7 @@ namespace Agilent.Analytical.GC7890.Driver
                             if (sOldStatus.RunState == RunStateEnum.PreRun)
                                 HandleGCEndRun();
 
-                            long lStart = sNew.StartTime.TotalMicroseconds;
+                            long lStart = lNewStart;
                             long lPreviousRunStart;
                             lock (m_objLock)
                             {
