@@ -822,8 +822,8 @@ namespace Agilent.Analytical.GC7890.Driver
             alsSamplerCommands.AddRange(m_samplePrepDriverUtilities.Deserialize(xmlPretreatSettings, aspc));
 
             // An empty command list means the XML is not in the command format, so it is tried as
-            // a sample-prep program instead. If that also fails, the exception is swallowed and
-            // the previous m_EzspMethod is kept.
+            // a sample-prep program instead. If that also fails, the exception is traced and
+            // m_EzspMethod is cleared.
             if (0 == alsSamplerCommands.Count) 
             {
                 // This isn't a list of ISamplerCommand-derived objects.
@@ -832,8 +832,10 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                     m_EzspMethod = EzspUtility.CreateEzspMethod(xmlPretreatSettings, this, m_EzspResourceManager, aspc);
                 } 
-                catch (Exception) 
+                catch (Exception e) 
                 {
+                    tracePretreat.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, e.Message);
+                    m_EzspMethod = null;
                 }
             } 
             else 
