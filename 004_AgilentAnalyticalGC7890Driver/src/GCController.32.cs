@@ -256,8 +256,13 @@ namespace Agilent.Analytical.GC7890.Driver
 				}
 
 				tsRC.TraceEvent(System.Diagnostics.TraceEventType.Information, System.Threading.Thread.CurrentThread.ManagedThreadId, "IRCControlChromTraces.GetChromTraceDataStartOffset({0})", nTraceNumber);
-				// Convert to seconds
-				dOffsetTime = (System.Double)(m_arChromChannels[nTraceNumber - 1].RunStartOffset) / 1000000;
+				DataChannel offsetChannel = null;
+				lock (m_objLock)
+				{
+					offsetChannel = m_arChromChannels[nTraceNumber - 1];
+				}
+				// Convert to seconds; a trace with no channel has no offset
+				dOffsetTime = (offsetChannel == null) ? 0.0 : (System.Double)(offsetChannel.RunStartOffset) / 1000000;
 				tsSig.TraceEvent(System.Diagnostics.TraceEventType.Information, System.Threading.Thread.CurrentThread.ManagedThreadId, "GetChromTraceDataStartOffset({0}) returning {1:F6} seconds.", nTraceNumber, dOffsetTime);
 			}
 			finally
