@@ -616,7 +616,7 @@ namespace Agilent.Analytical.GC7890.Driver
                   /* We don't know how many EMFs GC will return from GetEMF_Status and we don't know if
                      we will have more than 32 EMFs in the EMFList returned from the AMS. So we spread
                      the EMFs across the SetEMF_Status requests */
-                  if (status.PrimaryCounters.Length < 256) /* should always be true */
+                  if (status.PrimaryCounters == null || status.PrimaryCounters.Length < 256) /* should always be true */
                   {
                     /* The first request to SetEMF_Status will have the primary counters data and the first 32 EMFs of the list */
                     EMF_Status restoreStatus = new EMF_Status();
@@ -627,7 +627,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     // exactly 64 they are 32 (Replace) and 32 (Deactivate).
                     int index = 0;
                     restoreStatus.Action = _EMF_ActionType.Replace;
-                    restoreStatus.PrimaryCounters = counters.ToArray();
+                    restoreStatus.PrimaryCounters = status.PrimaryCounters;
                     List<EMF> emfsToSend = new List<EMF>();
 
                     for (index = 0; index < 32; index++)
@@ -986,6 +986,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // is shorter than 251.
                 do
                 {
+                  logsReturned = 0;
                   GCAccessor<LogRequest, GetLogResponse> GCgetLog = new GCController.GCAccessor<LogRequest, GetLogResponse>(m_gc.GetLog, m_gc, OnAccessorException);
                   GetLogResponse response_ = GCgetLog.AccessGC(logRequest, "GetLog", out getLogSucceeded);
                   if ((null != response_) && (null != response_.Event))
