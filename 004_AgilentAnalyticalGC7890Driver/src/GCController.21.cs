@@ -260,8 +260,10 @@ namespace Agilent.Analytical.GC7890.Driver
             RunStateEnum gcState = RunStateEnum.Unknown;
 
             lock (m_objLock) {
-                alsState = m_status.ALS.RunState;
-                gcState = m_status.RunState;
+                if (m_status != null) {
+                    alsState = m_status.ALS.RunState;
+                    gcState = m_status.RunState;
+                }
             }
 
             // The config must be checked before the firmware test, which dereferences

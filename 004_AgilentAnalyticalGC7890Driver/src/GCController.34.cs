@@ -289,7 +289,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                     }
                     // Without a pending deferred-sleep cancel, an instrument already fully
                     // sleeping is left asleep; in every other mode the wake-up is always sent.
-                    if (status.InstrumentMode.InstrumentMode != InstrumentModeType.Sleeping || cancelSleepDeferred)
+                    if (status.InstrumentMode == null || status.InstrumentMode.InstrumentMode != InstrumentModeType.Sleeping || cancelSleepDeferred)
                     {
                         // cancelSleepDeferred is by default true.
                         accessor.AccessGC(args, "WakeUp", out success);
@@ -313,8 +313,11 @@ namespace Agilent.Analytical.GC7890.Driver {
                 // snapshot even while status updates arrive.
                 lock (m_objLock)
                 {
-                    ALSRunState = m_status.ALS.RunState;
-                    GCRunState = m_status.RunState;
+                    if (m_status != null)
+                    {
+                        ALSRunState = m_status.ALS.RunState;
+                        GCRunState = m_status.RunState;
+                    }
                 }
                 // The checks run in a fixed order and only the first failing one is reported;
                 // ownership is requested last, so it is taken only once the instrument is known,
@@ -358,7 +361,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                 CalibrationInfo info = Utility.GetFromXml<CalibrationInfo>(xmlCalibrationInfo);
                 // Column calibration needs application firmware at revision 1.13 or later; barcode
                 // writes below need 2.0 or later.
-                mess = TestRequestOK(info, GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 1, 13), i18N.CCalReqRefused);
+                mess = TestRequestOK(info, (this.m_configLive != null) && (this.m_configLive.Fixed != null) && GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 1, 13), i18N.CCalReqRefused);
                 if (!String.IsNullOrEmpty(mess))
                     return mess;
                 GCAccessor<CalibrationInfo, object> colCalib =
@@ -398,7 +401,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                 // available whatever the instrument answers.
                 String theEntry = CreateColumnInstallMessage(data);
 
-                mess = TestRequestOK(data, GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 2, 0), i18N.ColumnLockReqRefused);
+                mess = TestRequestOK(data, (this.m_configLive != null) && (this.m_configLive.Fixed != null) && GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 2, 0), i18N.ColumnLockReqRefused);
                 if (!String.IsNullOrEmpty(mess))
                     return mess;
                 GCAccessor<ColumnBarcodeData, object> colBarcode =
@@ -445,7 +448,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                 String theEntry = CreateLinerInstallMessage(data);
 
-                mess = TestRequestOK(data, GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 2, 0), i18N.SetLinerReqRefused);
+                mess = TestRequestOK(data, (this.m_configLive != null) && (this.m_configLive.Fixed != null) && GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 2, 0), i18N.SetLinerReqRefused);
                 if (!String.IsNullOrEmpty(mess))
                     return mess;
                 GCAccessor<LinerBarcodeData, object> linerBarcode =
@@ -489,7 +492,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                 String theEntry = CreateSyringeInstallMessage(data);
 
-                mess = TestRequestOK(data, GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 2, 0), i18N.SetSyringeReqRefused);
+                mess = TestRequestOK(data, (this.m_configLive != null) && (this.m_configLive.Fixed != null) && GCModel.GasChromatograph.IsFwAtLeastRev(this.m_configLive.Fixed.FWRevision.GCApplication, 2, 0), i18N.SetSyringeReqRefused);
                 if (!String.IsNullOrEmpty(mess))
                     return mess;
                 GCAccessor<SyringeBarcodeData, object> syringeBarcode =
