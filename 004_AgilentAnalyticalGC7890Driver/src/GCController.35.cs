@@ -546,9 +546,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 BarcodeStatusEnum eBCState = BarcodeStatusEnum.InProgress;
                 lock (m_objLock)
                 {
-                    // A null status counts as Idle and so ends the wait. ALS itself is not checked
-                    // for null.
-                    eBCState = (m_status == null) ? BarcodeStatusEnum.Idle : m_status.ALS.BarcodeStatus;
+                    // A null status or ALS section counts as Idle and so ends the wait.
+                    eBCState = (m_status == null || m_status.ALS == null) ? BarcodeStatusEnum.Idle : m_status.ALS.BarcodeStatus;
                 }
                 if (eBCState != BarcodeStatusEnum.InProgress)
                 {
@@ -566,7 +565,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 lock (m_objLock)
                 {
-                    if (m_status != null)
+                    if (m_status != null && m_status.ALS != null)
                     {
                         // A non-good final state is returned as "?" followed by the state name,
                         // for example "?NoRead" style text.
