@@ -340,7 +340,7 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                     SignalSourceInfo[] arSSI = m_method.supplement.signal;
                     SubscribeToDataRequestZeroInfo[] arZero = m_method.supplement.signalZero;
                     SignalEventList[] arEvents = m_method.supplement.signalTimeEvents;
-                    for (int ix = 0; ix < nSignals; ix++)
+                    for (int ix = 0; ix < nSignals && ix < NumberChromTraces; ix++)
                     {
                         // A missing signal entry nulls all three per-trace slots, so the later
                         // loop skips that trace entirely.
