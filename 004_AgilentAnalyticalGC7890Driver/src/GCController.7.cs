@@ -274,13 +274,12 @@ namespace Agilent.Analytical.GC7890.Driver
                                 // Non-Autosampler or an Autosampler .It should enter a running state as a result of a Start bitmap
                                 // from Injector.
 
-                                if (m_runInfo.RequestForGC.StartCommandIssuer == StartCommandIssuerEnum.Autosampler)
+                                if (m_runInfo != null && m_runInfo.RequestForGC != null &&
+                                    m_runInfo.RequestForGC.StartCommandIssuer == StartCommandIssuerEnum.Autosampler)
                                 {
                                     // Only an autosampler-issued start goes straight to Running
-                                    // here. This dereferences m_runInfo and its RequestForGC
-                                    // outside m_objLock and with no null check, so both must
-                                    // already be set by an earlier StartRequest before the GC can
-                                    // report Running.
+                                    // here. When m_runInfo or its RequestForGC is not set, the
+                                    // start is handled as a rogue start below.
                                     try
                                     {
                                         StartRunSubscriptions();
