@@ -590,6 +590,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 {
                                     SendPretreatCommand(WBLastFailedCMD);
                                     WBLastFailedCMD = null;
+                                    MakeStateTransition(RunState.PretreatInitOpCounterWait);
                                 }
                                 catch (ArgumentException)
                                 {
@@ -600,9 +601,6 @@ namespace Agilent.Analytical.GC7890.Driver
                                     user_msg = string.Format(i18N.Pretreat_NullReference, nullex.Message, nullex.TargetSite.Name);
                                     MakeStateTransition(RunState.PretreatInitFail);
                                 }
-                                // This transition also runs after either catch block has already
-                                // moved to PretreatInitFail.
-                                MakeStateTransition(RunState.PretreatInitOpCounterWait);
                             }
                             else
                             {
@@ -661,6 +659,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                 {
                                     SendPretreatCommand(WBLastFailedCMD);
                                     WBLastFailedCMD = null;
+                                    MakeStateTransition(RunState.PretreatDoneOpCounterWait);
                                 }
                                 catch (ArgumentException)
                                 {
@@ -673,9 +672,6 @@ namespace Agilent.Analytical.GC7890.Driver
                                     // the ArgumentException path above.
                                     MakeStateTransition(RunState.PretreatInitFail);
                                 }
-                                // This transition also runs after either catch block has already
-                                // moved to a fail state.
-                                MakeStateTransition(RunState.PretreatDoneOpCounterWait);
                             }
                             else
                             {
