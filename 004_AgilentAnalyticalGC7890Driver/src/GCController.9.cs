@@ -156,11 +156,13 @@ namespace Agilent.Analytical.GC7890.Driver
                             catch (ArgumentException)
                             {
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             catch (NullReferenceException ex1)
                             {
                                 string.Format(i18N.Pretreat_NullReference, ex1.Message, ex1.TargetSite.Name);
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             // Wait for op counter reply until we get an op
                             // counter, or timeout waiting for reply.
@@ -181,11 +183,13 @@ namespace Agilent.Analytical.GC7890.Driver
                             catch (ArgumentException)
                             {
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             catch (NullReferenceException ex1)
                             {
                                 string.Format(i18N.Pretreat_NullReference, ex1.Message, ex1.TargetSite.Name);
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             MakeStateTransition(RunState.PretreatInitOpCounterWait);
                             break;
@@ -201,11 +205,13 @@ namespace Agilent.Analytical.GC7890.Driver
                             catch (ArgumentException)
                             {
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             catch (NullReferenceException ex1)
                             {
                                 string.Format(i18N.Pretreat_NullReference, ex1.Message, ex1.TargetSite.Name);
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             MakeStateTransition(RunState.PretreatInitOpCounterWait);
                             break;
@@ -222,11 +228,13 @@ namespace Agilent.Analytical.GC7890.Driver
                             catch (ArgumentException)
                             {
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             catch (NullReferenceException ex1)
                             {
                                 string.Format(i18N.Pretreat_NullReference, ex1.Message, ex1.TargetSite.Name);
                                 MakeStateTransition(RunState.PretreatInitFail);
+                                break;
                             }
                             MakeStateTransition(RunState.PretreatInitOpCounterWait);
                             break;
