@@ -103,6 +103,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 											ExtendedLogEventArg.Action.None, msg);
 										MakeStateTransition(RunState.PretreatDone);
 									}
+									break;
 								}
 								finalizeErrSt = String.Format("Finalized {0}.",
 									cmdChannel.ToString());
@@ -181,6 +182,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 										tracePretreat.TraceInformation(
 											"Pretreat instruction received an error (569). Instrument in paused state.");
 										MakeStateTransition(RunState.PretreatDoneWBPause);
+										break;
 									}
 									else
 									{
