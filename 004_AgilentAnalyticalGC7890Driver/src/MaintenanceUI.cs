@@ -201,11 +201,14 @@ namespace Agilent.Analytical.GC7890.Driver
                     if (m_status != null && m_status.GcStatusEx != null && m_status.GcStatusEx.status != null && m_status.GcStatusEx.status.HydrogenSensor != null)
                         status = GCLists.HydrogenSensorStatus.Display(m_status.GcStatusEx.status.HydrogenSensor.SensorState);
 
-                    SafeSetH2SensorUI(info.SensorInfo);
+                    if (info.SensorInfo != null)
+                        SetH2SensorUI(info.SensorInfo);
 
-                    H2Report report = new H2Report(info.SensorInfo, info.CalibrationInfo, info.Config, m_reportName, info.ManufacturingDate, status);
                     if (info.CalibrationInfo != null && info.Config != null && info.SensorInfo != null)
+                    {
+                        H2Report report = new H2Report(info.SensorInfo, info.CalibrationInfo, info.Config, m_reportName, info.ManufacturingDate, status);
                         report.PrintReport();
+                    }
 
                     break;
 
