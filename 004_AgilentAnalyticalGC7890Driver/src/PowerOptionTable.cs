@@ -182,7 +182,7 @@ namespace Agilent.Analytical.GC7890.Driver
         }
 
         /// <summary>
-        /// The schedule is exchanged as one PowerOptionDay per row. The row position in the grid is
+        /// The schedule is exchanged as one PowerOptionDay per row. The hidden day index column is
         /// the link back to the day of the week.
         /// </summary>
         public IEnumerable<PowerOptionDay> Schedule
@@ -205,11 +205,11 @@ namespace Agilent.Analytical.GC7890.Driver
                     wakeTime = (DateTime)dgvPowerOptions.Rows[row].Cells[clmWaketime.Index].Value;
                     sleepTime = (DateTime)dgvPowerOptions.Rows[row].Cells[clmSleepTime.Index].Value;
 
-                    // The grid row index is turned back into a DayOfWeek using the current UI
+                    // The stored day index is turned back into a DayOfWeek using the current UI
                     // culture's first day. If that culture changes between set and get, the days
                     // come back shifted. Example: rows set while the week started on Sunday, read
                     // back under a Monday start, turn row 0 from Sunday into Monday.
-                    perPowerOptionDayList.Add(new PowerOptionDay(DetermineDayOfWeek(row, CultureInfo.CurrentUICulture.DateTimeFormat.FirstDayOfWeek), wakesToday, wakeTime.TimeOfDay, sleepsToday, sleepTime.TimeOfDay));
+                    perPowerOptionDayList.Add(new PowerOptionDay(DetermineDayOfWeek(Convert.ToInt32(dgvPowerOptions.Rows[row].Cells[0].Value, CultureInfo.InvariantCulture), CultureInfo.CurrentUICulture.DateTimeFormat.FirstDayOfWeek), wakesToday, wakeTime.TimeOfDay, sleepsToday, sleepTime.TimeOfDay));
                 }
                 // A new array is returned, so callers cannot change the list built here.
                 return perPowerOptionDayList.ToArray();
