@@ -985,8 +985,8 @@ namespace Agilent.Analytical.GC7890.Driver
 					|| Utility.IsGCModelNumber(Utility.GC78SeriesModelNumber.M8990_G370x)
 					|| Utility.IsGCModelNumber(Utility.GC78SeriesModelNumber.MCGS))
 				{
-					// Both branches copy the oven setpoints and the post-run hold. The range and
-					// oven-type check only decides which trace message is written.
+					// The oven setpoints and the post-run hold are copied only when the program is
+					// within the instrument maximum and the oven type matches.
 					if (Utility.MaxRampValue(methodGC.Oven.Setpoints.Temperature, true) <= mergedConfiguration.Oven.MaximumTemperature
 						&& methodConfig.Oven.Type == mergedConfiguration.Oven.Type)
 					{
@@ -997,8 +997,6 @@ namespace Agilent.Analytical.GC7890.Driver
 					}
 					else
 					{
-						mergedMethodGC.Oven.Setpoints = methodGC.Oven.Setpoints;
-						mergedMethodGC.PostRunHoldTime = methodGC.PostRunHoldTime;
 						tsRC.TraceEvent(TraceEventType.Information, (int)Trace.Events.TracedEvents,
 							"IRCMethodUIMethodResolution.ResolveMethod - OVEN NOT RESOLVED");
 					}
@@ -1330,7 +1328,7 @@ namespace Agilent.Analytical.GC7890.Driver
 		/// Returns false only when the source column carries an invalid tag; in that case the
 		/// caller keeps the current column. When nominal diameter, length and film match, Disabled
 		/// calibration on either side becomes AutoRecalibrateOnce, and the newer calibration is
-		/// copied onto newColumn. Note that the caller passes the current column as newColumn and
+		/// kept on oldColumn. Note that the caller passes the current column as newColumn and
 		/// the source column as oldColumn.
 		/// </summary>
 		private bool ResolveColumn(GC_ColumnInfo newColumn, GC_ColumnInfo oldColumn)
@@ -1352,14 +1350,13 @@ namespace Agilent.Analytical.GC7890.Driver
 					newColumn.CalibrationMode = CalibrationModeID.AutoRecalibrateOnce;
 				}
 				// The source column replaces the current one right after this method returns.
-				// Copying the newer calibration therefore only matters while newColumn is still
-				// the current column's object.
-				if (oldColumn.CalibrationDateTime > newColumn.CalibrationDateTime)
+				// A newer calibration of the current column is therefore copied onto the source.
+				if (newColumn.CalibrationDateTime > oldColumn.CalibrationDateTime)
 				{
-					newColumn.CalibrationDateTime = oldColumn.CalibrationDateTime;
-					newColumn.CalibrationMode = oldColumn.CalibrationMode;
-					newColumn.CalculatedDiameter = oldColumn.CalculatedDiameter;
-					newColumn.CalculatedLength = oldColumn.CalculatedLength;
+					oldColumn.CalibrationDateTime = newColumn.CalibrationDateTime;
+					oldColumn.CalibrationMode = newColumn.CalibrationMode;
+					oldColumn.CalculatedDiameter = newColumn.CalculatedDiameter;
+					oldColumn.CalculatedLength = newColumn.CalculatedLength;
 				}
 			}
 			return true;
