@@ -278,7 +278,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         IRCKeyValueDouble rd = value as IRCKeyValueDouble;
                         if (rd == null) { return RCResourceResult.eUnknownID; }
 
-                        switch (driverID) // POSTPROCESSING AND SPECIAL HANDLING FOR ID-MAPPED METHOD ITEMS
+                        switch (id) // POSTPROCESSING AND SPECIAL HANDLING FOR ID-MAPPED METHOD ITEMS
                         {
                             // Inverse of the read path: the caller supplies seconds and the model
                             // takes minutes. Example: 750 is stored as 12.5.
@@ -1374,6 +1374,7 @@ namespace Agilent.Analytical.GC7890.Driver
             m_gcConfig = Utility.GetFromXml<GCContextualMethod>(xmlConfigSettings);
 
             m_theGC = getMyChromatographicModel(m_gcConfig);
+            GCResourceDictionary = null;
 
             UpdateConfigDependencies();
 
