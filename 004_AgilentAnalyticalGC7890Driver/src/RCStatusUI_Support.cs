@@ -2600,7 +2600,7 @@ namespace Agilent.Analytical.GC7890.Driver
             {
                 retVal.AppendLine("     " + GCLists.ExceptionSystemIds.Display(GCLists.ExceptionSubsystem.External) + ":  " + u18N.NOT_READY);
             }
-            if (status.ALS.TrayParkedSpecified && status.ALS.TrayParked)
+            if (status.ALS != null && status.ALS.TrayParkedSpecified && status.ALS.TrayParked)
             {
                 retVal.AppendLine("     " + u18N.TRAY_PARKED);
             }
@@ -2650,7 +2650,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // Chiller readings of 200 or more are ignored, as in FormatALSStatus. The chiller
                 // is not ready when the reading is further from target than the error band: target
                 // 4, band 2 and reading 7 give 3, which exceeds 2.
-                if (status.ALS.TrayChillerActualSpecified && status.ALS.TrayChillerActual < 200 && config.configuration.GCConfiguration.Variable.ALS != null && config.configuration.GCConfiguration.Variable.ALS.Tray != null && config.configuration.GCConfiguration.Variable.ALS.Tray.TrayChiller != null && config.configuration.GCConfiguration.Variable.ALS.Tray.TrayChiller.Enable == WS7890.Client.OnOffState.On)
+                if (status.ALS != null && status.ALS.TrayChillerActualSpecified && status.ALS.TrayChillerActual < 200 && config.configuration.GCConfiguration.Variable.ALS != null && config.configuration.GCConfiguration.Variable.ALS.Tray != null && config.configuration.GCConfiguration.Variable.ALS.Tray.TrayChiller != null && config.configuration.GCConfiguration.Variable.ALS.Tray.TrayChiller.Enable == WS7890.Client.OnOffState.On)
                 {
                     if (Math.Abs(status.ALS.TrayChillerActual - config.configuration.GCConfiguration.Variable.ALS.Tray.TrayChiller.TargetTemp) > config.configuration.GCConfiguration.Variable.ALS.Tray.TrayChiller.ErrorBand)
                     {
@@ -2689,8 +2689,8 @@ namespace Agilent.Analytical.GC7890.Driver
                 }
                 if (config.configuration.GCConfiguration.Fixed.Detector != null)
                 {
-                    int num = Math.Min(config.configuration.GCConfiguration.Fixed.Detector.Length, 3);
-                    for (int i = 0; i <= num; i++)
+                    int num = Math.Min(config.configuration.GCConfiguration.Fixed.Detector.Length, 4);
+                    for (int i = 0; i < num; i++)
                     {
                         var detector = status.Detector[i];
                         s.Length = 0;
