@@ -253,10 +253,10 @@ namespace Agilent.Analytical.GC7890.Driver
                         case PowerScheduleType.Custom:
                         default:
                             // A custom schedule without exactly seven days leaves both time
-                            // editors and the selected mode untouched, because the early return
-                            // also skips the SleepMode assignment below.
+                            // editors untouched; only the selected mode is updated before returning.
                             if (value.Count() != 7)
                             {
+                                this.SleepMode = mode;
                                 return;
                             }
                             // else do guess anyway
