@@ -57,7 +57,9 @@ namespace Agilent.Analytical.GC7890.Driver {
                 Install( StatusId.Oven );
             }
 
-            Install( StatusId.LTM );
+            if ( Utility.IsGCModelNumber( Utility.GC78SeriesModelNumber.MODELNUMBER_7820A ) ) {
+                Install( StatusId.LTM );
+            }
 
             if ( fixedConfig != null ) {
                 if ( AlsComponent.HasRoverTray( fixedConfig.ALS ) ) {
