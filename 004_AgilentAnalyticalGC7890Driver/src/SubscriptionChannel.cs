@@ -472,26 +472,41 @@ namespace Agilent.Analytical.GC7890.Driver
 				xmlSettings.IgnoreWhitespace			= true;
 				xmlSettings.IgnoreProcessingInstructions = false;
 
-				using (MemoryStream strm = new MemoryStream(arSoap, false))
-				using (XmlReader soapReader = XmlReader.Create(strm, xmlSettings))
+				try
 				{
-					tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "SubscriptionChannel[{0}].HandleSoapLines: XmlReader has been created", ChannelIndex);
-					// find the start of the payload
-					if (soapReader.ReadToFollowing("soap:Body") == false)
-						return (m_nNextCachePos == 0);
-
-					if (soapReader.Read() == false)
-						return (m_nNextCachePos == 0);
-
-					// The reader is now on the first node inside soap:Body. Its name is passed as
-					// the message type and its outer XML as the content.
-					string strMessageType = soapReader.Name;
-					string strMessage = soapReader.ReadOuterXml();
-
-					using (MemoryStream strmMessage = new MemoryStream(Encoding.UTF8.GetBytes(strMessage)))
+					using (MemoryStream strm = new MemoryStream(arSoap, false))
+					using (XmlReader soapReader = XmlReader.Create(strm, xmlSettings))
 					{
-						HandleSoapContent(strMessageType, strmMessage);
+						tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "SubscriptionChannel[{0}].HandleSoapLines: XmlReader has been created", ChannelIndex);
+						// find the start of the payload
+						if (soapReader.ReadToFollowing("soap:Body") == false)
+						{
+							m_stateReading = ReadingState.AwaitingFirstBytes;
+							return (m_nNextCachePos == 0);
+						}
+
+						if (soapReader.Read() == false)
+						{
+							m_stateReading = ReadingState.AwaitingFirstBytes;
+							return (m_nNextCachePos == 0);
+						}
+
+						// The reader is now on the first node inside soap:Body. Its name is passed as
+						// the message type and its outer XML as the content.
+						string strMessageType = soapReader.Name;
+						string strMessage = soapReader.ReadOuterXml();
+
+						using (MemoryStream strmMessage = new MemoryStream(Encoding.UTF8.GetBytes(strMessage)))
+						{
+							HandleSoapContent(strMessageType, strmMessage);
+						}
 					}
+				}
+				catch (XmlException ex)
+				{
+					tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId, "SubscriptionChannel[{0}].HandleSoapLines: SOAP document could not be read: {1}", ChannelIndex, ex.Message);
+					m_stateReading = ReadingState.AwaitingFirstBytes;
+					return (m_nNextCachePos == 0);
 				}
 
 				tracer.TraceEvent(TraceEventType.Verbose, Thread.CurrentThread.ManagedThreadId, "SubscriptionChannel[{0}].HandleSoapLines: Setting ProcessingState to AwaitingFirstBytes", ChannelIndex);
