@@ -366,6 +366,10 @@ namespace Agilent.Analytical.GC7890.Driver
 				{
 					MessageBox.Show("Could not locate Tetra application! Make sure it is installed properly.");
 				}
+				catch (System.ComponentModel.Win32Exception)
+				{
+					MessageBox.Show("Could not locate Tetra application! Make sure it is installed properly.");
+				}
 			}
 		}
 
