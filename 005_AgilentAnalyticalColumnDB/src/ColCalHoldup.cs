@@ -231,10 +231,10 @@ namespace Agilent.Analytical.ColumnDB
                 // Since this value may be outside of the gui-enforced range, we turn off 
                 // QP's internal enforcement. 
                 qtyProvider.SetAllowOverRange(tbHoldUpTime, true);
-                // Results restart from the stored calibration on every pass. An early return below
-                // leaves OK writing back the same values.
-                m_newDiameter = m_colInfo.CalculatedDiameter;
-                m_newLength = m_colInfo.CalculatedLength;
+                // Results restart from the dimensions in force on every pass. An early return below
+                // leaves OK writing back those values.
+                m_newDiameter = ColumnDiameter(m_colInfo);
+                m_newLength = ColumnLength(m_colInfo);
 
                 // An empty or zero holdup entry is seeded with the predicted value, so the first
                 // pass calibrates to the current dimensions.
@@ -263,10 +263,10 @@ namespace Agilent.Analytical.ColumnDB
                 if (Agilent.Analytical.UIShared.QPInfo.ApproximatelyEqual(Pin, Pout))
                     return;
 
-                // Solves for only the dimension chosen by the mode, starting from the stored
-                // calibrated values and updating the results in place.
+                // Solves for only the dimension chosen by the mode, starting from the dimensions
+                // in force and updating the results in place.
                 if (!Agilent.Analytical.UIShared.FlowEngine.CalibrateColumn(ref m_newLength, ref m_newDiameter, Pin, Pout, T,
-                                                m_colInfo.CalculatedLength, m_colInfo.CalculatedDiameter,
+                                                ColumnLength(m_colInfo), ColumnDiameter(m_colInfo),
                                                 m_colInfo.FilmThickness, gt, Agilent.Analytical.UIShared.FlowEngine.PNTP,
                                                 0.0, holdupTime,
                                     (m_mode == CalibrationModeID.DIAMETER_ONLY)
