@@ -76,7 +76,7 @@ namespace Agilent.Analytical.ColumnDB {
             Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].NominalLength, UnitsTypes.Length, true),
             Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].NominalDiameter, UnitsTypes.ColumnDiameter, true),
             Agilent.Analytical.UIShared.Units.RawToFormat(AuxSegments[i].FilmThickness, UnitsTypes.ColumnDiameter, true),
-            zoneNames[AuxSegments[i].HeaterId]
+            (AuxSegments[i].HeaterId < zoneNames.Length) ? zoneNames[AuxSegments[i].HeaterId] : "???"
             ));
 
         }

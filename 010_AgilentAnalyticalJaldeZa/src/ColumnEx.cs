@@ -122,7 +122,7 @@ namespace Agilent.Analytical.JaldeZa
                     Units.RawToFormat(AuxSegments[i].NominalLength, UnitsTypes.Length, true),
                     Units.RawToFormat( AuxSegments[i].NominalDiameter, UnitsTypes.ColumnDiameter, true),
                     Units.RawToFormat( AuxSegments[i].FilmThickness, UnitsTypes.ColumnDiameter, true),
-                    zoneNames[AuxSegments[i].HeaterId]));
+                    (AuxSegments[i].HeaterId >= zoneNames.Length ? "???" : zoneNames[AuxSegments[i].HeaterId])));
             }
 
             return sb.ToString();
