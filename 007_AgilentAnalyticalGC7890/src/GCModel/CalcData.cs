@@ -156,22 +156,26 @@ namespace Agilent.Analytical.GC7890.GCModel
             this.m_ColumnLength = cd.m_ColumnLength;
             this.m_ColumnInnerDiameter = cd.m_ColumnInnerDiameter;
             this.m_ColumnPhaseRatio = cd.m_ColumnPhaseRatio;
+            this.m_SyringeCapacity = cd.m_SyringeCapacity;
+            this.m_InjectorModelNumber = cd.m_InjectorModelNumber;
             this.SplitRatio = cd.SplitRatio;
-            this.m_ovenProgram = new RampProgram();
-            this.m_ovenProgram.InitialHoldTime = cd.m_ovenProgram.InitialHoldTime;
-            this.m_ovenProgram.InitialValue = cd.m_ovenProgram.InitialValue;
-            this.m_ovenProgram.PostRunValue = cd.m_ovenProgram.PostRunValue;
-            this.m_ovenProgram.State = cd.m_ovenProgram.State;
-            // A null ramp array stays null in the copy rather than becoming an empty array.
-            if (cd.m_ovenProgram.Ramp != null) {
-                foreach (RampLine theRL in cd.m_ovenProgram.Ramp) {
-                    RampLine bleh = new RampLine();
-                    bleh.Next = theRL.Next;
-                    bleh.HoldTime = theRL.HoldTime;
-                    bleh.Rate = theRL.Rate;
-                    theRampLines.Add(bleh);
+            if (cd.m_ovenProgram != null) {
+                this.m_ovenProgram = new RampProgram();
+                this.m_ovenProgram.InitialHoldTime = cd.m_ovenProgram.InitialHoldTime;
+                this.m_ovenProgram.InitialValue = cd.m_ovenProgram.InitialValue;
+                this.m_ovenProgram.PostRunValue = cd.m_ovenProgram.PostRunValue;
+                this.m_ovenProgram.State = cd.m_ovenProgram.State;
+                // A null ramp array stays null in the copy rather than becoming an empty array.
+                if (cd.m_ovenProgram.Ramp != null) {
+                    foreach (RampLine theRL in cd.m_ovenProgram.Ramp) {
+                        RampLine bleh = new RampLine();
+                        bleh.Next = theRL.Next;
+                        bleh.HoldTime = theRL.HoldTime;
+                        bleh.Rate = theRL.Rate;
+                        theRampLines.Add(bleh);
+                    }
+                    this.m_ovenProgram.Ramp = theRampLines.ToArray();
                 }
-                this.m_ovenProgram.Ramp = theRampLines.ToArray();
             }
             this.m_LinerVolume = cd.m_LinerVolume;
             this.m_LinerDescription = cd.m_LinerDescription;
