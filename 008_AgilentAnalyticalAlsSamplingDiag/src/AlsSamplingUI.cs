@@ -55,6 +55,7 @@ namespace Agilent.Analytical.Als.SamplingDiagram
         public void InitializeFromConfig(AlsSamplePrepConfig config)
         {
             m_alsConfig = config;
+            isWorkbench = false;
             // This must come before any Setup call, since those add to vialHolders and would throw
             // on keys left from an earlier configuration.
             ClearAllPanels();
@@ -711,7 +712,8 @@ namespace Agilent.Analytical.Als.SamplingDiagram
 
                     foreach (IEzspLocation location in holeAlloc.EzspLayout.EzspLayoutLocations)
                     {
-                        SetVialColor(location.Name, Color.FromKnownColor(holeAlloc.EzspLayout.EszpLayoutInfo.LayoutColor));
+                        if (holeAlloc.EzspLayout.EszpLayoutInfo != null)
+                            SetVialColor(location.Name, Color.FromKnownColor(holeAlloc.EzspLayout.EszpLayoutInfo.LayoutColor));
                         SetVialTooltip(location.Name, sbToolTip.ToString());
                     }
                 }
