@@ -71,12 +71,12 @@ namespace Agilent.Analytical.Als.SamplingDiagram
         }
 
         /// <summary>
-        /// Assigns the field, not Offset, so the number labels keep their designer text until
-        /// Offset is set or SetVialLabels is called.
+        /// Assigns the field and sets the number labels from the given offset.
         /// </summary>
         public SubTrayUI(int offset) : this()
         {
             this.offset = offset;
+            SetVialLabels();
         }
 
         private int offset;
