@@ -78,7 +78,10 @@ namespace Agilent.Analytical.Als.SamplingDiagram {
                     // the corners and the ends of the cross lines are clipped away.
                     rect.Inflate(1, 1);
                     p.AddEllipse(rect);
+                    Region oldRegion = this.Region;
                     this.Region = new Region(p);
+                    p.Dispose();
+                    if (oldRegion != null) oldRegion.Dispose();
                 }
             }
         }
