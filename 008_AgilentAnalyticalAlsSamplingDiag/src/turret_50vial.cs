@@ -977,6 +977,7 @@ namespace Agilent.Analytical.Als.SamplingDiagram
             this.Controls.Add(this.vial1);
             this.Controls.Add(this.largeTurret1);
             this.Name = "turret_50vial";
+            this.Load += new System.EventHandler(this.turret_50vial_Load);
             this.Controls.SetChildIndex(this.largeTurret1, 0);
             this.Controls.SetChildIndex(this.vial1, 0);
             this.Controls.SetChildIndex(this.vial2, 0);
