@@ -1026,9 +1026,9 @@ internal static void ValidatingEditorHandler(object sender, BaseContainerValidat
          MessageBox.Show("Unexpected validation for field " + fld);
          return;
    }
-   // A size of 0 (no limit found) rejects any non-empty text, because the length check only passes
+   // A size of 0 (no limit found) accepts any text; otherwise the length check only passes
    // when the text fits the size.
-   if (s.Length <= size) return;
+   if ((size <= 0) || (s.Length <= size)) return;
    e.Valid = s.Length <= size;
    if (e.Valid) return;
    // The message gets a line break and the limit in characters.
