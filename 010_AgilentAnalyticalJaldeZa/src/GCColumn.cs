@@ -78,17 +78,17 @@ namespace Agilent.Analytical.JaldeZa
         {
             get
             {
-                // Zero means no measured length, so the catalog length is shown; this needs
-                // CatalogItem to be set.
+                // Zero means no measured length, so the catalog length is shown; without a
+                // CatalogItem zero is shown.
                 if (m_actualLength != 0.0)
                     return m_actualLength;
-                return m_catalogItem.Length;
+                return m_catalogItem != null ? m_catalogItem.Length : 0.0;
             }
             set
             {
                 // Setting zero falls back to the catalog length; if that is also zero, as for
                 // packed columns, nothing is stored.
-                if (value == 0.0)
+                if (value == 0.0 && m_catalogItem != null)
                     value = m_catalogItem.Length;
                 if (value == 0.0)
                     return;
