@@ -137,6 +137,7 @@ namespace Agilent.Analytical.ColumnDB {
         // The row handle follows the view's sorting and filtering. It must be mapped to a data
         // source index before indexing the collection.
         int index = dbView.ViewRowHandleToDataSourceIndex(rowHandle);
+        if (index < 0) return null;
         result = m_items.BaseIndexer(index) as XPLiteObject;
       }
       catch (Exception ex) {

@@ -538,6 +538,7 @@ namespace Agilent.Analytical.JaldeZa
             }
 
             int viewRowHandle = mainView.ViewRowHandleToDataSourceIndex(pViewRowHandle);
+            if (viewRowHandle < 0) return null;
             var catalog = grid.DataSource as XPCollection<GCColumnType>;
             var column = catalog.BaseIndexer(viewRowHandle) as GCColumnType;
             if (col == null)

@@ -243,6 +243,7 @@ namespace Agilent.Analytical.JaldeZa {
 			// int.MinValue is the grid's invalid row handle, meaning no row is focused.
 			if (viewRow == int.MinValue) return null;
 			int modelRow = view.ViewRowHandleToDataSourceIndex(viewRow);
+			if (modelRow < 0) return null;
 			XPBaseCollection model = view.DataSource as XPBaseCollection;
 			// Assumes the data source is an XPO collection; the row index is converted from a view
 			// handle to a source index so sorting and grouping don't pick the wrong item.

@@ -635,6 +635,7 @@ namespace Agilent.Analytical.JaldeZa
             }
 
             int selDataSourceIndex = this.mainView.ViewRowHandleToDataSourceIndex(this.mainView.FocusedRowHandle);
+            if (selDataSourceIndex < 0) return liner;
             XPCollection<GCLinerType> xcInvBasic = this.grid.DataSource as XPCollection<GCLinerType>;
             //  This is part from collection that is selected,flavors is convert to format that needs by user.
             GCLinerType scInv = xcInvBasic.BaseIndexer(selDataSourceIndex) as GCLinerType;

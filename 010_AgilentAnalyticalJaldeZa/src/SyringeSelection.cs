@@ -468,6 +468,7 @@ namespace Agilent.Analytical.JaldeZa
 
             // RowHandle is the row handle in view.
             int index = mainView.ViewRowHandleToDataSourceIndex(rowHandle);
+            if (index < 0) return syringe;
             // Index is the row index in data collection.
             var catalog = grid.DataSource as XPCollection<GCSyringeType>;
             GCSyringeType catalogItem = catalog.BaseIndexer(index) as GCSyringeType;

@@ -35,7 +35,9 @@ namespace Agilent.Analytical.JaldeZa
 				int viewRow = dlg.mainView.FocusedRowHandle;
 				if (viewRow == int.MinValue)
 					return null;
-				return items[dlg.mainView.ViewRowHandleToDataSourceIndex(viewRow)];
+				int modelRow = dlg.mainView.ViewRowHandleToDataSourceIndex(viewRow);
+				if (modelRow < 0) return null;
+				return items[modelRow];
 			}
 		}
 
