@@ -1,6 +1,7 @@
 // Auto-configure, configure (config settings, keyboard lock, sleep/wake schedule), immediate
 // sleep/wake and extend run from the generic items, maintenance screen EMF counters and the EMF report,
-// H2 sensor info/calibration and NPD adjust, column compensation run, hardware items (and an unknown item path),
+// H2 sensor info/calibration and NPD adjust, column calibration refused before the configuration is known,
+// column compensation run, hardware items (and an unknown item path),
 // RCGenericIF's items online/offline, RCConfigIF options and trace info.
 using System;
 using System.Collections.Generic;
@@ -322,6 +323,10 @@ namespace Driver.Tests
                     h.Controller.DoRequestResponse(Utility.PutToXml(new ControlRequestItem { Type = ControlRequestItemType.GetLog, ParamsXml = "0" }), out log);
                     typeof(MaintenanceUI).GetMethod("UpdateLogUIOnThread", np).Invoke(screen, new object[] { Utility.GetFromXml<ControlResponseItem>(log).Response });
                     Assert.Contains(string.Format(i18N.MaintenanceLog_NP_Adjust_MessageBack, 30.0, 3.8), Cells(screen));
+                    // a report answer without sensor data leaves the screen as it is
+                    screen.ReturnedRequestResponse(Utility.PutToXml(new ControlResponseItem { Type = ControlResponseItemType.HydrogenRequestData,
+                        Response = Utility.PutToXml(new H2ReportInfoForRequestResponse()) }));
+                    Assert.Equal("LOT-77", ((TextBox)typeof(MaintenanceUI).GetField("txtBottleLotNumber", np).GetValue(screen)).Text);
                 }
                 finally { screen.Dispose(); }
 
@@ -333,6 +338,19 @@ namespace Driver.Tests
                 var data = Utility.GetFromXml<H2ReportInfoForRequestResponse>(r.Response);
                 Assert.Equal("LOT-77", data.SensorInfo.BottleLotNumber);
                 Assert.Single(data.CalibrationInfo.Records);
+            }
+        }
+
+        // A column calibration asked before the instrument's configuration is known is refused as such.
+        [Fact]
+        public void ColumnCalibrationBeforeTheConfigurationIsKnownIsRefused()
+        {
+            using (var h = new DriverHarness(connect: false))
+            {
+                string resp;
+                h.Controller.DoRequestResponse(Utility.PutToXml(new ControlRequestItem { Type = ControlRequestItemType.SetColumnCalibration,
+                    ParamsXml = Utility.PutToXml(new CalibrationInfo()) }), out resp);
+                Assert.Equal(i18N.UnknownConfig + ": " + i18N.CCalReqRefused, Utility.GetFromXml<ControlResponseItem>(resp).Response);
             }
         }
 

@@ -1,6 +1,6 @@
 // Jobs: licence refusal at connect, connect/disconnect, method download/upload, run and its handshake,
-// abort and extend, each run's own signal data through the data channel, device status and the status screen, and a
-// download while not connected.
+// abort and extend, a run started at the instrument, each run's own signal data through the data channel, device status
+// and the status screen (and its not-ready report), and a download while not connected.
 using System;
 using System.Linq;
 using System.Threading;
@@ -183,6 +183,22 @@ namespace Driver.Tests
             }
         }
 
+        // A run started at the instrument, not by the driver, is followed: the driver reaches Running. Before it, a trace
+        // with no channel has no start offset (0), as its data is empty.
+        [Fact]
+        public void RunStartedAtTheInstrumentIsFollowed()
+        {
+            using (var h = new DriverHarness())
+            {
+                double offset;
+                h.Controller.GetChromTraceDataStartOffset(4, out offset);
+                Assert.Equal(0.0, offset);
+                h.Proxy.Start(new StartRequest());
+                Assert.True(DriverHarness.WaitFor(() => h.State == GCController.RunState.Running, 8000), "state " + h.State + Environment.NewLine + h.DeviceLog);
+                h.Controller.AbortRun();
+            }
+        }
+
         // Monitor signals flow through the data channel while connected, outside any run.
         [Fact]
         public void MonitorSignalDataComesBackThroughTheDataChannel()
@@ -230,6 +246,26 @@ namespace Driver.Tests
                     string text = string.Join("|", new[] { "rtbStatusInfo1", "rtbStatusInfo2" }.Select(n => ((System.Windows.Forms.Control)typeof(RCStatusUI).GetField(n, own).GetValue(ui)).Text));
                     foreach (var line in new[] { "Agilent 7890B", "Oven Temperature:  50.0", "Temperature:  250.0", "Temperature:  300.0" }) Assert.Contains(line, text);
                 }
+            }
+        }
+
+        // The not-ready report (status screen, host's basic state) of a GC without a sampler and with two detectors names
+        // the detector that is not ready.
+        [Fact]
+        public void NotReadyReportOfAGCWithoutSamplerAndWithTwoDetectors()
+        {
+            using (var h = new DriverHarness())
+            {
+                var status = h.Proxy.GetStatus(null);
+                var config = h.Field<GCContextualMethod>("m_method");
+                status.ALS = null;
+                status.Readiness = Readiness.NotReady;
+                status.Detector = status.Detector.Take(2).ToArray();
+                status.Detector[0].Thermal.State = ThermalZoneState.Rising;
+                config.configuration.GCConfiguration.Fixed.Detector = config.configuration.GCConfiguration.Fixed.Detector.Take(2).ToArray();
+                var report = (string)typeof(RCStatusUI).GetMethod("ReportNotReadyStatus", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { status, config, "", null });
+                Assert.Contains(u18N.FRONT_DETECTOR + ":  " + u18N.TEMPERATURE + " " + u18N.NOT_READY, report);
             }
         }
 

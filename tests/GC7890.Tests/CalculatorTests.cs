@@ -121,7 +121,7 @@ namespace GC7890.Tests
             return text;
         }
 
-        // Method translation to the same column keeps the pressure, is within the limits and saves.
+        // Method translation to the same column keeps the pressure and the syringe, is within the limits and saves.
         [Fact]
         public void MethodTranslationSavesWhenWithinThePressureLimits()
         {
@@ -134,6 +134,7 @@ namespace GC7890.Tests
                 Assert.NotNull(parent.TranslatedData);
                 Assert.Null(parent.TranslatedColumn);
                 Assert.Equal(68947.57, parent.TranslatedData.InletPressure, 0);
+                Assert.Equal(10, parent.TranslatedData.SyringeCapacity);
             }
         }
 

@@ -111,6 +111,17 @@ namespace JaldeZa.Tests
             Assert.Equal(20.0, column.ActualLength);
         }
 
+        // A stock column whose part is not in the catalog, with no measured length, copies with length 0.
+        [Fact]
+        public void ColumnOfAPartNotInTheCatalogCopiesWithoutALength()
+        {
+            var source = new GCColumn(DBAccess.session) { SerialNumber = "SN9" };
+            var copy = new GCColumn(DBAccess.session);
+            copy.CopyData(source);
+            Assert.Equal("SN9", copy.SerialNumber);
+            Assert.Equal(0.0, copy.ActualLength);
+        }
+
         [Fact]
         public void StepXmlImportAddsProductsAndParsesTemperatureRange()
         {
