@@ -1,5 +1,5 @@
 // Stand-in for the GC calculator library (GC_Calculator_Tools), written from its callers in this tree
-// (007_AgilentAnalyticalGC7890/src: ElimRateCalc.cs, PressureFlowCalc.cs, VaporCalc.cs, dlgMethodTranslator.cs).
+// (Agilent.Analytical.GC7890/src: ElimRateCalc.cs, PressureFlowCalc.cs, VaporCalc.cs, dlgMethodTranslator.cs).
 // Units on every public member: pressures in Pa (gauge unless the name says Abs), temperatures in degC,
 // column length in m, diameter and film in m (um inside the formulas below), liquid volumes in uL, flows in mL/min at 25 degC and 1 atm.
 using System;
