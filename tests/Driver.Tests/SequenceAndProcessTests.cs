@@ -125,7 +125,7 @@ namespace Driver.Tests
 
         // Injection info: on a 7890B it is only recorded; on an 8890 the headspace injectors become the
         // run's injection source. The driver connects to 7890-series models only, so the 8890 is the
-        // model saved as the connect sequence saves the instrument's (GCController.5.cs:135).
+        // model saved as the connect sequence saves the instrument's (GCController.ConnectionLifecycle.cs).
         [Fact]
         public void PresetInjectionInfoSendsTheHeadspaceSourceOn8890()
         {
@@ -224,7 +224,7 @@ namespace Driver.Tests
                 c.SystemIsReadyForRun();
                 c.StartRun();
                 Assert.True(h.DeviceSaw("Start", 5000), h.DeviceLog);
-                // the driver's status path sees the GC leave PreRun (GCController.3.cs:274: HandleGCEndRun)
+                // the driver's status path sees the GC leave PreRun (GCController.StatusPolling.cs: HandleGCEndRun)
                 Assert.True(DriverHarness.WaitFor(() => c.IsDeviceRunComplete(), 12000), "run not complete; state " + h.State + Environment.NewLine + h.DeviceLog);
 
                 c.GetAnalyticalResultData(1, out data, out info);
