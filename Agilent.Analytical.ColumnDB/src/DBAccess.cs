@@ -351,7 +351,7 @@ namespace Agilent.Analytical.ColumnDB
                 return count;
             // Names are deduplicated first, so a repeated name produces one catalog entry, taken
             // from its first occurrence in the list.
-            IEnumerable<string> colueDistinctNames = columns.Select(c => c.Name).Distinct();
+            IEnumerable<string> distinctNames = columns.Select(c => c.Name).Distinct();
             Session dbSession = session(CatalogDB);
             // Existing entries are read through a separate session from the one that receives new
             // records. Models added in this loop are therefore not visible to the existence check;
@@ -361,7 +361,7 @@ namespace Agilent.Analytical.ColumnDB
                 using (NestedUnitOfWork nested = dbSession.BeginNestedUnitOfWork())
                 {
                     string mfr, model;
-                    foreach (string name in colueDistinctNames)
+                    foreach (string name in distinctNames)
                     {
                         ColumnDescription.SplitName(name, out mfr, out model);
                         // The check uses only the model part of the name, so the same model under

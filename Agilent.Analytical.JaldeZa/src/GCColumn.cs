@@ -152,8 +152,8 @@ namespace Agilent.Analytical.JaldeZa
         #region copy operator
         public override GCItem CopyData(GCItem source)
         {
-            var s2 = source as GCColumn;
-            if (s2 != null)
+            var column = source as GCColumn;
+            if (column != null)
             {
                 var pn = source.GetCatalogPartNumber();
                 if (!string.IsNullOrEmpty(pn))
@@ -163,14 +163,14 @@ namespace Agilent.Analytical.JaldeZa
                     // null.
                     CatalogItem = new XPCollection<GCColumnType>(base.Session).FirstOrDefault(x => x.PartNumber == pn);
                 }
-                GCSerialNumber = s2.GCSerialNumber;
-                Location = s2.Location;
-                SerialNumber = s2.SerialNumber;
-                ActualDiameter = s2.ActualDiameter;
+                GCSerialNumber = column.GCSerialNumber;
+                Location = column.Location;
+                SerialNumber = column.SerialNumber;
+                ActualDiameter = column.ActualDiameter;
                 // The ActualLength setter runs its range check and also resets CalibrationDate to
                 // now, so CalibrationDate is copied after it to keep the source's date.
-                ActualLength = s2.ActualLength;
-                CalibrationDate = s2.CalibrationDate;
+                ActualLength = column.ActualLength;
+                CalibrationDate = column.CalibrationDate;
             }
             return base.CopyData(source);
         }

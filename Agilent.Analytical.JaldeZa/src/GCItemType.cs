@@ -210,17 +210,17 @@ namespace Agilent.Analytical.JaldeZa {
 			// setup as the main view. A new handler is added on every SetupGrid call, so calling
 			// it twice on one grid runs the setup twice per view.
 			view.GridControl.ViewRegistered += (s, e) => {
-				GridView reset = e.View as GridView;
-				DBAccess.SetupTimestampColumn(reset, "Timestamp");
+				GridView registeredView = e.View as GridView;
+				DBAccess.SetupTimestampColumn(registeredView, "Timestamp");
 
-				GridColumn oidcol = reset.Columns.ColumnByFieldName("Oid");
+				GridColumn oidcol = registeredView.Columns.ColumnByFieldName("Oid");
 				if (oidcol != null) {
 					oidcol.Visible = false;
 					oidcol.OptionsColumn.ShowInCustomizationForm = false;
 				}
                 // Must run after the registered view has its columns, otherwise columns added
                 // later stay editable.
-                SetReadOnlyColumns(reset);
+                SetReadOnlyColumns(registeredView);
 			};
             SetReadOnlyColumns(view);
 		}

@@ -53,50 +53,50 @@ namespace Agilent.Analytical.JaldeZa {
 		public override GCItemType CopyData(GCItemType source) {
 			// Size fields are copied only when the source is also a liner; the base fields are
 			// always copied afterwards.
-			GCLinerType live = source as GCLinerType;
-			if (live != null) {
-				IDiam = live.IDiam;
-				UnitQuantity = live.UnitQuantity;
-				Volume = live.Volume;
+			GCLinerType typedSource = source as GCLinerType;
+			if (typedSource != null) {
+				IDiam = typedSource.IDiam;
+				UnitQuantity = typedSource.UnitQuantity;
+				Volume = typedSource.Volume;
 			}
 			return base.CopyData(source);
 		}
 		public override bool IsDifferent(GCItemType source) {
-			GCLinerType live = source as GCLinerType;
+			GCLinerType typedSource = source as GCLinerType;
 			// A source of another item type always counts as different.
-			if (live == null)
+			if (typedSource == null)
 				return true;
 			if (base.IsDifferent(source))
 				return true;
-			if (IDiam != live.IDiam)
+			if (IDiam != typedSource.IDiam)
 				return true;
-			if (UnitQuantity != live.UnitQuantity)
+			if (UnitQuantity != typedSource.UnitQuantity)
 				return true;
-			if (Volume != live.Volume)
+			if (Volume != typedSource.Volume)
 				return true;
 			return false;
 		}
 		public override void UseDifferences(GCItemType source) {
-			GCLinerType live = source as GCLinerType;
-			if (live != null) {
-				IDiam = live.IDiam;
-				UnitQuantity = live.UnitQuantity;
-				Volume = live.Volume;
+			GCLinerType typedSource = source as GCLinerType;
+			if (typedSource != null) {
+				IDiam = typedSource.IDiam;
+				UnitQuantity = typedSource.UnitQuantity;
+				Volume = typedSource.Volume;
 			}
 			// Passes the cast result, which is null for a non-liner source.
-			base.UseDifferences(live);
+			base.UseDifferences(typedSource);
 		}
 		public override string ShowDifferences(GCItemType source) {
-			GCLinerType live = source as GCLinerType;
-			if (live == null)
+			GCLinerType typedSource = source as GCLinerType;
+			if (typedSource == null)
 				return string.Empty;
 			StringBuilder s = new StringBuilder(base.ShowDifferences(source));
-			if (IDiam != live.IDiam)
-				s.AppendFormat(fmtChange, Lookup18N.LUID, IDiam, live.IDiam).AppendLine();
-			if (UnitQuantity != live.UnitQuantity)
-				s.AppendFormat(fmtChange, Lookup18N.LUUnitQuantity, UnitQuantity, live.UnitQuantity).AppendLine();
-			if (Volume != live.Volume)
-				s.AppendFormat(fmtChange, Lookup18N.LUVolume, Volume, live.Volume).AppendLine();
+			if (IDiam != typedSource.IDiam)
+				s.AppendFormat(fmtChange, Lookup18N.LUID, IDiam, typedSource.IDiam).AppendLine();
+			if (UnitQuantity != typedSource.UnitQuantity)
+				s.AppendFormat(fmtChange, Lookup18N.LUUnitQuantity, UnitQuantity, typedSource.UnitQuantity).AppendLine();
+			if (Volume != typedSource.Volume)
+				s.AppendFormat(fmtChange, Lookup18N.LUVolume, Volume, typedSource.Volume).AppendLine();
 			// Strips "-|" and turns the remaining "|" into spaces, so "a|b-|" reads "a b" in the
 			// change list.
 			return s.ToString().Replace("-|", string.Empty).Replace("|", " ");

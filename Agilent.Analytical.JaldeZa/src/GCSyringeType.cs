@@ -45,11 +45,11 @@ namespace Agilent.Analytical.JaldeZa
 		// IProductDB`ProductDef interface members
 		public override GCItemType CopyData(GCItemType source)
 		{
-			GCSyringeType live = source as GCSyringeType;
-			if (live != null)
+			GCSyringeType typedSource = source as GCSyringeType;
+			if (typedSource != null)
 			{
-				Needle = live.Needle;
-				Volume = live.Volume;
+				Needle = typedSource.Needle;
+				Volume = typedSource.Volume;
 			}
 			return base.CopyData(source);
 		}

@@ -628,18 +628,18 @@ namespace Agilent.Analytical.JaldeZa
                     // source indexes before indexing the collection.
                     int dsIndex = dv.ViewRowHandleToDataSourceIndex(dv.FocusedRowHandle);
                     XPCollection<GCLiner> xcItem = dv.DataSource as XPCollection<GCLiner>;
-                    GCLiner di = xcItem.BaseIndexer(dsIndex) as GCLiner;
-                    liner = new Liner(di);
+                    GCLiner item = xcItem.BaseIndexer(dsIndex) as GCLiner;
+                    liner = new Liner(item);
                     return Install(liner);
                 }
             }
 
             int selDataSourceIndex = this.mainView.ViewRowHandleToDataSourceIndex(this.mainView.FocusedRowHandle);
             if (selDataSourceIndex < 0) return liner;
-            XPCollection<GCLinerType> xcInvBasic = this.grid.DataSource as XPCollection<GCLinerType>;
+            XPCollection<GCLinerType> catalog = this.grid.DataSource as XPCollection<GCLinerType>;
             //  This is part from collection that is selected,flavors is convert to format that needs by user.
-            GCLinerType scInv = xcInvBasic.BaseIndexer(selDataSourceIndex) as GCLinerType;
-            liner = new Liner(scInv);
+            GCLinerType catalogItem = catalog.BaseIndexer(selDataSourceIndex) as GCLinerType;
+            liner = new Liner(catalogItem);
             return Install(liner);
         }
         private Liner Install(Liner liner)

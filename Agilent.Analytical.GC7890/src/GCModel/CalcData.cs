@@ -168,11 +168,11 @@ namespace Agilent.Analytical.GC7890.GCModel
                 // A null ramp array stays null in the copy rather than becoming an empty array.
                 if (cd.m_ovenProgram.Ramp != null) {
                     foreach (RampLine theRL in cd.m_ovenProgram.Ramp) {
-                        RampLine bleh = new RampLine();
-                        bleh.Next = theRL.Next;
-                        bleh.HoldTime = theRL.HoldTime;
-                        bleh.Rate = theRL.Rate;
-                        theRampLines.Add(bleh);
+                        RampLine rampLine = new RampLine();
+                        rampLine.Next = theRL.Next;
+                        rampLine.HoldTime = theRL.HoldTime;
+                        rampLine.Rate = theRL.Rate;
+                        theRampLines.Add(rampLine);
                     }
                     this.m_ovenProgram.Ramp = theRampLines.ToArray();
                 }

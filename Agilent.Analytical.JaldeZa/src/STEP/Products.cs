@@ -132,19 +132,19 @@ namespace Agilent.Analytical.JaldeZa.STEP
       /// <returns></returns>
       private Classification STEPQuery(string parentId, string classId, string subclassId, string excludes)
       {
-         var stuff = AllClassifications.FirstOrDefault(c => c.ID == parentId).Classification1.FirstOrDefault(c => c.ID == classId);
+         var classification = AllClassifications.FirstOrDefault(c => c.ID == parentId).Classification1.FirstOrDefault(c => c.ID == classId);
 
          if (!string.IsNullOrEmpty(subclassId))
          {
-            stuff = stuff.Classification1.FirstOrDefault(c => c.ID == subclassId);
+            classification = classification.Classification1.FirstOrDefault(c => c.ID == subclassId);
          }
 
          if (!string.IsNullOrEmpty(excludes))
          {
-            stuff.Classification1 = stuff.Classification1.Where(c => !excludes.Contains(c.ID)).ToArray();
+            classification.Classification1 = classification.Classification1.Where(c => !excludes.Contains(c.ID)).ToArray();
          }
 
-         return stuff;
+         return classification;
       }
 
       public void InterpretProductClasses()
@@ -431,10 +431,10 @@ namespace Agilent.Analytical.JaldeZa.STEP
          foreach (string id in AllSyringes.Keys)
          {
             var attrs = FindProduct(id);
-            var stuff = MakeSyringe(attrs, SyringeClasses);
-            if (stuff != null)
+            var syringe = MakeSyringe(attrs, SyringeClasses);
+            if (syringe != null)
             {
-               syringes.Add(stuff);
+               syringes.Add(syringe);
             }
          }
 
