@@ -567,7 +567,7 @@ namespace Agilent.Analytical.Als.SamplingDiagram
                 if (m_alsConfig.Tray.Present)
                 {
                     // TRAY
-                    if (vialNumInt >= 1 && vialNumInt <= 150)
+                    if (vialNumInt >= Util.MIN_VIALS_TR && vialNumInt <= Util.MAX_VIALS_TR)
                     {
                         // when tray is present the vialNum will be between 1-150
                         vialNum = vialNumInt;

@@ -322,7 +322,7 @@ namespace Agilent.Analytical.JaldeZa
 				if (columnType == ColumnType.OutsideCity)
 				{
 					// Row 1 is Main, which stays read-only for OutsideCity columns.
-					dgCCSegments.Rows[1].ReadOnly = true;
+					dgCCSegments.Rows[(Int32) ECCSegment.Main].ReadOnly = true;
 				}
 				SetGridRow(ECCSegment.Seg2, 0.0, 0.0, 0.0, 0, i18N.Segment2, zoneNames);
 				SetGridRow(ECCSegment.Out, 0.0, 0.0, 0.0, 0, i18N.OutSegment, zoneNames);

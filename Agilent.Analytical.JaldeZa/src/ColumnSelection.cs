@@ -205,9 +205,9 @@ namespace Agilent.Analytical.JaldeZa
                 {
                     switch (DialogBox.Show(string.Format(Lookup18N.UseOrCreate, Environment.NewLine, selectedColumn.PartNumber), Text, new string[] { Lookup18N.btnUse, Lookup18N.btnCreate, Lookup18N.btnCancel }))
                     {
-                        case 0: break; // use ... no further processing
-                        case 2: return; // cancel ... no changes
-                        case 1: // create
+                        case dlgButtonCellIndicator.Button1: break; // use ... no further processing
+                        case dlgButtonCellIndicator.Button3: return; // cancel ... no changes
+                        case dlgButtonCellIndicator.Button2: // create
                             if (DialogResult.OK != AddInventoryItem(true)) // recurse
                                 return;
                             // The selection is read again because AddInventoryItem refocuses the

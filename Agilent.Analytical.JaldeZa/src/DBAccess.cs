@@ -112,17 +112,17 @@ internal static void CheckImport()
    {
       switch (DialogBox.Show(Lookup18N.DoImport, string.Empty, new string[] { Lookup18N.Yes, Lookup18N.NotNow, Lookup18N.Never }, 0))
       {
-         case 0: // Yes
+         case dlgButtonCellIndicator.Button1: // Yes
             UpdateAllCatalogs(legacyPath);
             renameExt = ".imported.mdb";
             break;
          // Returning here skips the rename, so the legacy file stays in place and the user is
          // asked again on the next start.
-         case 1: // NotNow
+         case dlgButtonCellIndicator.Button2: // NotNow
             return;
          // Falls through to the rename with ".noimport", so the import is never offered again for
          // this file.
-         case 2: // Never
+         case dlgButtonCellIndicator.Button3: // Never
             break;
          default:
             return;

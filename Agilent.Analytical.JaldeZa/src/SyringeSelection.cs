@@ -337,11 +337,11 @@ namespace Agilent.Analytical.JaldeZa
                         Text, new string[] { Lookup18N.btnUse, Lookup18N.btnCreate, Lookup18N.btnCancel }, 0);
                     switch (reply)
                     {
-                    case 0: // Use
+                    case dlgButtonCellIndicator.Button1: // Use
                         selectedSyringe.LotNumber = string.Empty; // will clear later
                         break;
 
-                    case 1: // Create
+                    case dlgButtonCellIndicator.Button2: // Create
                         // Passing true shows the read-only GC serial and location alongside part
                         // and lot.
                         if (DialogResult.OK != AddInventoryItem(true))
@@ -356,7 +356,7 @@ namespace Agilent.Analytical.JaldeZa
                         }
                         break;
 
-                    case 2: // Cancel
+                    case dlgButtonCellIndicator.Button3: // Cancel
                     default:
                         return;
                     }
