@@ -40,8 +40,7 @@ namespace Agilent.Analytical.ColumnDB {
     public string ToString(string[] zoneNames) {
       // The segment text is empty unless the column is composite, so a simple column reads the
       // same as the base summary.
-      string description = base.ToString() + DescribeSegments(zoneNames);
-      return description;
+      return base.ToString() + DescribeSegments(zoneNames);
     }
 
     /// <summary>
@@ -91,8 +90,7 @@ namespace Agilent.Analytical.ColumnDB {
     public static new ColumnDescriptionEx MakeDefaultColumn() {
       // Built through the copy constructor, so the default column is always a simple one with
       // AuxSegments null.
-      var result = new ColumnDescriptionEx(ColumnDescription.MakeDefaultColumn());
-      return result;
+      return new ColumnDescriptionEx(ColumnDescription.MakeDefaultColumn());
     }
 
     /// <summary>

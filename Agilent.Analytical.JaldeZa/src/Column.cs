@@ -653,8 +653,7 @@ namespace Agilent.Analytical.JaldeZa
         public static System.Collections.Generic.List<Column> GetCatalog()
         {
             var columns = new DevExpress.Xpo.XPQuery<GCColumnType>(DBAccess.session);
-            var result = columns.Select(x => new Column(x)).ToList();
-            return result;
+            return columns.Select(x => new Column(x)).ToList();
         }
 
         /// <summary>

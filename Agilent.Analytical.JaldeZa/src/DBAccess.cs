@@ -577,8 +577,7 @@ public static T GetCatalogItem<T>(string partNumber) where T : GCItemType
    if (string.IsNullOrEmpty(partNumber))
       return null;
    XPQuery<T> cat = new XPQuery<T>(DBAccess.session);
-   T itm = (from c in cat where c.PartNumber == partNumber select c).FirstOrDefault();
-   return itm;
+   return (from c in cat where c.PartNumber == partNumber select c).FirstOrDefault();
 }
 
 public static bool IsCatalogItem<T>(string partNumber) where T : GCItemType
@@ -586,8 +585,7 @@ public static bool IsCatalogItem<T>(string partNumber) where T : GCItemType
    if (string.IsNullOrEmpty(partNumber))
       return false;
    XPQuery<T> itms = new XPQuery<T>(DBAccess.session);
-   bool result = (from c in itms where c.PartNumber == partNumber select c).Any();
-   return result;
+   return (from c in itms where c.PartNumber == partNumber select c).Any();
 }
 
 private static Session GetSecondSession(string sourceDB)

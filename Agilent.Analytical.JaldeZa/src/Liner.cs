@@ -185,9 +185,7 @@ namespace Agilent.Analytical.JaldeZa
         public static List<Liner> GetCatalog()
         {
             XPQuery<GCLinerType> query = new XPQuery<GCLinerType>(DBAccess.session);
-            var returnValue = query.Select(x => new Liner(x)).ToList();
-
-            return returnValue;
+            return query.Select(x => new Liner(x)).ToList();
         }
 
         // Copy Constructor

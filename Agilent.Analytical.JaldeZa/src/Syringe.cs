@@ -189,8 +189,7 @@ namespace Agilent.Analytical.JaldeZa
         {
             var q = new XPQuery<GCSyringeType>(DBAccess.session);
             // Only catalog data is copied, so every entry has Id 0 and no lot or location.
-            var l = q.Select(x => new Syringe(x)).ToList();
-            return l;
+            return q.Select(x => new Syringe(x)).ToList();
         }
 
         public Syringe(Syringe syringe)

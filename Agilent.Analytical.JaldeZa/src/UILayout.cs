@@ -218,8 +218,7 @@ namespace Agilent.Analytical.JaldeZa {
       // or filtering in the detail does not pick the wrong item.
       var selectedItemIndex = detailView.ViewRowHandleToDataSourceIndex(selectedDetailRow);
       var dvc = detailView.DataSource as XPCollection<T>;
-      var selectedItem = dvc[selectedItemIndex] as T;
-      return selectedItem;
+      return dvc[selectedItemIndex] as T;
     }
   }
 }
