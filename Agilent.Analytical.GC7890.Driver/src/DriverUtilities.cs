@@ -138,7 +138,7 @@ namespace Agilent.Analytical.GC7890.Driver
          if (superMethod.supplement.signalTimeEvents != null)
           {
            sel = superMethod.supplement.signalTimeEvents[iSigNum - 1];
-           if (sel != null) foreach (SignalTimeTableRow str in sel.Events) { if (str.Event == SignalEvents.RunStart) { iDelayTime = str.Time; break; } }
+           if (sel != null) foreach (SignalTimeTableRow row in sel.Events) { if (row.Event == SignalEvents.RunStart) { iDelayTime = row.Time; break; } }
           }
 
        // This value is always overwritten by the branches below, so ReportAllSignals has no effect

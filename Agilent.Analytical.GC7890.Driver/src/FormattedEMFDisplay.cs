@@ -557,9 +557,9 @@ namespace Agilent.Analytical.GC7890.Driver
                         ci.Type = ControlRequestItemType.SetEMF_Status;
                         ci.ParamsXml = string.Empty;
                         // With no subscribers, nothing is sent.
-                        if (cc != null)
+                        if (m_requestDriverResponse != null)
                         {
-                            cc(Utility.PutToXml(ci));
+                            m_requestDriverResponse(Utility.PutToXml(ci));
                         }
                     }
                     else return;
@@ -574,9 +574,9 @@ namespace Agilent.Analytical.GC7890.Driver
                         // The imported set is serialized whole and carried as the request
                         // parameters.
                         ci.ParamsXml = (Utility.PutToXml(m_UIData));
-                        if (cc != null)
+                        if (m_requestDriverResponse != null)
                         {
-                            cc(Utility.PutToXml(ci));
+                            m_requestDriverResponse(Utility.PutToXml(ci));
                         }
                     }
                     else
@@ -595,10 +595,10 @@ namespace Agilent.Analytical.GC7890.Driver
             this.Close();
         }
 
-        private DriverRequest cc;
+        private DriverRequest m_requestDriverResponse;
         /// <summary>
         /// Add and remove use a compare-and-swap loop instead of a lock. If another thread changes
-        /// cc between the read and the exchange, the loop rereads it and retries, so no handler is
+        /// m_requestDriverResponse between the read and the exchange, the loop rereads it and retries, so no handler is
         /// lost.
         /// </summary>
         public event DriverRequest RequestDriverResponse
@@ -606,7 +606,7 @@ namespace Agilent.Analytical.GC7890.Driver
             add
             {
 
-                DriverRequest tempEvent = cc;
+                DriverRequest tempEvent = m_requestDriverResponse;
                 DriverRequest originalEvent;
                 do
                 {
@@ -615,19 +615,19 @@ namespace Agilent.Analytical.GC7890.Driver
                     // CompareExchange returns the value it found. The loop ends only when that
                     // value equals the one the combination was built from, which means the swap
                     // took place.
-                    tempEvent = System.Threading.Interlocked.CompareExchange(ref cc, combinedEvent, originalEvent);
+                    tempEvent = System.Threading.Interlocked.CompareExchange(ref m_requestDriverResponse, combinedEvent, originalEvent);
                 } while (tempEvent != originalEvent);
             }
             remove
             {
 
-                DriverRequest tempEvent = cc;
+                DriverRequest tempEvent = m_requestDriverResponse;
                 DriverRequest originalEvent;
                 do
                 {
                     originalEvent = tempEvent;
                     DriverRequest removedEvent = (DriverRequest)Delegate.Remove(originalEvent, value);
-                    tempEvent = System.Threading.Interlocked.CompareExchange(ref cc, removedEvent, originalEvent);
+                    tempEvent = System.Threading.Interlocked.CompareExchange(ref m_requestDriverResponse, removedEvent, originalEvent);
                 } while (tempEvent != originalEvent);
             }
         }

@@ -430,10 +430,10 @@ namespace Agilent.Analytical.GC7890.Driver {
                 }
                 if (Utility.Is7890B(m_method)) {
                     bool bSucceeded = false;
-                    GCAccessor<object, VariableConfiguration> getUserConfiguringodata = new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, new EventHandler<GCAccessorExceptionEventArgs>(OnAccessorException));
+                    GCAccessor<object, VariableConfiguration> userConfigAccessor = new GCAccessor<object, VariableConfiguration>(m_gc.GetUserConfiguration, m_gc, new EventHandler<GCAccessorExceptionEventArgs>(OnAccessorException));
                     // The user configuration is read once, and its Column array gives one entry
                     // per column position.
-                    VariableConfiguration varconfig = getUserConfiguringodata.AccessGC(m_wviWsdl.VersionDate, "GetUserConfiguration", out bSucceeded);
+                    VariableConfiguration varconfig = userConfigAccessor.AccessGC(m_wviWsdl.VersionDate, "GetUserConfiguration", out bSucceeded);
                     if (bSucceeded && varconfig != null && varconfig.Column != null) {
                         for (int counter = 0; counter < varconfig.Column.Length; counter++) {
                             GC_ColumnInfo columnInfo = varconfig.Column[counter];

@@ -66,34 +66,34 @@ namespace Agilent.Analytical.GC7890.Driver
             // it in only if the field still holds the snapshot. If another thread changed it in
             // the meantime, the loop retries with the fresh value, so no concurrent subscription
             // is lost.
-            StoreDriverDataEventHandler storeDriverDataEventHandler = this.m_storeDriverData;
-            StoreDriverDataEventHandler storeDriverDataEventHandler1;
+            StoreDriverDataEventHandler current = this.m_storeDriverData;
+            StoreDriverDataEventHandler snapshot;
             do
             {
-               storeDriverDataEventHandler1 = storeDriverDataEventHandler;
-               StoreDriverDataEventHandler storeDriverDataEventHandler2 = (StoreDriverDataEventHandler)System.Delegate.Combine(storeDriverDataEventHandler1, (System.Delegate)value);
-               storeDriverDataEventHandler =
+               snapshot = current;
+               StoreDriverDataEventHandler updated = (StoreDriverDataEventHandler)System.Delegate.Combine(snapshot, value);
+               current =
                   System.Threading.Interlocked.CompareExchange<StoreDriverDataEventHandler>
-                  (ref this.m_storeDriverData, storeDriverDataEventHandler2, storeDriverDataEventHandler1);
-            } while ((object)storeDriverDataEventHandler != (object)storeDriverDataEventHandler1);
+                  (ref this.m_storeDriverData, updated, snapshot);
+            } while ((object)current != (object)snapshot);
          }
          remove
          {
             // Mirror of the add loop. Delegate.Remove returns a new instance, so the swap can only
             // succeed against the exact snapshot it was built from.
-            StoreDriverDataEventHandler storeDriverDataEventHandler =
+            StoreDriverDataEventHandler current =
                this.m_storeDriverData;
-            StoreDriverDataEventHandler storeDriverDataEventHandler1;
+            StoreDriverDataEventHandler snapshot;
             do
             {
-               storeDriverDataEventHandler1 = storeDriverDataEventHandler;
-               StoreDriverDataEventHandler storeDriverDataEventHandler2 =
+               snapshot = current;
+               StoreDriverDataEventHandler updated =
                   (StoreDriverDataEventHandler)System.Delegate.Remove
-                  (storeDriverDataEventHandler1, (System.Delegate)value);
-               storeDriverDataEventHandler =
+                  (snapshot, value);
+               current =
                   System.Threading.Interlocked.CompareExchange<StoreDriverDataEventHandler>
-                  (ref this.m_storeDriverData, storeDriverDataEventHandler2, storeDriverDataEventHandler1);
-            } while ((object)storeDriverDataEventHandler != (object)storeDriverDataEventHandler1);
+                  (ref this.m_storeDriverData, updated, snapshot);
+            } while ((object)current != (object)snapshot);
          }
       }
 
@@ -102,33 +102,33 @@ namespace Agilent.Analytical.GC7890.Driver
          add
          {
             // Same compare-and-swap pattern as StoreDriverData, applied to the unlock event.
-            UnlockDriverDataEventHandler unlockDriverDataEventHandler = this.m_unlockDriverData;
-            UnlockDriverDataEventHandler unlockDriverDataEventHandler1;
+            UnlockDriverDataEventHandler current = this.m_unlockDriverData;
+            UnlockDriverDataEventHandler snapshot;
             do
             {
-               unlockDriverDataEventHandler1 = unlockDriverDataEventHandler;
-               UnlockDriverDataEventHandler unlockDriverDataEventHandler2 = (UnlockDriverDataEventHandler)System.Delegate.Combine(unlockDriverDataEventHandler1, (System.Delegate)value);
-               unlockDriverDataEventHandler =
+               snapshot = current;
+               UnlockDriverDataEventHandler updated = (UnlockDriverDataEventHandler)System.Delegate.Combine(snapshot, value);
+               current =
                   System.Threading.Interlocked.CompareExchange<UnlockDriverDataEventHandler>
-                  (ref this.m_unlockDriverData, unlockDriverDataEventHandler2, unlockDriverDataEventHandler1);
-            } while ((object)unlockDriverDataEventHandler != (object)unlockDriverDataEventHandler1);
+                  (ref this.m_unlockDriverData, updated, snapshot);
+            } while ((object)current != (object)snapshot);
          }
          remove
          {
             // Remove side of the compare-and-swap pattern for the unlock event.
-            UnlockDriverDataEventHandler unlockDriverDataEventHandler =
+            UnlockDriverDataEventHandler current =
                this.m_unlockDriverData;
-            UnlockDriverDataEventHandler unlockDriverDataEventHandler1;
+            UnlockDriverDataEventHandler snapshot;
             do
             {
-               unlockDriverDataEventHandler1 = unlockDriverDataEventHandler;
-               UnlockDriverDataEventHandler unlockDriverDataEventHandler2 =
+               snapshot = current;
+               UnlockDriverDataEventHandler updated =
                   (UnlockDriverDataEventHandler)System.Delegate.Remove
-                  (unlockDriverDataEventHandler1, (System.Delegate)value);
-               unlockDriverDataEventHandler =
+                  (snapshot, value);
+               current =
                   System.Threading.Interlocked.CompareExchange<UnlockDriverDataEventHandler>
-                  (ref this.m_unlockDriverData, unlockDriverDataEventHandler2, unlockDriverDataEventHandler1);
-            } while ((object)unlockDriverDataEventHandler != (object)unlockDriverDataEventHandler1);
+                  (ref this.m_unlockDriverData, updated, snapshot);
+            } while ((object)current != (object)snapshot);
          }
       }
       #endregion

@@ -285,9 +285,9 @@ namespace Agilent.Analytical.GC7890.Driver
                                 // Four slots match the {0} to {3} placeholders in the counter
                                 // trace format: trigger, channel, previous counter and new
                                 // counter.
-                                String[] number = new string[4];
-                                number[0] = trigger.ToString();
-                                number[1] = commandChannel.ToString();
+                                String[] traceArgs = new string[4];
+                                traceArgs[0] = trigger.ToString();
+                                traceArgs[1] = commandChannel.ToString();
 
                                 switch (commandChannel)
                                 {
@@ -298,9 +298,9 @@ namespace Agilent.Analytical.GC7890.Driver
                                         // current 13 moves on; stored 12 and current 12 waits.
                                         if (frontOpCounter > prevFrontOpCounter)
                                         {
-                                            number[2] = prevFrontOpCounter.ToString();
-                                            number[3] = frontOpCounter.ToString();
-                                            text = string.Format("  {0} trigger, {1} op counter {2} --> {3}.", number);
+                                            traceArgs[2] = prevFrontOpCounter.ToString();
+                                            traceArgs[3] = frontOpCounter.ToString();
+                                            text = string.Format("  {0} trigger, {1} op counter {2} --> {3}.", traceArgs);
                                             tracePretreat.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId, text);
                                             MakeStateTransition(RunState.PreSequenceBusyWait);
                                         }
@@ -311,9 +311,9 @@ namespace Agilent.Analytical.GC7890.Driver
                                         // the stored counter moves to busy-wait.
                                         if (backOpCounter > prevBackOpCounter)
                                         {
-                                            number[2] = prevBackOpCounter.ToString();
-                                            number[3] = backOpCounter.ToString();
-                                            text = string.Format("  {0} trigger, {1} op counter {2} --> {3}.", number);
+                                            traceArgs[2] = prevBackOpCounter.ToString();
+                                            traceArgs[3] = backOpCounter.ToString();
+                                            text = string.Format("  {0} trigger, {1} op counter {2} --> {3}.", traceArgs);
                                             tracePretreat.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId, text);
                                             MakeStateTransition(RunState.PreSequenceBusyWait);
                                         }
@@ -324,9 +324,9 @@ namespace Agilent.Analytical.GC7890.Driver
                                         // counter moves to busy-wait.
                                         if (trayOpCounter > prevTrayOpCounter)
                                         {
-                                            number[2] = prevTrayOpCounter.ToString();
-                                            number[3] = trayOpCounter.ToString();
-                                            text = string.Format("  {0} trigger, {1} op counter {2} --> {3}.", number);
+                                            traceArgs[2] = prevTrayOpCounter.ToString();
+                                            traceArgs[3] = trayOpCounter.ToString();
+                                            text = string.Format("  {0} trigger, {1} op counter {2} --> {3}.", traceArgs);
                                             tracePretreat.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId, text);
                                             MakeStateTransition(RunState.PreSequenceBusyWait);
                                         }

@@ -274,7 +274,7 @@ namespace Agilent.Analytical.GC7890.Driver
                         // Fail code the sampler reports when a command is rejected because the
                         // instrument is paused; such a command is resent later instead of failing
                         // the run.
-                        const int pauseStateErrorCode = 569;
+                        const int pauseStateErrorCode = (int)AlsError.Err_WorkBench_Device_Paused;
                         bool opCounterChanged = false;
                         PretreatStatusInfo pretreatStatus = null;
                         PretreatStatusChangedItem statesChanged = PretreatStatusChangedItem.None;

@@ -328,17 +328,17 @@ namespace Agilent.Analytical.GC7890.Driver
         private bool GetReadyForManual()
         {
             bool success;
-            bool noprep = true;
+            bool prepOnManual = true;
 
             using (new ScopeTracer(tracer, "GetReadyForManual"))
             {
                 lock (m_objLock)
                 {
-                    // The flag is inverted here: noprep is true when preparation on manual is NOT
-                    // suppressed, so PrepareGC runs in that case.
-                    noprep = !m_NoPrepOnManual;
+                    // The flag is inverted here: preparation on manual runs (PrepareGC) unless it is
+                    // suppressed.
+                    prepOnManual = !m_NoPrepOnManual;
                 }
-                if (noprep)
+                if (prepOnManual)
                 {
                     success = PrepareGC();
                     if (!success)

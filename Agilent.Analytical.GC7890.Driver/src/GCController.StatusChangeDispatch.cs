@@ -49,9 +49,9 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
         /// <summary>
         /// Determines whether a particular error number should be treated as recoverable.
         /// </summary>
-        /// <param name="p">the error number to be tested</param>
+        /// <param name="errorCode">the error number to be tested</param>
         /// <returns>true if the error should be treated as recoverable</returns>
-        private Boolean IsRecoverableError(int p)
+        private Boolean IsRecoverableError(int errorCode)
         {
             // Only the 7890B and 7820A models report these codes as recoverable; on any other
             // model every error is treated as unrecoverable, whatever its number.
@@ -61,7 +61,7 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
 
             // Any code not listed falls to the default and is unrecoverable. Adding a case here
             // makes that error recoverable on both supported models at once.
-            switch (p)
+            switch (errorCode)
             {
                 case 100:   // device busy
                 case 101:   // device not ready
@@ -690,8 +690,8 @@ Agilent.RapidControl.SequenceInterfaces.IRCControlFullSequenceResources, Agilent
                     // On denial the connect-attempt event is signalled anyway, so a thread waiting
                     // for the attempt is released instead of waiting for an ownership that will
                     // not come.
-                    Boolean rse = m_evtTriedToConnect.Set();
-                    if (!rse)
+                    Boolean bSignalled = m_evtTriedToConnect.Set();
+                    if (!bSignalled)
                     {
                         tracer.TraceEvent(TraceEventType.Error, Thread.CurrentThread.ManagedThreadId,
                                 "Setting m_evtTriedToConnect failed.");

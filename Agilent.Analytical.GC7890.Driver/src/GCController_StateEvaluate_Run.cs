@@ -85,7 +85,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 									// the last sent command as the failed one and moves to
 									// PretreatDoneWBPause rather than logging a warning, so the
 									// paused instrument can pick that command back up.
-									if (FrontPrepFailCode == 569) {
+									if (FrontPrepFailCode == (int)AlsError.Err_WorkBench_Device_Paused) {
 										WBLastFailedCMD = WBLastSentCMD;
 										tracePretreat.TraceInformation(
 											"Pretreat instruction received an error (569). Instrument in paused state.");
@@ -176,7 +176,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 								if (BackPrepFailCode != 0)
 								{
 									// add a case for Worklist Paused error (code 569)
-									if (BackPrepFailCode == 569)
+									if (BackPrepFailCode == (int)AlsError.Err_WorkBench_Device_Paused)
 									{
 										WBLastFailedCMD = WBLastSentCMD;
 										tracePretreat.TraceInformation(

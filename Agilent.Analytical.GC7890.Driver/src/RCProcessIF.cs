@@ -1862,22 +1862,22 @@ namespace Agilent.Analytical.GC7890.Driver
                 GCContextualMethod incomingMethod = Utility
                .GetFromXml<GCContextualMethod>(xmlMethodSettings);
 
-                string grr;
+                string differences;
                 // GC Type Fixed
                 if (!Utility.AreEqual(incomingMethod.configuration.GCConfiguration.Fixed,
-                   m_gcConfig.configuration.GCConfiguration.Fixed, out grr))
+                   m_gcConfig.configuration.GCConfiguration.Fixed, out differences))
                 {
                     buffer.Append("(Debug) Fixed Configs Differ");
-                    System.Windows.Forms.MessageBox.Show(grr, buffer.ToString());
-                    buffer.AppendLine(grr);
+                    System.Windows.Forms.MessageBox.Show(differences, buffer.ToString());
+                    buffer.AppendLine(differences);
                 }
                 // GC Type Variable
                 if (!Utility.AreEqual(incomingMethod.configuration.GCConfiguration.Variable,
-                   m_gcConfig.configuration.GCConfiguration.Variable, out grr))
+                   m_gcConfig.configuration.GCConfiguration.Variable, out differences))
                 {
                     buffer.AppendLine("(Debug) Variable Configs Differ");
-                    System.Windows.Forms.MessageBox.Show(grr, "(Debug) Variable Configs Differ");
-                    buffer.AppendLine(grr);
+                    System.Windows.Forms.MessageBox.Show(differences, "(Debug) Variable Configs Differ");
+                    buffer.AppendLine(differences);
                 }
                 strInconsistencies += buffer.ToString();
             }

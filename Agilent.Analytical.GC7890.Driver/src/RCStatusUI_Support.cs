@@ -643,17 +643,17 @@ namespace Agilent.Analytical.GC7890.Driver
         /// False for null or fewer than 10 characters. Otherwise it tests the fifth and seventh
         /// characters (zero-based indexes 4 and 6).
         /// </summary>
-        private bool SerialNumberIsForAnA(string p)
+        private bool SerialNumberIsForAnA(string serialNumber)
         {
-            if (string.IsNullOrEmpty(p) || p.Length < 10)
+            if (string.IsNullOrEmpty(serialNumber) || serialNumber.Length < 10)
             {
                 return false;
             }
-            if (p[4] > 0x35) // ASCII '5'
+            if (serialNumber[4] > 0x35) // ASCII '5'
             {
                 return true;
             }
-            if (p[6] == 0x31) // ASCII '1'
+            if (serialNumber[6] == 0x31) // ASCII '1'
             {
                 return true;
             }
