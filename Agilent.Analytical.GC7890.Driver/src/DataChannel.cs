@@ -168,7 +168,7 @@ namespace Agilent.Analytical.GC7890.Driver
                     m_dataProperties.DataStartTime.MicroSeconds = notification.DataStartTime.MicroSeconds;
                     // The channel clock is seeded only once, from the first data start time. After
                     // that it advances only by sample increments.
-                    m_nCurrentTime = (long) notification.DataStartTime.TotalMicroseconds;
+                    m_nCurrentTime = notification.DataStartTime.TotalMicroseconds;
                     tracer.TraceEvent(TraceEventType.Information,
                         System.Threading.Thread.CurrentThread.ManagedThreadId,
                         "DataChannel[{0}] data start time: {1:F6}", 

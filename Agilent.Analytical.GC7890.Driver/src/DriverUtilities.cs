@@ -193,21 +193,21 @@ namespace Agilent.Analytical.GC7890.Driver
           iDetPos = 0;
           // Here P3 holds the sampling rate, which is also used to turn the RunStart delay into
           // seconds.
-          iSampleFreq = (int)ssi.P3;
+          iSampleFreq = ssi.P3;
           break;
          case SignalSourceModuleID.PressureControl_B:
          case SignalSourceModuleID.DetectorOutput_SecondColFID:
          case SignalSourceModuleID.DetectorOutput_Aux_B:
           iDetPos = 1;
-          iSampleFreq = (int)ssi.P3;
+          iSampleFreq = ssi.P3;
           break;
          case SignalSourceModuleID.PressureControl_C:
           iDetPos = 2;
-          iSampleFreq = (int)ssi.P3;
+          iSampleFreq = ssi.P3;
           break;
          case SignalSourceModuleID.PressureControl_D:
           iDetPos = 3;
-          iSampleFreq = (int)ssi.P3;
+          iSampleFreq = ssi.P3;
           break;
          case SignalSourceModuleID.TEST_PLOT:
           sDetName = "TST";
@@ -234,14 +234,14 @@ namespace Agilent.Analytical.GC7890.Driver
            }
           // The name is built as module, P3 number, subsystem, then signal, for example "<module>
           // 2 <subsystem> T1".
-          sTraceName = SignalModuleIds.Display(ssi.P0) + " " + ((int)ssi.P3).ToString() + " " + SignalSubSystemIds.Display(ssi.P1) + " " + sTraceName;
+          sTraceName = SignalModuleIds.Display(ssi.P0) + " " + (ssi.P3).ToString() + " " + SignalSubSystemIds.Display(ssi.P1) + " " + sTraceName;
           dYAxisDivisor = 1.0;
           bIsChromatogram = false;
           break;
          case SignalSourceModuleID.MassSpec_QQQ:
           bIsChromatogram = false;
           dYAxisDivisor = 1.0;
-          sTraceName = u.QQQChannelName((int)ssi.P3) + " " + SignalSubSystemIds.Display(ssi.P1) + " " + SignalIds.Display(ssi.P2);
+          sTraceName = u.QQQChannelName(ssi.P3) + " " + SignalSubSystemIds.Display(ssi.P1) + " " + SignalIds.Display(ssi.P2);
           break;
          case SignalSourceModuleID.TemperatureControl:
           bIsChromatogram = false;

@@ -411,7 +411,7 @@ namespace Agilent.Analytical.GC7890.Driver
 			// If we have a trace source, then spit this out there too.
 			if (ts != null)
 			{
-				ts.TraceEvent( eEntryType, (int)Thread.CurrentThread.ManagedThreadId, strEntryText);
+				ts.TraceEvent( eEntryType, Thread.CurrentThread.ManagedThreadId, strEntryText);
 			}
             // Failures writing to the Windows event log, for example a missing source or
             // insufficient rights, are swallowed so logging can never take down the caller; the

@@ -219,19 +219,19 @@ namespace Agilent.Analytical.GC7890.Driver
                                         // The counter is widened to ulong before the comparison;
                                         // the previous value was stored earlier and is only read
                                         // here.
-                                        frontOpCounter = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
+                                        frontOpCounter = m_status.ALS.FrontPrepStatus.PrepOpCounter;
                                         prevFrontOpCounter = m_PreviousFrontOpCounter;
                                         prepState = m_status.ALS.FrontPrepStatus.PrepState;
                                         break;
 
                                     case CommandChannel.CC_Back:
-                                        backOpCounter = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
+                                        backOpCounter = m_status.ALS.BackPrepStatus.PrepOpCounter;
                                         prevBackOpCounter = m_PreviousBackOpCounter;
                                         prepState = m_status.ALS.BackPrepStatus.PrepState;
                                         break;
 
                                     case CommandChannel.CC_Tray:
-                                        trayOpCounter = (ulong)m_status.ALS.TrayPrepStatus.PrepOpCounter;
+                                        trayOpCounter = m_status.ALS.TrayPrepStatus.PrepOpCounter;
                                         prevTrayOpCounter = m_PreviousTrayOpCounter;
                                         prepState = m_status.ALS.TrayPrepStatus.PrepState;
                                         break;

@@ -166,8 +166,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                             break;
                                         case AlsPrepStateEnum.Execute:
                                             statusMsg = string.Format("{0} state: {1}",
-                                                                ((CommandChannel)cmdChannel).ToString(),
-                                                                ((AlsPrepStateEnum)prepState).ToString());
+                                                                cmdChannel.ToString(),
+                                                                prepState.ToString());
                                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 statusMsg);
@@ -206,7 +206,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             }
 
                                             logMsg = string.Format("Initialized {0}.",
-                                                ((CommandChannel)cmdChannel).ToString());
+                                                cmdChannel.ToString());
 
                                             tracePretreat.TraceEvent(TraceEventType.Information,
                                                 Thread.CurrentThread.ManagedThreadId,
@@ -242,8 +242,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                         // same without a trace.
                                         case AlsPrepStateEnum.Executing:
                                             statusMsg = string.Format("{0} state: {1}",
-                                                                ((CommandChannel)cmdChannel).ToString(),
-                                                                ((AlsPrepStateEnum)prepState).ToString());
+                                                                cmdChannel.ToString(),
+                                                                prepState.ToString());
                                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 statusMsg);
@@ -269,8 +269,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                             break;
                                         case AlsPrepStateEnum.Execute:
                                             statusMsg = string.Format("{0} state: {1}",
-                                                                ((CommandChannel)cmdChannel).ToString(),
-                                                                ((AlsPrepStateEnum)prepState).ToString());
+                                                                cmdChannel.ToString(),
+                                                                prepState.ToString());
                                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 statusMsg);
@@ -303,7 +303,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             }
 
                                             logMsg = string.Format("Initialized {0}.",
-                                                ((CommandChannel)cmdChannel).ToString());
+                                                cmdChannel.ToString());
 
                                             tracePretreat.TraceEvent(TraceEventType.Information,
                                                 Thread.CurrentThread.ManagedThreadId,
@@ -332,8 +332,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                             break;
                                         case AlsPrepStateEnum.Executing:
                                             statusMsg = string.Format("{0} state: {1}",
-                                                                ((CommandChannel)cmdChannel).ToString(),
-                                                                ((AlsPrepStateEnum)prepState).ToString());
+                                                                cmdChannel.ToString(),
+                                                                prepState.ToString());
                                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 statusMsg);
@@ -359,8 +359,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                             break;
                                         case AlsPrepStateEnum.Execute:
                                             statusMsg = string.Format("{0} state: {1}",
-                                                                ((CommandChannel)cmdChannel).ToString(),
-                                                                ((AlsPrepStateEnum)prepState).ToString());
+                                                                cmdChannel.ToString(),
+                                                                prepState.ToString());
                                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 statusMsg);
@@ -393,7 +393,7 @@ namespace Agilent.Analytical.GC7890.Driver
                                             }
 
                                             logMsg = string.Format("Initialized {0}.",
-                                                ((CommandChannel)cmdChannel).ToString());
+                                                cmdChannel.ToString());
 
                                             tracePretreat.TraceEvent(TraceEventType.Information,
                                                 Thread.CurrentThread.ManagedThreadId,
@@ -422,8 +422,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                             break;
                                         case AlsPrepStateEnum.Executing:
                                             statusMsg = string.Format("{0} state: {1}",
-                                                                ((CommandChannel)cmdChannel).ToString(),
-                                                                ((AlsPrepStateEnum)prepState).ToString());
+                                                                cmdChannel.ToString(),
+                                                                prepState.ToString());
                                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                                 Thread.CurrentThread.ManagedThreadId,
                                                 statusMsg);
@@ -827,11 +827,11 @@ namespace Agilent.Analytical.GC7890.Driver
                     switch (cmdChannel)
                     {
                         case CommandChannel.Front:
-                            frontOpCnt = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
+                            frontOpCnt = m_status.ALS.FrontPrepStatus.PrepOpCounter;
                             frontPrevOpCnt = m_PreviousFrontOpCounter;
                             break;
                         case CommandChannel.Back:
-                            backOpCnt = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
+                            backOpCnt = m_status.ALS.BackPrepStatus.PrepOpCounter;
                             backPrevOpCnt = m_PreviousBackOpCounter;
                             break;
                         default:
@@ -846,8 +846,8 @@ namespace Agilent.Analytical.GC7890.Driver
                         {
                             string tempMsg = string.Format(
                                 "  {0} trigger, looking for {1} op counter change.",
-                                ((StateChangeTrigger)trigger).ToString(),
-                                ((CommandChannel)cmdChannel).ToString());
+                                trigger.ToString(),
+                                cmdChannel.ToString());
 
                             tracePretreat.TraceEvent(TraceEventType.Verbose,
                                 Thread.CurrentThread.ManagedThreadId,
@@ -857,8 +857,8 @@ namespace Agilent.Analytical.GC7890.Driver
                             // counts are added only when a change is seen.
                             object[] objParms = new object[4];
 
-                            objParms[0] = ((StateChangeTrigger)trigger).ToString();
-                            objParms[1] = ((CommandChannel)cmdChannel).ToString();
+                            objParms[0] = trigger.ToString();
+                            objParms[1] = cmdChannel.ToString();
 
                             switch (cmdChannel)
                             {
@@ -869,8 +869,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                     // and 42 does not.
                                     if (frontOpCnt > frontPrevOpCnt)
                                     {
-                                        objParms[2] = ((ulong)frontPrevOpCnt).ToString();
-                                        objParms[3] = ((ulong)frontOpCnt).ToString();
+                                        objParms[2] = frontPrevOpCnt.ToString();
+                                        objParms[3] = frontOpCnt.ToString();
 
                                         tempMsg = string.Format(
                                             "  {0} trigger, {1} op counter {2} --> {3}.",
@@ -890,8 +890,8 @@ namespace Agilent.Analytical.GC7890.Driver
                                 case CommandChannel.Back:
                                     if (backOpCnt > backPrevOpCnt)
                                     {
-                                        objParms[2] = ((ulong)backPrevOpCnt).ToString();
-                                        objParms[3] = ((ulong)backOpCnt).ToString();
+                                        objParms[2] = backPrevOpCnt.ToString();
+                                        objParms[3] = backOpCnt.ToString();
 
                                         tempMsg = string.Format(
                                             "  {0} trigger, {1} op counter {2} --> {3}.",

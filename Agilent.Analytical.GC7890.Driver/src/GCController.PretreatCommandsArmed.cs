@@ -265,7 +265,7 @@ namespace Agilent.Analytical.GC7890.Driver
 									// The operation counter is captured before sending so a later
 									// status update can tell when the tower has processed this
 									// command.
-									m_PreviousFrontOpCounter = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
+									m_PreviousFrontOpCounter = m_status.ALS.FrontPrepStatus.PrepOpCounter;
 									syringeVolumeForCommand = m_configLive.Fixed.ALS.FrontInjector.SyringeVolume;
 								}
 							}
@@ -306,7 +306,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
 								else
 								{
-									m_PreviousBackOpCounter = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
+									m_PreviousBackOpCounter = m_status.ALS.BackPrepStatus.PrepOpCounter;
 									syringeVolumeForCommand = m_configLive.Fixed.ALS.BackInjector.SyringeVolume;
 								}
 							}
@@ -344,7 +344,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								}
 								else
 								{
-									m_PreviousTrayOpCounter = (ulong)m_status.ALS.TrayPrepStatus.PrepOpCounter;
+									m_PreviousTrayOpCounter = m_status.ALS.TrayPrepStatus.PrepOpCounter;
 								}
 							}
 

@@ -328,17 +328,17 @@ namespace Agilent.Analytical.GC7890.Driver
                             switch (cmdChannel)
                             {
                                 case CommandChannel.Front:
-                                    frontOpCounter = (ulong)m_status.ALS.FrontPrepStatus.PrepOpCounter;
+                                    frontOpCounter = m_status.ALS.FrontPrepStatus.PrepOpCounter;
                                     lastFrontOpCounter = m_PreviousFrontOpCounter;
                                     prepState = m_status.ALS.FrontPrepStatus.PrepState;
                                     break;
                                 case CommandChannel.Back:
-                                    backOpCounter = (ulong)m_status.ALS.BackPrepStatus.PrepOpCounter;
+                                    backOpCounter = m_status.ALS.BackPrepStatus.PrepOpCounter;
                                     lastBackOpCounter = m_PreviousBackOpCounter;
                                     prepState = m_status.ALS.BackPrepStatus.PrepState;
                                     break;
                                 case CommandChannel.Tray:
-                                    trayOpCounter = (ulong)m_status.ALS.TrayPrepStatus.PrepOpCounter;
+                                    trayOpCounter = m_status.ALS.TrayPrepStatus.PrepOpCounter;
                                     lastTrayOpCounter = m_PreviousTrayOpCounter;
                                     prepState = m_status.ALS.TrayPrepStatus.PrepState;
                                     break;

@@ -190,7 +190,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // request is rejected.
                 lock (this.m_objLock)
                 {
-                    if ((object)m_status != null && (object)m_status.ALS != null)
+                    if (m_status != null && m_status.ALS != null)
                     {
                         frontInjectorPresent = m_status.ALS.FrontInjectorPresent;
                         backInjectorPresent = m_status.ALS.BackInjectorPresent;
@@ -199,7 +199,7 @@ namespace Agilent.Analytical.GC7890.Driver
 
                     // determine vlve types 
                     // if m_configLive is not null, there is no status, but config has been read in
-                    if ((object)m_configLive != null && (object)m_configLive.Variable != null && m_configLive.Variable.Valve != null)
+                    if (m_configLive != null && m_configLive.Variable != null && m_configLive.Variable.Valve != null)
                     {
                         // 12 valves - could be smaller, depends on the number of applicability records
                         for (int i = 0, C = m_configLive.Variable.Valve.Length; i < C; ++i)
@@ -210,17 +210,17 @@ namespace Agilent.Analytical.GC7890.Driver
                     }
 
                     // get counts for vial locations validation
-                    if ((object)m_configLive != null && (object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.Tray != null)
+                    if (m_configLive != null && m_configLive.Fixed.ALS != null && m_configLive.Fixed.ALS.Tray != null)
                     {
                         trayLocCount = m_configLive.Fixed.ALS.Tray.Positions;
                     }
 
-                    if ((object)m_configLive != null && (object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.FrontInjector != null)
+                    if (m_configLive != null && m_configLive.Fixed.ALS != null && m_configLive.Fixed.ALS.FrontInjector != null)
                     {
                         frontInjectorTurretCount = m_configLive.Fixed.ALS.FrontInjector.TurretMaxSamples;
                     }
                
-                    if ((object)m_configLive != null && (object)m_configLive.Fixed.ALS != null && (object)m_configLive.Fixed.ALS.BackInjector != null)
+                    if (m_configLive != null && m_configLive.Fixed.ALS != null && m_configLive.Fixed.ALS.BackInjector != null)
                     {
                         backInjectorTurretCount = m_configLive.Fixed.ALS.BackInjector.TurretMaxSamples;
                     }
@@ -650,7 +650,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // Start time for the data taken after this subscribe...
                 // The time to use is different based on if there was a run in progress or not
                 // except for when the caller specified a RunStartTime
-                if ((object)request.RunStartTime == null || request.RunStartTime.TotalMicroseconds == 0) {
+                if (request.RunStartTime == null || request.RunStartTime.TotalMicroseconds == 0) {
 
                     // There was a run in progress - User Bug #53056
                     // The problem described is exactly the order chromatogram taken - it takes the runtime at the time
@@ -841,10 +841,10 @@ namespace Agilent.Analytical.GC7890.Driver
         /// </summary>
         string GetDefaultPersistencePath()
         {
-            if ((object)m_idInstrument != null && !string.IsNullOrEmpty(m_idInstrument.SN))
+            if (m_idInstrument != null && !string.IsNullOrEmpty(m_idInstrument.SN))
                 return m_idInstrument.SN;
 
-            if ((object)m_connectSettings != null && !string.IsNullOrEmpty(m_connectSettings.SerialNumber))
+            if (m_connectSettings != null && !string.IsNullOrEmpty(m_connectSettings.SerialNumber))
                 return m_connectSettings.SerialNumber;
             
             return "NoSerialNumber";

@@ -1724,8 +1724,8 @@ namespace Agilent.Analytical.GC7890.Driver
 		/// </summary>
 		public void WriteValue(string key, string value)
 		{
-			IRCDriverData driverData = (IRCDriverData)new DriverDataHelper();
-			IRCDriverDataOptions options = (IRCDriverDataOptions)(new DriverDataOptionsHelper(EDriverDataMode.ReadWrite, EDriverDataScope.UserLocal));
+			IRCDriverData driverData = new DriverDataHelper();
+			IRCDriverDataOptions options = new DriverDataOptionsHelper(EDriverDataMode.ReadWrite, EDriverDataScope.UserLocal);
 
 			int cookie = -1;
 
@@ -1743,8 +1743,8 @@ namespace Agilent.Analytical.GC7890.Driver
 		/// </summary>
 		public string ReadValue(string key)
 		{
-			IRCDriverData driverData = (IRCDriverData)new DriverDataHelper();
-			IRCDriverDataOptions options = (IRCDriverDataOptions)(new DriverDataOptionsHelper(EDriverDataMode.Read, EDriverDataScope.UserLocal));
+			IRCDriverData driverData = new DriverDataHelper();
+			IRCDriverDataOptions options = new DriverDataOptionsHelper(EDriverDataMode.Read, EDriverDataScope.UserLocal);
 
 			int cookie = -1;
 

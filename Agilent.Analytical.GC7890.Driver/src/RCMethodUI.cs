@@ -367,8 +367,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				tsGC.TraceEvent(TraceEventType.Error, (int)Trace.Events.TracedEvents,
 					"IRCMethodUI.GetMethodSettings Exception: {{{0}}}", exc.Message);
 				// On any failure the caller gets an empty string, not an exception.
-				string empty = string.Empty;
-				return empty;
+				return string.Empty;
 			}
 		}
 

@@ -1815,7 +1815,7 @@ namespace Agilent.Analytical.GC7890.Driver
         public string FormatMethodSettings()
         {
             tsRC.TraceEvent(TraceEventType.Information, 1, "IRCProcessIFFormatMethodSettings.FormatMethodSettings");
-            string formattedMethod = ((SectionType)m_theGC.ReportParametersStructured()).ToFormattedString();
+            string formattedMethod = m_theGC.ReportParametersStructured().ToFormattedString();
             tsGC.TraceEvent(TraceEventType.Verbose, 1,
                 "...returning Formatted Method Listing: {{{0}}}",
                 formattedMethod);
