@@ -492,7 +492,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 {
                     CurrMethod = m_method;
                 }
-                // Upper layer has not adequately supported this! (See Jira 130)  If they don't set this to null we get undefined
+                // Upper layer has not adequately supported this!  If they don't set this to null we get undefined
                 // behavior below, since the DataHandler constructor takes only one of these params... and needs only one of them.
                 request.SignalTimeEvent = null;
                 request.ZeroInfo=null;

@@ -442,7 +442,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 ReadBCRTimerInfo bcrTimer = new ReadBCRTimerInfo();
                 bcrTimer.ReadingHasStarted = false;
                 bcrTimer.ReadCompleteEvent = evtRead;
-                // Product defect 43-5259 changing periodic checking to 1.1 seconds from 2.1. because polling status.xml changes to on the
+                // Periodic checking is 1.1 seconds rather than 2.1 because polling status.xml changes to on the
                 //      second tick after barcode number changes from (3 items -> 4 items). the electronic fw is showing non-flicking behavior. the driver gets confused 
                 //      because the 11 second doesnot get beep going bad to good scenario.
                 System.Threading.Timer t = new System.Threading.Timer(new TimerCallback(ReadSampleIdentifierCallback), bcrTimer, 1100, Timeout.Infinite);

@@ -597,7 +597,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								// Something went wrong so abort any pending ALS operations.
 								// ATM, returning the GC to the idle state consistently aborts rev-control
 								// when in this sub-state so we're going to the injector idle state instead.
-								// Bug fix H29011.  GCP Methodset-not-finalized exception
+								// This avoids the GCP Methodset-not-finalized exception.
 								tracer.TraceEvent(TraceEventType.Error,
 									Thread.CurrentThread.ManagedThreadId, aex.Message);
 								// Going to the injector idle state rather than the GC idle state,
@@ -663,7 +663,6 @@ namespace Agilent.Analytical.GC7890.Driver
 											RunInformation runInfo = null;
 											lock (m_objLock)
 											{
-												// Bug fix FVMain12793
 												runInfo = m_runInfo;
 
 												// With no following request for the GC, the overlap
@@ -789,7 +788,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								// Something went wrong so abort any pending ALS operations.
 								// ATM, returning the GC to the idle state consistently aborts rev-control
 								// when in this sub-state so we're going to the injector idle state instead.
-								// Bug fix H29011.  GCP Methodset-not-finalized exception
+								// This avoids the GCP Methodset-not-finalized exception.
 								tracer.TraceEvent(TraceEventType.Error,
 									Thread.CurrentThread.ManagedThreadId, aex.Message);
 								this.AbortRunAtGC();
@@ -836,7 +835,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								// Something went wrong so abort any pending ALS operations.
 								// ATM, returning the GC to the idle state consistently aborts rev-control
 								// when in this sub-state so we're going to the injector idle state instead.
-								// Bug fix H29011.  GCP Methodset-not-finalized exception
+								// This avoids the GCP Methodset-not-finalized exception.
 								tracer.TraceEvent(TraceEventType.Error,
 									Thread.CurrentThread.ManagedThreadId, aex.Message);
 								this.AbortRunAtGC();
@@ -923,7 +922,7 @@ namespace Agilent.Analytical.GC7890.Driver
 								// Something went wrong so abort any pending ALS operations.
 								// ATM, returning the GC to the idle state consistently aborts rev-control
 								// when in this sub-state so we're going to the injector idle state instead.
-								// Bug fix H29011.  GCP Methodset-not-finalized exception
+								// This avoids the GCP Methodset-not-finalized exception.
 								tracer.TraceEvent(TraceEventType.Error,
 									Thread.CurrentThread.ManagedThreadId, aex.Message);
 								this.AbortRunAtGC();

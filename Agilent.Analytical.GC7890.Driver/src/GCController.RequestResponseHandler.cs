@@ -175,7 +175,7 @@ namespace Agilent.Analytical.GC7890.Driver
               response.Response = methodXml;
               break;
 
-    #region DownloadSettingsOnly (DI 3613)
+    #region DownloadSettingsOnly
             case ControlRequestItemType.DownloadMethod:
               tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling DownloadMethod request");
@@ -218,7 +218,7 @@ namespace Agilent.Analytical.GC7890.Driver
               }
               break;
     #endregion
-    #region DI 4127
+    #region Column calibration, NPD adjust and consumables information
             case ControlRequestItemType.SetColumnCalibration:
               tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling SetColumnCalibration request");
@@ -256,7 +256,7 @@ namespace Agilent.Analytical.GC7890.Driver
               response.Response = DoSetSyringeInfo(req.ParamsXml);
               break;
     #endregion
-    #region EMF processing (DI 4995)
+    #region EMF processing
             case ControlRequestItemType.GetDeviceStatus:
               tracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, System.Threading.Thread.CurrentThread.ManagedThreadId,
                 "DoRequestResponse handling GetStatus request");
@@ -1064,7 +1064,6 @@ namespace Agilent.Analytical.GC7890.Driver
               break;
               #endregion
 
-            /* DI 11479 */
             #region MSVent-specific request handling
             case ControlRequestItemType.MSVentConfigPersist:
               // An empty ParamsXml passes a null method to SetMSVentMethod.

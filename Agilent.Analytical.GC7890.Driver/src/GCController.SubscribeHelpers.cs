@@ -652,7 +652,7 @@ namespace Agilent.Analytical.GC7890.Driver
                 // except for when the caller specified a RunStartTime
                 if (request.RunStartTime == null || request.RunStartTime.TotalMicroseconds == 0) {
 
-                    // There was a run in progress - User Bug #53056
+                    // There was a run in progress.
                     // The problem described is exactly the order chromatogram taken - it takes the runtime at the time
                     // GC State changes to 5 - when we first start receiving if there was more than 1 run in progress
                     // we need to start receiving data with the same runtime - otherwise, at the user level all is good,
