@@ -362,11 +362,7 @@ namespace Agilent.Analytical.GC7890.Driver
 						Process.Start(executablePath);
 					}
 				}
-				catch (System.IO.FileNotFoundException)
-				{
-					MessageBox.Show("Could not locate Tetra application! Make sure it is installed properly.");
-				}
-				catch (System.ComponentModel.Win32Exception)
+				catch (Exception e) when (e is System.IO.FileNotFoundException || e is System.ComponentModel.Win32Exception)
 				{
 					MessageBox.Show("Could not locate Tetra application! Make sure it is installed properly.");
 				}
