@@ -234,7 +234,7 @@ namespace Agilent.Analytical.GC7890.Driver
            }
           // The name is built as module, P3 number, subsystem, then signal, for example "<module>
           // 2 <subsystem> T1".
-          sTraceName = SignalModuleIds.Display(ssi.P0) + " " + (ssi.P3).ToString() + " " + SignalSubSystemIds.Display(ssi.P1) + " " + sTraceName;
+          sTraceName = SignalModuleIds.Display(ssi.P0) + " " + ssi.P3.ToString() + " " + SignalSubSystemIds.Display(ssi.P1) + " " + sTraceName;
           dYAxisDivisor = 1.0;
           bIsChromatogram = false;
           break;

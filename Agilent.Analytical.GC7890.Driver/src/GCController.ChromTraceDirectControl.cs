@@ -182,7 +182,7 @@ namespace Agilent.Analytical.GC7890.Driver
 				// run time plus any run extension converted from minutes to seconds. For example,
 				// 20 Hz with a 10 min run time (600 s) and 0.5 min extension gives 20 * (30 + 600)
 				// = 12600 points.
-				int iPointsInAChannelAtEOD = System.Convert.ToInt32((dataInfoHelper.SampleFreq) * (m_totalRunExtendMinutes * 60.0 + dataInfoHelper.RunTime));
+				int iPointsInAChannelAtEOD = System.Convert.ToInt32(dataInfoHelper.SampleFreq * (m_totalRunExtendMinutes * 60.0 + dataInfoHelper.RunTime));
 				// Counting what was already sent plus this batch against the expected total marks
 				// end of data as soon as the run's full point count has gone out, even while
 				// acquisition flags are still set.
