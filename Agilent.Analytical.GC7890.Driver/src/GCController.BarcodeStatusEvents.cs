@@ -228,15 +228,15 @@ namespace Agilent.Analytical.GC7890.Driver
 
                                     Agilent.Analytical.WS7890.Client.EventUnionBarCodeNotification bcn = (Agilent.Analytical.WS7890.Client.EventUnionBarCodeNotification)evtThisNew.Item;
 
-                                    if (bcn == null)
-                                        throw new ArgumentNullException("Item", "Barcode evtThisNew is null.");
-
-                                    if (string.IsNullOrEmpty(bcn.ItemType))
-                                        throw new ArgumentNullException("Barcode item type", "Barcode evtThisNew item type is null.");
-
                                     bool bSent;
                                     try
                                     {
+                                        if (bcn == null)
+                                            throw new ArgumentNullException("Item", "Barcode evtThisNew is null.");
+
+                                        if (string.IsNullOrEmpty(bcn.ItemType))
+                                            throw new ArgumentNullException("Barcode item type", "Barcode evtThisNew item type is null.");
+
                                         // Enum.Parse ignores case. A type name it does not
                                         // recognise throws ArgumentException, which the general
                                         // catch below logs. Each reply is sent through GCAccessor,

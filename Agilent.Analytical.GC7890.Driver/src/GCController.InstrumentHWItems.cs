@@ -596,15 +596,15 @@ namespace Agilent.Analytical.GC7890.Driver
 						HeadspaceConfiguration hsSetup = GetHeadspaceConfiguration();
 						if (hsSetup != null && !string.IsNullOrEmpty(hsNic))
 						{
-							if (hsSetup.Back != null && (hsSetup.Back.Type != HeadspaceType.None))
-							{
-								hsSetup.Back.Address = hsNic;
-								hsSetup.Back.DCOMMEnabled = dcommEnabled;
-							}
-							else if (hsSetup.Front != null && (hsSetup.Front.Type != HeadspaceType.None))
+							if (hsSetup.Front != null && (hsSetup.Front.Type != HeadspaceType.None))
 							{
 								hsSetup.Front.Address = hsNic;
 								hsSetup.Front.DCOMMEnabled = dcommEnabled;
+							}
+							else if (hsSetup.Back != null && (hsSetup.Back.Type != HeadspaceType.None))
+							{
+								hsSetup.Back.Address = hsNic;
+								hsSetup.Back.DCOMMEnabled = dcommEnabled;
 							}
 							SetHeadspaceConfiguration(hsSetup);
 						}

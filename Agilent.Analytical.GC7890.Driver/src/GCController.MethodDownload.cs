@@ -404,9 +404,10 @@ namespace Agilent.Analytical.GC7890.Driver {
                     // and released afterwards whether or not the write worked.
                     ForceGCReadinessState(Readiness.InjUnknown);
 
-                    // bGenerateEvents doubles as the success flag. Outside InjIdle it starts true,
-                    // and the user configuration step is skipped.
-                    bool bGenerateEvents = rsCurrentState != RunState.InjIdle;
+                    // bGenerateEvents doubles as the success flag. Outside InjIdle, or for a method
+                    // without a user configuration, it starts true, and the user configuration step
+                    // is skipped.
+                    bool bGenerateEvents = rsCurrentState != RunState.InjIdle || gccmToDownload.configuration.GCConfiguration.Variable == null;
                     if (!bGenerateEvents)
                     {
                         // The variable configuration is updated in the driver before the GC
@@ -490,8 +491,9 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                     gccmFullFromGC.configuration.ConnectionSettings =
                         gccmToDownload.configuration.ConnectionSettings;
-                    gccmFullFromGC.configuration.GCConfiguration.Variable =
-                        gccmToDownload.configuration.GCConfiguration.Variable;
+                    if (gccmToDownload.configuration.GCConfiguration.Variable != null)
+                        gccmFullFromGC.configuration.GCConfiguration.Variable =
+                            gccmToDownload.configuration.GCConfiguration.Variable;
                     gccmFullFromGC.configuration.KeyboardLocked =
                         gccmToDownload.configuration.KeyboardLocked;
                     gccmFullFromGC.configuration.KeyboardLockedSpecified =
@@ -663,8 +665,7 @@ namespace Agilent.Analytical.GC7890.Driver {
 
                     // The tray setpoints are cached as text: either "OFF" or the setpoint. The
                     // heater setpoint is cast to int, so 45.7 becomes "45". The cooled and heated
-                    // tray values also depend on the configuration and AuxThermalZone[0] being
-                    // present.
+                    // tray values read "OFF" without the ALS configuration or AuxThermalZone[0].
                     if(m_method != null && m_method.method != null && m_method.method.Sampler != null
                         && m_method.method.Sampler.Tray != null && m_method.method.Sampler.Tray.BCRHeating != null)
                     {
@@ -674,14 +675,19 @@ namespace Agilent.Analytical.GC7890.Driver {
                             m_EzspLastHeaterSetpoint = ((int) m_method.method.Sampler.Tray.BCRHeating.Setpt).
                                                            ToString();
 
-                        if (m_method.configuration.GCConfiguration.Variable.ALS.Tray != null && 
+                        if (m_method.configuration != null && m_method.configuration.GCConfiguration != null &&
+                            m_method.configuration.GCConfiguration.Variable != null &&
+                            m_method.configuration.GCConfiguration.Variable.ALS != null &&
+                            m_method.configuration.GCConfiguration.Variable.ALS.Tray != null && 
                             m_method.configuration.GCConfiguration.Variable.ALS.Tray.PeltierCooler != null && 
                             m_method.configuration.GCConfiguration.Variable.ALS.Tray.PeltierCooler.Enable)
                             m_EzspLastCooledTraySetpoint = m_method.configuration.GCConfiguration.Variable.ALS.Tray.PeltierCooler.Setpoint.ToString();
                         else
                             m_EzspLastCooledTraySetpoint = "OFF";
 
-                        if(m_method.method.GC.AuxThermalZone[0].Temperature != null && m_method.method.GC.AuxThermalZone[0].Temperature.State == OnOffState.On)
+                        if(m_method.method.GC != null && m_method.method.GC.AuxThermalZone != null &&
+                           m_method.method.GC.AuxThermalZone.Length > 0 &&
+                           m_method.method.GC.AuxThermalZone[0].Temperature != null && m_method.method.GC.AuxThermalZone[0].Temperature.State == OnOffState.On)
                             m_EzspLastHeatedTraySetpoint = m_method.method.GC.AuxThermalZone[0].Temperature.InitialValue.ToString();
                         else
                             m_EzspLastHeatedTraySetpoint = "OFF";

@@ -113,22 +113,25 @@ namespace Agilent.Analytical.GC7890.Driver
 							RunStateEnum rseRunState;
 							ALSStatusRunState alsrsRunState;
 							MSSRunStateEnum mrsMssPos;
+							StatusMSS mssStatus;
 							RunInformation riCurrentRun;
 							lock (m_objLock)
 							{
 								// With no status, the values are chosen so that the ALS path waits
-								// (STALLED) and an MSS is treated as READY.
+								// (STALLED) and no MSS is present.
 								if (m_status == null)
 								{
 									rseRunState = RunStateEnum.Preparing;
 									alsrsRunState = ALSStatusRunState.NotReady;
 									mrsMssPos = MSSRunStateEnum.Idle;
+									mssStatus = null;
 								}
 								else
 								{
 									rseRunState = m_status.RunState;
 									alsrsRunState = m_status.ALS == null ? ALSStatusRunState.NotReady : m_status.ALS.RunState;
 									mrsMssPos = (m_status.MSS == null)? MSSRunStateEnum.Idle : m_status.MSS.WorkingState;
+									mssStatus = m_status.MSS;
 								}
 								riCurrentRun = m_runInfo;
 							}
@@ -159,17 +162,17 @@ namespace Agilent.Analytical.GC7890.Driver
 							// The mini sample station path is tried before the ALS path and always
 							// leaves through a break, so the ALS check below runs only when no MSS
 							// is present.
-							if (m_status.MSS != null && m_status.MSS.MiniSampleStationPresent)
+							if (mssStatus != null && mssStatus.MiniSampleStationPresent)
 							{
 								// The MSS is prepared only once its desorb is DONE and carrier
 								// pressure and all three thermal zones are ready. Otherwise the
 								// state does not change and the next WaitComplete checks again.
 								if (mrsMssPos == MSSRunStateEnum.Idle)
 								{
-									if (m_status.MSS.CarrierGasPneuState != PneumaticState.Ready
-										|| m_status.MSS.TubeThermalState != ThermalZoneState.Ready
-										|| m_status.MSS.ValveBoxThermalState != ThermalZoneState.Ready
-										||	m_status.MSS.XferLineThermalState != ThermalZoneState.Ready)
+									if (mssStatus.CarrierGasPneuState != PneumaticState.Ready
+										|| mssStatus.TubeThermalState != ThermalZoneState.Ready
+										|| mssStatus.ValveBoxThermalState != ThermalZoneState.Ready
+										||	mssStatus.XferLineThermalState != ThermalZoneState.Ready)
 									{
 										// go to WaitComplete:/InjectWaitingForMSS state until things calm down.
 										break;									

@@ -76,7 +76,7 @@ namespace Driver.Tests
         }
 
         /// <summary>Entering InjIdle takes the instrument's ownership: the driver goes Online (hardware items need it).</summary>
-        static void WaitOnline(DriverHarness h)
+        internal static void WaitOnline(DriverHarness h)
         {
             Assert.True(DriverHarness.WaitFor(() => h.Field("m_eConnectionState").Equals(EDeviceConnectionStates.Online)), "not online: " + string.Join(",", h.ConnectionStates));
         }
@@ -383,7 +383,8 @@ namespace Driver.Tests
         }
 
         // Hardware items: identity and display read from the instrument, host readiness set on it;
-        // an unknown item path is a harmless mistake reported in the value, not thrown.
+        // an unknown item path is a harmless mistake reported in the value, not thrown; the system
+        // addresses written are those read back.
         [Fact]
         public void HardwareItemsGetAndSet_UnknownPathIsReportedNotThrown()
         {
@@ -403,6 +404,13 @@ namespace Driver.Tests
 
                 h.Controller.GetHardwareItem("GC.NoSuchItem", out v);   // neither the driver's items nor the model's
                 Assert.Equal("<ERROR>", v);
+
+                // with a front and a back headspace the system address goes to the front one, the one the item reports
+                h.Proxy.SetHeadspace(new HeadspaceConfiguration { Front = new HeadspaceInformation { Type = HeadspaceType.AGILENT_7697A, Address = "hs-front" },
+                                                                  Back = new HeadspaceInformation { Type = HeadspaceType.AGILENT_7697A, Address = "hs-back" } });
+                h.Controller.SetHardwareItem("GC.syscomminfo", "on,,,hs-new");
+                h.Controller.GetHardwareItem("GC.syscomminfo", out v);
+                Assert.EndsWith(",hs-new", v);
             }
         }
 

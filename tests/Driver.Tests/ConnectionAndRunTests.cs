@@ -96,17 +96,43 @@ namespace Driver.Tests
         }
 
         // DownloadSettings sends the method to the instrument; UploadSettings reads back what it holds.
+        // A method without the sampler's user configuration, without aux zones or (where inconsistent methods
+        // are allowed) without a configuration section is still taken.
         [Fact]
         public void DownloadedMethodComesBackOnUpload()
         {
             using (var h = new DriverHarness())
             {
+                ConfigurationAndItemsTests.WaitOnline(h);
                 var m = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
                 m.method.GC.Oven.Setpoints.Temperature.InitialValue = 77;
                 h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
                 Assert.True(h.DeviceSaw("SetMethod"), h.DeviceLog);
                 var up = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
                 Assert.Equal(77, up.method.GC.Oven.Setpoints.Temperature.InitialValue);
+
+                // the tray's barcode-reader heating with no sampler in the user configuration, then also no aux zone
+                m.method.Sampler = m.method.Sampler ?? new ALSControl();
+                m.method.Sampler.Tray = new ALSTrayControl { BCRHeating = new ALSTrayControlBCRHeating { Enable = true, Setpt = 40 } };
+                m.configuration.GCConfiguration.Variable.ALS = null;
+                h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
+                Assert.Equal("40", h.Field<string>("m_EzspLastHeaterSetpoint"));
+                m.method.GC.AuxThermalZone = null;
+                h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
+                Assert.Equal("OFF", h.Field<string>("m_EzspLastHeatedTraySetpoint"));
+
+                // where inconsistent methods are allowed, one without a configuration section keeps the instrument's
+                OverlapAndRecoveryTests.AppSetting("AllowInconsistentMethodDownload", "true");
+                try
+                {
+                    m.configuration.GCConfiguration = null;
+                    m.method.GC.Oven.Setpoints.Temperature.InitialValue = 66;
+                    h.Controller.DownloadSettings(Utility.PutToXml(m), new DownloadInfo { DownloadOnly = true, InjectionLocation = "1" });
+                    Assert.NotNull(h.Field<GCContextualMethod>("m_method").configuration.GCConfiguration.Variable);   // the user configuration the driver keeps
+                    up = Utility.GetFromXml<GCContextualMethod>(UploadedMethod(h));
+                    Assert.Equal(66, up.method.GC.Oven.Setpoints.Temperature.InitialValue);
+                }
+                finally { OverlapAndRecoveryTests.AppSetting("AllowInconsistentMethodDownload", null); }
             }
         }
 

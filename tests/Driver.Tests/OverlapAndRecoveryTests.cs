@@ -53,7 +53,7 @@ namespace Driver.Tests
         }
 
         /// <summary>Sets an appSettings entry of this process for the test (the driver reads its settings there).</summary>
-        static void AppSetting(string key, string value)
+        internal static void AppSetting(string key, string value)
         {
             // ConfigurationManager.AppSettings, the collection Utility.GetConfigSetting reads (System.Configuration is not referenced here)
             var cm = Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", true);
@@ -122,6 +122,24 @@ namespace Driver.Tests
             finally { AppSetting("DataSystemRecoverableErrors", null); }
         }
 
+
+        // The overlap wait's WaitComplete before any status has come in: the sampler counts as not ready,
+        // so the driver waits for it.
+        [Fact]
+        public void OverlapWaitBeforeAnyStatusWaitsForTheSampler()
+        {
+            using (var h = new DriverHarness())
+            {
+                h.Field<ManualResetEvent>("m_evtStopStateThread").Set();     // no status poll meanwhile
+                Assert.True(h.Field<Thread>("m_thrdState").Join(3000));
+                var run = Activator.CreateInstance(typeof(GCController).GetNestedType("RunInformation", BindingFlags.NonPublic));
+                run.GetType().GetProperty("NextRequestForGC").SetValue(run, new StartRequest());
+                h.SetField("m_runInfo", run);
+                h.SetField("m_status", null);
+                h.Call("EvaluateNextInjWaitingState", GCController.StateChangeTrigger.WaitComplete, null);
+                Assert.Equal(GCController.RunState.OLInjWait, h.State);
+            }
+        }
 
         // ALS overlap: with the method's overlapped injection mode on (immediate: the next injection 3 s after the
         // run begins), PerformInjection for vial 1 with vial 2 as the next injection goes through positioning,

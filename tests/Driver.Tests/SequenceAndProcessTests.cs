@@ -37,6 +37,15 @@ namespace Driver.Tests
 
         static Status InstrumentStatus(DriverHarness h) { return h.Proxy.GetStatus(null); }
 
+        /// <summary>The lines a trace source writes.</summary>
+        sealed class Lines : System.Diagnostics.TraceListener
+        {
+            readonly System.Collections.Generic.List<string> m_lines = new System.Collections.Generic.List<string>();
+            public override void Write(string message) { }
+            public override void WriteLine(string message) { lock (m_lines) m_lines.Add(message); }
+            public bool Has(string text) { lock (m_lines) return m_lines.Any(l => l.Contains(text)); }
+        }
+
         /// <summary>Ownership comes a moment after InjIdle (the state machine requests it): hardware items need Online.</summary>
         static void WaitOnline(DriverHarness h)
         {
@@ -118,6 +127,21 @@ namespace Driver.Tests
                     Assert.Single(rows);
                     Assert.Equal("LOT7", rows[0]);
                     Assert.True(sent.SyringeInfo.UserDatabaseID > 0);
+
+                    // a label event from the instrument without an item type is only traced, on the pool thread that takes it
+                    var trace = new Lines();
+                    GCController.tracer.Listeners.Add(trace);
+                    var level = GCController.tracer.Switch.Level;
+                    GCController.tracer.Switch.Level = System.Diagnostics.SourceLevels.Error;
+                    try
+                    {
+                        var status = InstrumentStatus(h);
+                        status.Events = new[] { new EventUnion { TimeStamp = 7, Event = EventNotificationEnum.BarCode, ItemElementName = ItemChoiceType1.BarCodeNotification,
+                                                                 Item = new EventUnionBarCodeNotification { ItemType = "", ModelNumber = "SYR-10UL" } } };
+                        h.Call("HandleStatusEvents", status);
+                        Assert.True(DriverHarness.WaitFor(() => trace.Has("A barcode related argument is null")));
+                    }
+                    finally { GCController.tracer.Switch.Level = level; GCController.tracer.Listeners.Remove(trace); }
                 }
             }
             finally { DBAccess.DBPath = string.Empty; DBAccess.Disconnect(); try { Directory.Delete(db, true); } catch { } }
