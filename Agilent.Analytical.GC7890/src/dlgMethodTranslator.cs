@@ -39,10 +39,10 @@ namespace Agilent.Analytical.GC7890
                 origmethod.TemperatureProgram = calcdata.gcOvenProgram;
                 origmethod.Gas = calcdata.Gas;
 
-                // With an ambient outlet the outlet pressure is set to zero; any other connection
-                // keeps whatever default the model holds.
+                // With an ambient outlet the outlet pressure is set to atmospheric; any other
+                // connection keeps whatever default the model holds.
                 if (calcdata.OutletConnection == PneumaticConnectionEnum.Ambient)
-                    origmethod.OutletPressureAbs = 0;
+                    origmethod.OutletPressureAbs = FlowEngine.PNTP;
                 button1.Enabled = true;
             } else {
                 // default

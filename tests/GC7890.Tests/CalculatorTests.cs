@@ -121,7 +121,8 @@ namespace GC7890.Tests
             return text;
         }
 
-        // Method translation to the same column keeps the pressure and the syringe, is within the limits and saves.
+        // Method translation to the same column keeps the pressure and the syringe, is within the limits and saves;
+        // the column's ambient outlet is at atmospheric pressure.
         [Fact]
         public void MethodTranslationSavesWhenWithinThePressureLimits()
         {
@@ -130,6 +131,7 @@ namespace GC7890.Tests
             using (var dlg = new dlgMethodTranslator(CalcDataSource.DS_Inlet1, cd, parent))
             {
                 Call(dlg, "dlgMethodTranslator_Load", dlg, EventArgs.Empty);
+                Assert.Equal(101325, Field<GC_Calculator_Tools.MethodTranslator>(dlg, "methodTranslator1").OriginalModel.OutletPressureAbs);
                 Call(dlg, "button1_Click", dlg, EventArgs.Empty);
                 Assert.NotNull(parent.TranslatedData);
                 Assert.Null(parent.TranslatedColumn);
