@@ -519,6 +519,13 @@ namespace Agilent.Analytical.JaldeZa
 			
 			try // any conversion mishaps
 			{
+				// The range check comes before anything is written, so a rejected entry leaves
+				// the column (and, for a new column, the null result) as it was.
+				if (!qtyProvider.AreOK())
+				{
+					MessageBox.Show(this, Lookup18N.INVALID_PARAMETERS, Text);
+					return false;
+				}
 				// Only a new column must have a manufacturer, model and description. A new record
 				// reuses a preset m_colInfoEx.
 				if (m_colInfo == null)
@@ -543,12 +550,6 @@ namespace Agilent.Analytical.JaldeZa
 				m_colInfo.PartNumber = tbModelNumber.Text.Trim();
 				m_colInfo.Manufacturer = cboManufacturer.Text.Trim();
 				m_colInfo.Description = tbDescription.Text;
-				// Identity fields are already copied before the range check can reject the input.
-				if (!qtyProvider.AreOK())
-				{
-					MessageBox.Show(this, Lookup18N.INVALID_PARAMETERS, Text);
-					return false;
-				}
 				lastEditedTextbox = lblMaxTemperature.Text;
 				m_colInfo.MaxTemp = qtyProvider.GetRawValue(tbMaxTemperature);
 				m_colInfo.ProgMaxTemp = qtyProvider.GetRawValue(txtProgramMax);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Agilent.Analytical.JaldeZa;
 using DevExpress.Xpo;
@@ -134,6 +135,51 @@ namespace JaldeZa.Tests
             Assert.Equal(-60, column.MinTemp);
             Assert.Equal(325, column.MaxTemp);
             Assert.Equal(350, column.ProgMaxTemp);
+        }
+
+        // Column editor: OK with a value that is not a number is refused with a message and writes nothing, so Cancel
+        // after it leaves the edited column as it was and gives no new column.
+        [Fact]
+        public void ColumnEditorCancelAfterARefusedOkKeepsTheColumn()
+        {
+            var column = new Column { PartNumber = "COL-30-320", Manufacturer = "Maker", Description = "5 % phenyl", NominalLength = 30,
+                                      NominalDiameter = 320e-6, FilmThickness = 0.25e-6, MaxTemp = 325, ProgMaxTemp = 350, MinTemp = -60 };
+            Assert.Equal(DialogResult.Cancel, RefusedThenCancelled(() => ColumnEditor.EditGCColumn(column)));
+            Assert.Equal("COL-30-320", column.PartNumber);
+            Assert.Equal("5 % phenyl", column.Description);
+            Assert.Null(RefusedThenCancelled(() => ColumnEditor.GetNewColumn()));
+        }
+
+        /// <summary>Shows the editor: new identity, a maximum temperature that is not a number, OK (its message closed), then Cancel.</summary>
+        static T RefusedThenCancelled<T>(Func<T> show)
+        {
+            int step = 0;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var forms = Application.OpenForms.Cast<Form>().ToArray();
+                var editor = forms.OfType<ColumnEditor>().FirstOrDefault();
+                var message = forms.FirstOrDefault(f => !(f is ColumnEditor));
+                if (message != null) { step = 2; message.Close(); }
+                else if (editor != null && step == 0)
+                {
+                    step = 1;
+                    foreach (var name in new[] { "tbModelNumber", "cboManufacturer", "tbDescription" }) Field<Control>(editor, name).Text = "EDITED";
+                    Field<Control>(editor, "tbMaxTemperature").Text = "hot";
+                    editor.BeginInvoke(new Action(Field<Button>(editor, "btnOk").PerformClick));
+                }
+                else if (editor != null && step == 2) { step = 3; editor.BeginInvoke(new Action(Field<Button>(editor, "btnCancel").PerformClick)); }
+            };
+            timer.Start();
+            T result;
+            try { result = show(); } finally { timer.Dispose(); }
+            Assert.Equal(3, step);
+            return result;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]
