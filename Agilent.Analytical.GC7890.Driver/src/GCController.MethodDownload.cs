@@ -675,9 +675,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                             m_EzspLastHeaterSetpoint = ((int) m_method.method.Sampler.Tray.BCRHeating.Setpt).
                                                            ToString();
 
-                        if (m_method.configuration != null && m_method.configuration.GCConfiguration != null &&
-                            m_method.configuration.GCConfiguration.Variable != null &&
-                            m_method.configuration.GCConfiguration.Variable.ALS != null &&
+                        if (m_method.configuration.GCConfiguration.Variable.ALS != null &&
                             m_method.configuration.GCConfiguration.Variable.ALS.Tray != null && 
                             m_method.configuration.GCConfiguration.Variable.ALS.Tray.PeltierCooler != null && 
                             m_method.configuration.GCConfiguration.Variable.ALS.Tray.PeltierCooler.Enable)
@@ -685,8 +683,7 @@ namespace Agilent.Analytical.GC7890.Driver {
                         else
                             m_EzspLastCooledTraySetpoint = "OFF";
 
-                        if(m_method.method.GC != null && m_method.method.GC.AuxThermalZone != null &&
-                           m_method.method.GC.AuxThermalZone.Length > 0 &&
+                        if(m_method.method.GC.AuxThermalZone != null && m_method.method.GC.AuxThermalZone.Length > 0 &&
                            m_method.method.GC.AuxThermalZone[0].Temperature != null && m_method.method.GC.AuxThermalZone[0].Temperature.State == OnOffState.On)
                             m_EzspLastHeatedTraySetpoint = m_method.method.GC.AuxThermalZone[0].Temperature.InitialValue.ToString();
                         else
